@@ -1,0 +1,258 @@
+using System.Net;
+using System.Net.NetworkInformation;
+using System.Net.Security;
+using System.Net.Sockets;
+using System;
+using System.Security.Cryptography.X509Certificates;
+using System.Security.Authentication;
+using System.IO.Compression;
+using System.Text;
+using System.Xml.Schema;
+using LANMEROShared;
+using X12Engine;
+
+namespace FenvoMex
+{
+    public class ConnectedClient
+    {
+        public TcpClient clientTcpClient;
+        public string localEndpointAddress;
+        public string remoteEndpointAddress;
+        public long handle;
+        public int port;
+        public SslStream mySslStream;
+        private gDataClass configurationData;
+        private CCCServer myCccServer;
+	
+        public X509Certificate serverCertificate;
+        private byte[] readBuffer = new byte[readBufferSize];
+        private static int readBufferSize = 8192;
+
+        private object thisLock = new object();
+        private StringBuilder newMessageStringBuilder = new StringBuilder();
+
+        public ConnectedClient()
+        {	
+        }
+
+        public ConnectedClient(TcpClient newTcpClient, X509Certificate ServerCertificate, gDataClass ConfigurationData)
+        {
+           Utils.LogEvent("ConnectedClient()");
+
+            this.clientTcpClient = newTcpClient;
+            this.configurationData = ConfigurationData;
+            this.serverCertificate = ServerCertificate;
+
+            try
+            {
+                this.localEndpointAddress = newTcpClient.Client.LocalEndPoint.ToString();
+                this.remoteEndpointAddress = newTcpClient.Client.RemoteEndPoint.ToString();
+               this.handle = newTcpClient.Client.Handle.ToInt64();
+
+
+                IPEndPoint ep = (IPEndPoint)newTcpClient.Client.LocalEndPoint;
+                this.port = ep.Port;
+
+                if( port == configurationData.CtlPort )
+                    myCccServer = new CCCServer();
+
+                X500DistinguishedName certSubject = new X500DistinguishedName(((X509Certificate2)ServerCertificate).SubjectName);
+
+                mySslStream = new SslStream(this.clientTcpClient.GetStream(), true);
+                mySslStream.AuthenticateAsServer(ServerCertificate, false, SslProtocols.Tls11 | SslProtocols.Tls12 | SslProtocols.Default, false);
+                // Now that we're authenticated, set up our Read callback method
+                mySslStream.BeginRead(readBuffer, 0, readBufferSize, new AsyncCallback(StreamReceiver), null);
+            }
+            catch (Exception ex)
+            {
+                string sMessage = "Exception on Client " + this.remoteEndpointAddress + ";" + this.handle + ";" + this.port + "," + ex.Message + "\r\n" + ex.StackTrace;
+                Logging.WriteLogFile(sMessage);
+            }
+        }
+
+        public event LineReceivedEventHandler LineReceived;
+
+        protected virtual void OnLineReceived(ConnectedClient sender, string data)
+        {
+        }
+
+
+        // Sends data back
+        public void SendDataString(string DataToSend)
+        {
+            
+            try
+            {
+                // A single ConnectedClient object may be accessed from more
+                // than one thread, so the write is locked.
+                lock (thisLock)
+                {
+                   	  System.IO.StreamWriter mSw = new System.IO.StreamWriter(mySslStream);
+                      mSw.Write(DataToSend);
+                      mSw.Flush();
+                      this.CloseClient();
+                }
+            }
+            catch (Exception ex)
+            {
+                string sMessage = "Exception on Client " + this.remoteEndpointAddress + ";" + this.handle + ";" + this.port + "," + ex.Message + "\r\n" + ex.StackTrace;
+                Logging.WriteLogFile(sMessage);
+            }
+            
+        }
+
+
+        private void StreamReceiver(IAsyncResult ar)
+        {
+            int bytes = 0;
+            string newMessage = null;
+
+            try
+            {
+                lock (thisLock)
+                {
+                    bytes = mySslStream.EndRead(ar);
+                }
+
+                if (bytes > 0)
+                    newMessageStringBuilder.Append(Encoding.ASCII.GetString(readBuffer, 0, bytes));
+
+                if ((newMessageStringBuilder.ToString().IndexOf("IEA*") == -1) && (bytes != 0))
+                {
+                    // This keeps the SslStream receiving data if we haven't gotten
+                    // a complete X12 interchange yet
+                    mySslStream.BeginRead(readBuffer, 0, readBufferSize, new AsyncCallback(StreamReceiver), null);
+                }
+                else
+                {
+                    newMessage = newMessageStringBuilder.ToString();
+                    newMessageStringBuilder.Length = 0;
+                    if (newMessage.Length > 6)
+                    {
+                        Utils.LogEvent("LANMERO ProcessMessage() newMessage - " + newMessage);
+                        this.ProcessMessage(newMessage);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                string sMessage = "Exception on Client " + this.remoteEndpointAddress + ";" + this.handle + ";" + this.port + "," + ex.Message + "\r\n" + ex.StackTrace;
+                Logging.WriteLogFile(sMessage);
+            }
+        }
+
+        protected void ProcessMessage(string NewMessage)
+        {
+            string[] messages;
+            string sType = null;
+            string sResponse = null;
+        
+            try
+            {
+                if (!string.IsNullOrEmpty(NewMessage))
+                {
+                    if (port == configurationData.LANMEROPort)
+                    {
+                        VA270Parser.Parser parser;
+
+                        // Get length from transactions
+                        string sTransactionLength = NewMessage.Substring(0, 6);
+                        string mes;
+                        string sTransactionID = NewMessage.Substring(6, 6);
+                        int iTransactionLength;
+                        int.TryParse(sTransactionLength, out iTransactionLength);
+                        int iTransactionID;
+                        int.TryParse(sTransactionID, out iTransactionID);
+
+                        messages = NewMessage.Split(new char[] { '~' });
+
+                        if (messages.Length > 3)
+                        {
+                            foreach (string message in messages)
+                            {
+                                if (message.StartsWith("ST"))
+                                {
+                                    Utils.LogEvent("LANMERO RequestProcessor(270)");
+                                    sType = message.Substring(3, 3);
+                                    if (sType == "270")
+                                    {    
+                                        BLCServer eligibilityServer = new BLCServer();
+                                        eligibilityServer.Start(NewMessage, this.configurationData, this, out sResponse, out parser);
+
+                                        if (!string.IsNullOrEmpty(sResponse))
+                                        {
+                                            sResponse = sResponse.Trim();
+                                            if (!string.IsNullOrEmpty(sResponse))
+                                            {
+                                                SendDataString(sResponse);
+                                            }
+                                        }
+                                    }
+                                    else if (sType == "278")
+                                    {
+                                        Utils.LogEvent("LANMERO RequestProcessor(278)");
+
+                                        System.Data.SqlClient.SqlConnectionStringBuilder connectionString = new System.Data.SqlClient.SqlConnectionStringBuilder();
+                                        connectionString.ConnectionString = "Integrated Security=SSPI;";
+                                        connectionString.DataSource = this.configurationData.CdwServer;
+                                        connectionString.InitialCatalog = this.configurationData.CdwDatabase;
+                                        connectionString.MultipleActiveResultSets = true;
+
+                                        AuthorizationServer.RequestProcessor reqRes = new AuthorizationServer.RequestProcessor(connectionString.ConnectionString);
+                                        sResponse = reqRes.ProcessRequest(NewMessage);
+
+                                        sResponse = sResponse.Trim();
+                                        sResponse = sTransactionID + sResponse;
+                                        mes = string.Format("{0:D6}", sResponse.Length);
+                                        sResponse = mes + sResponse;
+                                        Utils.LogEvent("LANMERO RequestProcessor End() response - " + sResponse);
+                                        SendDataString(sResponse);
+                                        
+                                    }
+                                    break;
+                                }
+                            }
+                        }
+                    }
+                    else if (port == configurationData.CtlPort)
+                    {                        
+                        myCccServer.ProcessCommand(NewMessage, this.configurationData, this, out sResponse);
+                        if (!string.IsNullOrEmpty(sResponse))
+                        {
+                            sResponse = sResponse.Trim();
+                            if (!string.IsNullOrEmpty(sResponse))
+                            {
+                                SendDataString(sResponse);
+                            }
+                            else
+                                sResponse = string.Empty;
+                        }
+                        else
+                            sResponse = string.Empty;
+                    }                    
+                }
+            }
+            catch (Exception ex)
+            {
+                string sMessage = "Exception on Client " + this.remoteEndpointAddress + ";" + this.handle + ";" + this.port + "," + ex.Message + "\r\n" + ex.StackTrace;
+                Utils.LogEvent(sMessage);
+            }
+        }
+
+        // Close our client object.  This is only called internally due to
+        // needing a lock on it.
+        protected void CloseClient()
+        {
+            // We may be exiting due to a remote disconnect, so check if it's null first
+            if (mySslStream != null)
+            {
+                mySslStream.Close();
+            }
+
+            if (clientTcpClient.GetStream() != null)
+                clientTcpClient.GetStream().Close();
+
+            clientTcpClient.Close();
+        }
+    }
+}
