@@ -13,6 +13,8 @@ using X12Engine;
 
 namespace FenvoMex
 {
+    public delegate void LineReceivedEventHandler(ConnectedClient sender, string data);
+
     public class ConnectedClient
     {
         public TcpClient clientTcpClient;
@@ -127,7 +129,7 @@ namespace FenvoMex
                 {
                     newMessage = newMessageStringBuilder.ToString();
                     newMessageStringBuilder.Length = 0;
-                    if (newMessage.Length > 6)
+                    if (newMessage.Length > 6 || port == configurationData.CtlPort)
                     {
                         Utils.LogEvent("LANMERO ProcessMessage() newMessage - " + newMessage);
                         this.ProcessMessage(newMessage);

@@ -1,0 +1,90 @@
+#!/usr/bin/env bash
+# Starts or stops the FenvoMex service as its users run it, hosted by mono-service.
+#   scripts/service.sh start   sets up the machine, builds, writes the settings into the service's
+#                              registry key (run/registry, MONO_REGISTRY_PATH) and starts it
+#   scripts/service.sh stop    stops it (SIGTERM to the pid in its lock file)
+# The service writes its log in run/ (LANMEROShared.Logging names the file C:\Program Files\...).
+set -euo pipefail
+cd "$(dirname "$0")/.."
+ROOT=$PWD
+export MONO_REGISTRY_PATH=$ROOT/run/registry
+LOCK=$ROOT/run/FenvoMex.lock
+
+stop() {
+    local pid
+    pid=$(cat "$LOCK" 2>/dev/null || true)
+    if [ -n "$pid" ] && kill -0 "$pid" 2>/dev/null; then
+        kill -TERM "$pid"
+        while kill -0 "$pid" 2>/dev/null; do sleep 0.2; done
+    fi
+    rm -f "$LOCK"
+}
+
+case "${1:-}" in
+start)
+    bash scripts/setup.sh
+    dotnet build -v q -nologo LANMERO.slnx >/dev/null
+    stop
+    mkdir -p run/import/zip run/import/leie run/import/npi
+    BIN=$ROOT/005_FenvoMex/bin/Debug/net48
+    npi=$(csharp -r:"$BIN/LANMEROShared.dll" -e "print(Crypto.AES.Encrypt(\"$ROOT/run/import/npi;*.xlsx\"))")
+    KEY=$MONO_REGISTRY_PATH/LocalMachine/system/currentcontrolset/services/fenvomex/parameters
+    mkdir -p "$KEY"
+    {
+        echo "<values>"
+        while read -r name value; do
+            echo "<value name=\"$name\" type=\"string\">$value</value>"
+        done <<SETTINGS
+LANMEROPort 9270
+CtlPort 9271
+ZipServer 127.0.0.1
+ZipDatabase VAZip
+ZipUser lanmero
+ZipPassword lanmero
+LEIEServer 127.0.0.1
+LEIEDatabase VALEIE
+LEIEUser lanmero
+LEIEPassword lanmero
+ANSIServer 127.0.0.1
+ANSIDatabase ANSI5010
+ANSIUser lanmero
+ANSIPassword lanmero
+LogServer 127.0.0.1
+LogDatabase VA_Audit
+LogUser lanmero
+LogPassword lanmero
+STCServer 127.0.0.1
+STCDatabase VA_STC
+STCUser lanmero
+STCPassword lanmero
+CdwServer 127.0.0.1
+CdwDatabase CDW
+SSLName SUB;lanmero.localhost
+MVIPKI SUB;lanmero.localhost
+SSLNameVC TRACE=YES;WEBSERVICE=YES;PRECHECK=YES
+MVIPKIVC NO
+MVIURL http://127.0.0.1:9280/mvi
+ESURL http://127.0.0.1:9280/es
+ESUN lanmero
+ESPW lanmero
+IPWL 127.0.0.1
+ImportUpdate Zip=;LEIE=;NPI=
+ZipImportFolder $ROOT/run/import/zip;*.txt
+LEIEImportFolder $ROOT/run/import/leie;*.csv
+NPIImportFolder $npi
+SETTINGS
+        echo "</values>"
+    } > "$KEY/values.xml"
+    (cd run && mono-service -l:"$LOCK" -d:"$ROOT/run" "$BIN/FenvoMex.exe")
+    while [ ! -s "$LOCK" ]; do sleep 0.2; done
+    echo "FenvoMex started (pid $(cat "$LOCK")): TLS on 9270 (270/278) and 127.0.0.1:9271 (control)"
+    ;;
+stop)
+    stop
+    echo "FenvoMex stopped"
+    ;;
+*)
+    echo "usage: $0 start|stop" >&2
+    exit 2
+    ;;
+esac
