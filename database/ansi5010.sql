@@ -90,3 +90,6 @@ BEGIN
     RETURN NEXT c11;
 END
 $$;
+
+-- The rows of the 005010X279A1 guide
+\ir ansi5010_x279a1.sql
