@@ -289,7 +289,7 @@ namespace AnsiParser5010
                           ElementSeparator + GSControlNumber + SegmentSeparator);
             sb.AppendLine("IEA" + ElementSeparator + "1" + ElementSeparator + ISAControlNumber + SegmentSeparator);
                         
-            return sb.ToString();
+            return sb.ToString().Replace(Environment.NewLine, "\r\n");
         }
         
         public void Save(string fileName)
