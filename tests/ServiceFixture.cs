@@ -1,0 +1,100 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net.Security;
+using System.Net.Sockets;
+using System.Text;
+using Microsoft.Win32;
+using Xunit;
+
+namespace LANMERO.Tests
+{
+    /// <summary>
+    /// The FenvoMex service, started in this process through OnStart on settings written into a
+    /// registry of its own (MONO_REGISTRY_PATH), and stopped through OnStop at the end.
+    /// </summary>
+    public class ServiceFixture : IDisposable
+    {
+        public const int LANMEROPort = 19270;
+        public const int CtlPort = 19271;
+        public static readonly string Folder = Path.Combine(Path.GetTempPath(), "lanmero-tests");
+
+        class Service : FenvoMex.FenvoMex
+        {
+            public void Start() { OnStart(new string[0]); }
+            public void Stop() { OnStop(); }
+        }
+
+        readonly Service service;
+
+        public ServiceFixture()
+        {
+            if (Directory.Exists(Folder))
+                Directory.Delete(Folder, true);
+            Directory.CreateDirectory(Folder);
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Folder, "registry"));
+            using (RegistryKey parameters = Registry.LocalMachine.CreateSubKey(@"System\CurrentControlSet\Services\FenvoMex\Parameters"))
+                foreach (KeyValuePair<string, string> setting in Settings())
+                    parameters.SetValue(setting.Key, setting.Value);
+            service = new Service();
+            service.Start();
+        }
+
+        static Dictionary<string, string> Settings()
+        {
+            Dictionary<string, string> settings = new Dictionary<string, string>
+            {
+                ["LANMEROPort"] = LANMEROPort.ToString(), ["CtlPort"] = CtlPort.ToString(),
+                ["CdwServer"] = Db.Server, ["CdwDatabase"] = "CDW",
+                ["SSLName"] = "SUB;lanmero.localhost", ["MVIPKI"] = "SUB;lanmero.localhost", ["SSLNameVC"] = "TRACE=NO;PRECHECK=NO",
+                ["MVIPKIVC"] = "NO", ["MVIURL"] = "", ["ESURL"] = "", ["ESUN"] = "", ["ESPW"] = "", ["IPWL"] = "127.0.0.1",
+                ["ImportUpdate"] = "", ["ZipImportFolder"] = "", ["LEIEImportFolder"] = "", ["NPIImportFolder"] = "",
+            };
+            foreach (string[] database in new[] { new[] { "Zip", "VAZip" }, new[] { "LEIE", "VALEIE" }, new[] { "ANSI", "ANSI5010" },
+                new[] { "Log", "VA_Audit" }, new[] { "STC", "VA_STC" } })
+            {
+                settings[database[0] + "Server"] = Db.Server;
+                settings[database[0] + "Database"] = database[1];
+                settings[database[0] + "User"] = Db.User;
+                settings[database[0] + "Password"] = Db.Password;
+            }
+            return settings;
+        }
+
+        /// <summary>
+        /// Sends the text over TLS and reads the answer until the service closes the connection;
+        /// with halfClose the client ends its side first, as the service waits for that on the
+        /// control port.
+        /// </summary>
+        public static string Send(int port, string text, bool halfClose = false)
+        {
+            using (TcpClient client = new TcpClient("127.0.0.1", port))
+            using (SslStream ssl = new SslStream(client.GetStream(), false, (sender, certificate, chain, errors) => true))
+            {
+                client.ReceiveTimeout = 30000;
+                ssl.AuthenticateAsClient("lanmero.localhost");
+                byte[] data = Encoding.ASCII.GetBytes(text);
+                ssl.Write(data, 0, data.Length);
+                ssl.Flush();
+                if (halfClose)
+                    client.Client.Shutdown(SocketShutdown.Send);
+                using (StreamReader reader = new StreamReader(ssl, Encoding.ASCII))
+                    return reader.ReadToEnd();
+            }
+        }
+
+        /// <summary>Frames an X12 interchange or a command as the clients do: 6-digit length, 6-digit id.</summary>
+        public static string Frame(string id, string body)
+        {
+            return (id.Length + body.Length).ToString("D6") + id + body;
+        }
+
+        public void Dispose()
+        {
+            service.Stop();
+        }
+    }
+
+    [CollectionDefinition("Service")]
+    public class ServiceCollection : ICollectionFixture<ServiceFixture> { }
+}
