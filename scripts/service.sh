@@ -4,11 +4,14 @@
 #                              registry key (run/registry, MONO_REGISTRY_PATH) and starts it
 #   scripts/service.sh stop    stops it (SIGTERM to the pid in its lock file)
 # The service writes its log in run/ (LANMEROShared.Logging names the file C:\Program Files\...).
+# LANMERO_PORT and LANMERO_CTL_PORT move its ports from 9270 and 9271.
 set -euo pipefail
 cd "$(dirname "$0")/.."
 ROOT=$PWD
 export MONO_REGISTRY_PATH=$ROOT/run/registry
 LOCK=$ROOT/run/FenvoMex.lock
+PORT=${LANMERO_PORT:-9270}
+CTL_PORT=${LANMERO_CTL_PORT:-9271}
 
 stop() {
     local pid
@@ -35,8 +38,8 @@ start)
         while read -r name value; do
             echo "<value name=\"$name\" type=\"string\">$value</value>"
         done <<SETTINGS
-LANMEROPort 9270
-CtlPort 9271
+LANMEROPort $PORT
+CtlPort $CTL_PORT
 ZipServer 127.0.0.1
 ZipDatabase VAZip
 ZipUser lanmero
@@ -77,7 +80,7 @@ SETTINGS
     } > "$KEY/values.xml"
     (cd run && mono-service -l:"$LOCK" -d:"$ROOT/run" "$BIN/FenvoMex.exe")
     while [ ! -s "$LOCK" ]; do sleep 0.2; done
-    echo "FenvoMex started (pid $(cat "$LOCK")): TLS on 9270 (270/278) and 127.0.0.1:9271 (control)"
+    echo "FenvoMex started (pid $(cat "$LOCK")): TLS on $PORT (270/278) and 127.0.0.1:$CTL_PORT (control)"
     ;;
 stop)
     stop
