@@ -4,14 +4,17 @@
 #                              registry key (run/registry, MONO_REGISTRY_PATH) and starts it
 #   scripts/service.sh stop    stops it (SIGTERM to the pid in its lock file)
 # The service writes its log in run/ (LANMEROShared.Logging names the file C:\Program Files\...).
-# LANMERO_PORT and LANMERO_CTL_PORT move its ports from 9270 and 9271.
+# It starts the MVI and ES stand-in (stubs/VAServices) on 127.0.0.1:9280 beside it.
+# LANMERO_PORT, LANMERO_CTL_PORT and LANMERO_WS_PORT move the ports from 9270, 9271 and 9280.
 set -euo pipefail
 cd "$(dirname "$0")/.."
 ROOT=$PWD
 export MONO_REGISTRY_PATH=$ROOT/run/registry
 LOCK=$ROOT/run/FenvoMex.lock
+STANDIN=$ROOT/run/VAServices.pid
 PORT=${LANMERO_PORT:-9270}
 CTL_PORT=${LANMERO_CTL_PORT:-9271}
+WS_PORT=${LANMERO_WS_PORT:-9280}
 
 stop() {
     local pid
@@ -21,6 +24,10 @@ stop() {
         while kill -0 "$pid" 2>/dev/null; do sleep 0.2; done
     fi
     rm -f "$LOCK"
+    if [ -f "$STANDIN" ]; then
+        kill "$(cat "$STANDIN")" 2>/dev/null || true
+        rm -f "$STANDIN"
+    fi
 }
 
 case "${1:-}" in
@@ -66,8 +73,8 @@ SSLName SUB;lanmero.localhost
 MVIPKI SUB;lanmero.localhost
 SSLNameVC TRACE=YES;WEBSERVICE=YES;PRECHECK=YES
 MVIPKIVC NO
-MVIURL http://127.0.0.1:9280/mvi
-ESURL http://127.0.0.1:9280/es
+MVIURL http://127.0.0.1:$WS_PORT/mvi
+ESURL http://127.0.0.1:$WS_PORT/es
 ESUN lanmero
 ESPW lanmero
 IPWL 127.0.0.1
@@ -78,6 +85,8 @@ NPIImportFolder $npi
 SETTINGS
         echo "</values>"
     } > "$KEY/values.xml"
+    mono stubs/VAServices/bin/Debug/net48/VAServices.exe "$WS_PORT" > run/VAServices.log 2>&1 &
+    echo $! > "$STANDIN"
     (cd run && mono-service -l:"$LOCK" -d:"$ROOT/run" "$BIN/FenvoMex.exe")
     while [ ! -s "$LOCK" ]; do sleep 0.2; done
     echo "FenvoMex started (pid $(cat "$LOCK")): TLS on $PORT (270/278) and 127.0.0.1:$CTL_PORT (control)"

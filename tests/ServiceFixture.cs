@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Net.Security;
 using System.Net.Sockets;
@@ -17,6 +18,7 @@ namespace LANMERO.Tests
     {
         public const int LANMEROPort = 19270;
         public const int CtlPort = 19271;
+        public const int WebServicesPort = 19280;
         public static readonly string Folder = Path.Combine(Path.GetTempPath(), "lanmero-tests");
 
         class Service : FenvoMex.FenvoMex
@@ -26,6 +28,7 @@ namespace LANMERO.Tests
         }
 
         readonly Service service;
+        readonly Process webServices;
 
         public ServiceFixture()
         {
@@ -36,8 +39,27 @@ namespace LANMERO.Tests
             using (RegistryKey parameters = Registry.LocalMachine.CreateSubKey(@"System\CurrentControlSet\Services\FenvoMex\Parameters"))
                 foreach (KeyValuePair<string, string> setting in Settings())
                     parameters.SetValue(setting.Key, setting.Value);
+            webServices = Process.Start(new ProcessStartInfo("mono", "VAServices.exe " + WebServicesPort)
+                { UseShellExecute = false, RedirectStandardOutput = true, WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory });
+            webServices.StandardOutput.ReadLine();
             service = new Service();
             service.Start();
+            foreach (int port in new[] { LANMEROPort, CtlPort })
+                for (int tries = 0; !Listening(port) && tries < 50; tries++)
+                    System.Threading.Thread.Sleep(100);
+        }
+
+        static bool Listening(int port)
+        {
+            try
+            {
+                new TcpClient("127.0.0.1", port).Close();
+                return true;
+            }
+            catch (SocketException)
+            {
+                return false;
+            }
         }
 
         static Dictionary<string, string> Settings()
@@ -47,7 +69,8 @@ namespace LANMERO.Tests
                 ["LANMEROPort"] = LANMEROPort.ToString(), ["CtlPort"] = CtlPort.ToString(),
                 ["CdwServer"] = Db.Server, ["CdwDatabase"] = "CDW",
                 ["SSLName"] = "SUB;lanmero.localhost", ["MVIPKI"] = "SUB;lanmero.localhost", ["SSLNameVC"] = "TRACE=NO;PRECHECK=NO",
-                ["MVIPKIVC"] = "NO", ["MVIURL"] = "", ["ESURL"] = "", ["ESUN"] = "", ["ESPW"] = "", ["IPWL"] = "127.0.0.1",
+                ["MVIPKIVC"] = "NO", ["MVIURL"] = "http://127.0.0.1:" + WebServicesPort + "/mvi",
+                ["ESURL"] = "http://127.0.0.1:" + WebServicesPort + "/es", ["ESUN"] = "lanmero", ["ESPW"] = "lanmero", ["IPWL"] = "127.0.0.1",
                 ["ImportUpdate"] = "", ["ZipImportFolder"] = "", ["LEIEImportFolder"] = "", ["NPIImportFolder"] = "",
             };
             foreach (string[] database in new[] { new[] { "Zip", "VAZip" }, new[] { "LEIE", "VALEIE" }, new[] { "ANSI", "ANSI5010" },
@@ -66,20 +89,27 @@ namespace LANMERO.Tests
         /// with halfClose the client ends its side first, as the service waits for that on the
         /// control port.
         /// </summary>
-        public static string Send(int port, string text, bool halfClose = false)
+        public static string Send(int port, string text, bool halfClose = false, int timeout = 30000)
         {
             using (TcpClient client = new TcpClient("127.0.0.1", port))
             using (SslStream ssl = new SslStream(client.GetStream(), false, (sender, certificate, chain, errors) => true))
             {
-                client.ReceiveTimeout = 30000;
+                client.ReceiveTimeout = timeout;
                 ssl.AuthenticateAsClient("lanmero.localhost");
                 byte[] data = Encoding.ASCII.GetBytes(text);
                 ssl.Write(data, 0, data.Length);
                 ssl.Flush();
                 if (halfClose)
                     client.Client.Shutdown(SocketShutdown.Send);
-                using (StreamReader reader = new StreamReader(ssl, Encoding.ASCII))
-                    return reader.ReadToEnd();
+                try
+                {
+                    using (StreamReader reader = new StreamReader(ssl, Encoding.ASCII))
+                        return reader.ReadToEnd();
+                }
+                catch (Exception ex) when (ex is IOException || ex.InnerException is IOException)
+                {
+                    return "";
+                }
             }
         }
 
@@ -92,6 +122,7 @@ namespace LANMERO.Tests
         public void Dispose()
         {
             service.Stop();
+            webServices.Kill();
         }
     }
 

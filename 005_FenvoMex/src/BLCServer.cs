@@ -126,7 +126,7 @@ namespace FenvoMex
                     Msg = $"LANMERO was requested to clean debug files. Inbound message size ={StrByteCnt}\n{M270}";
                     ConfigurationData.AuditLog(LogId, Msg, EventLogEntryType.Warning);
                 }
-                var path = System.Environment.CommandLine;
+                var path = System.Reflection.Assembly.GetExecutingAssembly().Location;
                 path = path.Replace("FenvoMex.exe", "");
                 path = path.Replace("\"", "");
                 var files = System.IO.Directory.GetFiles(path, "*_*.xml");

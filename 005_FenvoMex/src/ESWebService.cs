@@ -196,7 +196,7 @@ namespace FenvoMex
                                   
             if (bLogESPostXML)
             {
-                string sProgramPath = Environment.CommandLine;
+                string sProgramPath = System.Reflection.Assembly.GetExecutingAssembly().Location;
                 sProgramPath = sProgramPath.Replace("FenvoMex.exe", "");
                 sProgramPath = sProgramPath.Replace("\"", "");
                
@@ -259,7 +259,7 @@ namespace FenvoMex
                     //If we successfully got the ES data then write it if specified
                     if (bLogESPostXML)
                     {
-                        string sProgramPath = Environment.CommandLine;
+                        string sProgramPath = System.Reflection.Assembly.GetExecutingAssembly().Location;
                         
                         sProgramPath = sProgramPath.Replace("FenvoMex.exe", "");
                         sProgramPath = sProgramPath.Replace("\"", "");
@@ -529,7 +529,7 @@ namespace FenvoMex
                     m_espayload = ex.Message;
                     string sException = string.Format("[{0}]-ES-2 Exception: {1}", m_logid, ex.Message);
 
-                    string sProgramPath = Environment.CommandLine;
+                    string sProgramPath = System.Reflection.Assembly.GetExecutingAssembly().Location;
                     sProgramPath = sProgramPath.Replace("FenvoMex.exe", "");
                     sProgramPath = sProgramPath.Replace("\"", "");
 

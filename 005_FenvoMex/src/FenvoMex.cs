@@ -968,9 +968,9 @@ namespace FenvoMex
         private void PreChecks()
         {
             bool bok = false;
-            // The executable name and quote marks are stripped from the command line to get the
-            // install directory. For example, "\"C:\\LANMERO\\FenvoMex.exe\"" becomes "C:\\LANMERO\\".
-            string sloc = System.Environment.CommandLine;
+            // The executable name is stripped from the running assembly's path to get the install
+            // directory. For example, "C:\\LANMERO\\FenvoMex.exe" becomes "C:\\LANMERO\\".
+            string sloc = System.Reflection.Assembly.GetExecutingAssembly().Location;
             sloc = sloc.Replace("FenvoMex.exe", "");
             sloc = sloc.Replace("\"", "");
             string filename = string.Format("{0}LANMERO.txt", sloc);
@@ -1021,7 +1021,7 @@ namespace FenvoMex
             string sMessage = "Starting ScanVAFFICert.";
             try
             {
-                string sloc = System.Environment.CommandLine;
+                string sloc = System.Reflection.Assembly.GetExecutingAssembly().Location;
                 sloc = sloc.Replace("FenvoMex.exe", "");
                 sloc = sloc.Replace("\"", "");
                 string filename = string.Format("{0}VAAFICerts.txt", sloc);
@@ -1143,7 +1143,7 @@ namespace FenvoMex
         {
             StringBuilder sb = new StringBuilder();
             string sMessage = "Starting ScanSSLCert.";
-            string sloc = System.Environment.CommandLine;
+            string sloc = System.Reflection.Assembly.GetExecutingAssembly().Location;
             sloc = sloc.Replace("FenvoMex.exe", "");
             sloc = sloc.Replace("\"", "");
             string filename = string.Format("{0}SSLCerts.txt", sloc);

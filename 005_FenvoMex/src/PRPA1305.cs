@@ -375,12 +375,12 @@ namespace FenvoMex
                         xmlData = xmlData.Replace(tmp, tmp2);
                     }
 
-                    // With LOGID 42 and a command line of "\"dir\\FenvoMex.exe\"", removing the
-                    // exe name and the quotes leaves "dir\\", and the request is written to
+                    // With LOGID 42 and the assembly at "dir\\FenvoMex.exe", removing the exe name
+                    // leaves "dir\\", and the request is written to
                     // "dir\\42_1305.xml". This log holds the unescaped XML.
                     if (_bLog)
                     {
-                        string executingPath = System.Environment.CommandLine;
+                        string executingPath = System.Reflection.Assembly.GetExecutingAssembly().Location;
                         executingPath = executingPath.Replace("FenvoMex.exe", "");
                         executingPath = executingPath.Replace("\"", "");
                         string sFilePath = string.Format("{0}{1}_1305.xml", executingPath, m_logid);
@@ -592,7 +592,7 @@ namespace FenvoMex
 
                 if (bLogMVIPostXML)
                 {
-                    string executingPath = System.Environment.CommandLine;
+                    string executingPath = System.Reflection.Assembly.GetExecutingAssembly().Location;
                     executingPath = executingPath.Replace("FenvoMex.exe", "");
                     executingPath = executingPath.Replace("\"", "");
                     string sFilePath = string.Format("{0}{1}_1306.xml", executingPath, m_logid);
@@ -755,7 +755,7 @@ namespace FenvoMex
 
                     // This response file is written on every HTTP error, whether or not WriteLog
                     // is set.
-                    string executingPath = System.Environment.CommandLine;
+                    string executingPath = System.Reflection.Assembly.GetExecutingAssembly().Location;
                     executingPath = executingPath.Replace("FenvoMex.exe", "");
                     executingPath = executingPath.Replace("\"", "");
                     string sFilePath = string.Format("{0}{1}_MVIResponse.xml", executingPath, m_logid);
