@@ -88,7 +88,7 @@ SETTINGS
     mono stubs/VAServices/bin/Debug/net48/VAServices.exe "$WS_PORT" > run/VAServices.log 2>&1 &
     echo $! > "$STANDIN"
     (cd run && mono-service -l:"$LOCK" -d:"$ROOT/run" "$BIN/FenvoMex.exe")
-    while [ ! -s "$LOCK" ]; do sleep 0.2; done
+    while [ ! -s "$LOCK" ] || ! ss -ltn | grep -q ":$PORT "; do sleep 0.2; done
     echo "FenvoMex started (pid $(cat "$LOCK")): TLS on $PORT (270/278) and 127.0.0.1:$CTL_PORT (control)"
     ;;
 stop)

@@ -26,6 +26,19 @@ namespace LANMERO.Tests
             }
         }
 
+        public static System.Collections.Generic.List<string> Rows(string catalog, string sql)
+        {
+            System.Collections.Generic.List<string> rows = new System.Collections.Generic.List<string>();
+            using (SqlConnection connection = new SqlConnection(ConnectionString(catalog)))
+            {
+                connection.Open();
+                using (SqlDataReader reader = new SqlCommand(sql, connection).ExecuteReader())
+                    while (reader.Read())
+                        rows.Add(reader.GetValue(0).ToString());
+            }
+            return rows;
+        }
+
         public static object Scalar(string catalog, string sql, params object[] values)
         {
             using (SqlConnection connection = new SqlConnection(ConnectionString(catalog)))

@@ -29,12 +29,15 @@ namespace LANMERO.Tests
 
         readonly Service service;
         readonly Process webServices;
+        /// <summary>Where the service's log stood before OnStart.</summary>
+        public static long LogStart;
 
         public ServiceFixture()
         {
             if (Directory.Exists(Folder))
                 Directory.Delete(Folder, true);
-            Directory.CreateDirectory(Folder);
+            foreach (string watched in new[] { "zip", "leie", "npi" })
+                Directory.CreateDirectory(Path.Combine(Folder, watched));
             Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Folder, "registry"));
             using (RegistryKey parameters = Registry.LocalMachine.CreateSubKey(@"System\CurrentControlSet\Services\FenvoMex\Parameters"))
                 foreach (KeyValuePair<string, string> setting in Settings())
@@ -42,6 +45,8 @@ namespace LANMERO.Tests
             webServices = Process.Start(new ProcessStartInfo("mono", "VAServices.exe " + WebServicesPort)
                 { UseShellExecute = false, RedirectStandardOutput = true, WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory });
             webServices.StandardOutput.ReadLine();
+            LANMEROShared.Logging.WriteLogFile("Tests start the service.");
+            LogStart = new FileInfo(LANMEROShared.Logging.LogPath).Length;
             service = new Service();
             service.Start();
             foreach (int port in new[] { LANMEROPort, CtlPort })
@@ -68,10 +73,11 @@ namespace LANMERO.Tests
             {
                 ["LANMEROPort"] = LANMEROPort.ToString(), ["CtlPort"] = CtlPort.ToString(),
                 ["CdwServer"] = Db.Server, ["CdwDatabase"] = "CDW",
-                ["SSLName"] = "SUB;lanmero.localhost", ["MVIPKI"] = "SUB;lanmero.localhost", ["SSLNameVC"] = "TRACE=NO;PRECHECK=NO",
+                ["SSLName"] = "SUB;lanmero.localhost", ["MVIPKI"] = "SUB;lanmero.localhost", ["SSLNameVC"] = "TRACE=NO;PRECHECK=YES",
                 ["MVIPKIVC"] = "NO", ["MVIURL"] = "http://127.0.0.1:" + WebServicesPort + "/mvi",
                 ["ESURL"] = "http://127.0.0.1:" + WebServicesPort + "/es", ["ESUN"] = "lanmero", ["ESPW"] = "lanmero", ["IPWL"] = "127.0.0.1",
-                ["ImportUpdate"] = "", ["ZipImportFolder"] = "", ["LEIEImportFolder"] = "", ["NPIImportFolder"] = "",
+                ["ImportUpdate"] = "", ["ZipImportFolder"] = Path.Combine(Folder, "zip") + ";*.txt",
+                ["LEIEImportFolder"] = Path.Combine(Folder, "leie") + ";*.csv", ["NPIImportFolder"] = Crypto.AES.Encrypt(Path.Combine(Folder, "npi") + ";*.xlsx"),
             };
             foreach (string[] database in new[] { new[] { "Zip", "VAZip" }, new[] { "LEIE", "VALEIE" }, new[] { "ANSI", "ANSI5010" },
                 new[] { "Log", "VA_Audit" }, new[] { "STC", "VA_STC" } })

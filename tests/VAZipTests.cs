@@ -3,6 +3,7 @@ using Xunit;
 
 namespace LANMERO.Tests
 {
+    [Collection("Service")]
     public class VAZipTests
     {
         [Fact]

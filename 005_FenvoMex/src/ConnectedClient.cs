@@ -119,7 +119,12 @@ namespace FenvoMex
                 if (bytes > 0)
                     newMessageStringBuilder.Append(Encoding.ASCII.GetString(readBuffer, 0, bytes));
 
-                if ((newMessageStringBuilder.ToString().IndexOf("IEA*") == -1) && (bytes != 0))
+                // A frame is also complete when its 6-digit length prefix is met, as a QUIT, CLEAN
+                // or RPT01 frame is.
+                string received = newMessageStringBuilder.ToString();
+                int frameLength;
+                bool frameComplete = received.Length >= 6 && int.TryParse(received.Substring(0, 6), out frameLength) && received.Length >= frameLength + 6;
+                if ((received.IndexOf("IEA*") == -1) && (bytes != 0) && !frameComplete)
                 {
                     // This keeps the SslStream receiving data if we haven't gotten
                     // a complete X12 interchange yet
@@ -168,14 +173,16 @@ namespace FenvoMex
 
                         messages = NewMessage.Split(new char[] { '~' });
 
-                        if (messages.Length > 3)
+                        // A frame that is not an X12 interchange goes to BLCServer as a 270 does.
+                        bool command = NewMessage.IndexOf("ISA*") == -1;
+                        if (messages.Length > 3 || command)
                         {
                             foreach (string message in messages)
                             {
-                                if (message.StartsWith("ST"))
+                                if (message.StartsWith("ST") || command)
                                 {
                                     Utils.LogEvent("LANMERO RequestProcessor(270)");
-                                    sType = message.Substring(3, 3);
+                                    sType = command ? "270" : message.Substring(3, 3);
                                     if (sType == "270")
                                     {    
                                         BLCServer eligibilityServer = new BLCServer();

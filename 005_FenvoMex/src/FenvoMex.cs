@@ -729,11 +729,24 @@ namespace FenvoMex
                     #endregion write NPI file to DB
                 }
                 #endregion Open SQL Connection
+                // As for the zip and LEIE imports, NPIOnChanged persists this as NPIImportTime.
+                DateTime dt = DateTime.Now;
+                sNPIUpdate = String.Format("{0} {1} ({2}) Records", dt.ToShortDateString(), dt.ToShortTimeString(), tbl.Rows.Count);
             }
             catch (Exception ex)
             {
                 string sMessage = String.Format("There was a problem importing file to table App.VA_NPI_TINCrossWalk: {0}. \r\n Path was {1}", ex.Message, drg);
                 Logging.WriteLogFile(sMessage + NL + ex.StackTrace);
+            }
+            // The file is archived in every outcome, as the zip and LEIE files are.
+            try
+            {
+                File.Delete(drg + ".arc");
+                File.Move(drg, drg + ".arc");
+            }
+            catch (Exception ex)
+            {
+                Logging.WriteLogFile(string.Format("Unable to rename [{0}] to [{0}.arc]: {1}", drg, ex.Message));
             }
         }
         /// <summary>
