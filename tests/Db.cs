@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Data.SqlClient;
 
 namespace LANMERO.Tests
@@ -16,19 +17,12 @@ namespace LANMERO.Tests
 
         public static void Execute(string catalog, string sql, params object[] values)
         {
-            using (SqlConnection connection = new SqlConnection(ConnectionString(catalog)))
-            {
-                connection.Open();
-                SqlCommand command = new SqlCommand(sql, connection);
-                for (int i = 0; i < values.Length; i++)
-                    command.Parameters.AddWithValue("@p" + i, values[i]);
-                command.ExecuteNonQuery();
-            }
+            Scalar(catalog, sql, values);
         }
 
-        public static System.Collections.Generic.List<string> Rows(string catalog, string sql)
+        public static List<string> Rows(string catalog, string sql)
         {
-            System.Collections.Generic.List<string> rows = new System.Collections.Generic.List<string>();
+            List<string> rows = new List<string>();
             using (SqlConnection connection = new SqlConnection(ConnectionString(catalog)))
             {
                 connection.Open();
