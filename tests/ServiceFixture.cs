@@ -23,8 +23,8 @@ namespace LANMERO.Tests
 
         class Service : FenvoMex.FenvoMex
         {
-            public void Start() { OnStart(new string[0]); }
-            public void Stop() { OnStop(); }
+            public void StartService() { OnStart(new string[0]); }
+            public void StopService() { OnStop(); }
         }
 
         readonly Service service;
@@ -48,7 +48,7 @@ namespace LANMERO.Tests
             LANMEROShared.Logging.WriteLogFile("Tests start the service.");
             LogStart = new FileInfo(LANMEROShared.Logging.LogPath).Length;
             service = new Service();
-            service.Start();
+            service.StartService();
             foreach (int port in new[] { LANMEROPort, CtlPort })
                 for (int tries = 0; !Listening(port) && tries < 50; tries++)
                     System.Threading.Thread.Sleep(100);
@@ -127,7 +127,7 @@ namespace LANMERO.Tests
 
         public void Dispose()
         {
-            service.Stop();
+            service.StopService();
             webServices.Kill();
         }
     }
