@@ -19,7 +19,7 @@ namespace LANMERO.Tests
         public const int LANMEROPort = 19270;
         public const int CtlPort = 19271;
         public const int WebServicesPort = 19280;
-        public static readonly string Folder = Path.Combine(Path.GetTempPath(), "lanmero-tests");
+        public static readonly string Folder = Path.Combine(Path.GetTempPath(), "lanmero-tests-" + Process.GetCurrentProcess().Id);
 
         class Service : FenvoMex.FenvoMex
         {
