@@ -3,6 +3,7 @@
 #   scripts/service.sh start   sets up the machine, builds, writes the settings into the service's
 #                              registry key (run/registry, MONO_REGISTRY_PATH) and starts it
 #   scripts/service.sh stop    stops it (SIGTERM to the pid in its lock file)
+#   scripts/service.sh launch  starts it as built, on the settings its key holds (the snap-in's Start)
 # The service writes its log in run/ (LANMEROShared.Logging names the file C:\Program Files\...).
 # LANMERO_PORT and LANMERO_CTL_PORT move its ports from 9270 and 9271.
 set -euo pipefail
@@ -12,6 +13,7 @@ export MONO_REGISTRY_PATH=$ROOT/run/registry
 LOCK=$ROOT/run/FenvoMex.lock
 PORT=${LANMERO_PORT:-9270}
 CTL_PORT=${LANMERO_CTL_PORT:-9271}
+BIN=$ROOT/005_FenvoMex/bin/Debug/net48
 
 stop() {
     local pid
@@ -23,13 +25,17 @@ stop() {
     rm -f "$LOCK"
 }
 
+launch() {
+    (cd run && mono-service -l:"$LOCK" -d:"$ROOT/run" "$BIN/FenvoMex.exe")
+    while [ ! -s "$LOCK" ]; do sleep 0.2; done
+}
+
 case "${1:-}" in
 start)
     bash scripts/setup.sh
     dotnet build -v q -nologo LANMERO.slnx >/dev/null
     stop
     mkdir -p run/import/zip run/import/leie run/import/npi
-    BIN=$ROOT/005_FenvoMex/bin/Debug/net48
     npi=$(csharp -r:"$BIN/LANMEROShared.dll" -e "print(Crypto.AES.Encrypt(\"$ROOT/run/import/npi;*.xlsx\"))")
     KEY=$MONO_REGISTRY_PATH/LocalMachine/system/currentcontrolset/services/fenvomex/parameters
     mkdir -p "$KEY"
@@ -75,19 +81,29 @@ ImportUpdate Zip=;LEIE=;NPI=
 ZipImportFolder $ROOT/run/import/zip;*.txt
 LEIEImportFolder $ROOT/run/import/leie;*.csv
 NPIImportFolder $npi
+EnableLogging False
+LogZeroLength False
+LoggingDirectory $ROOT/run
+AatServer
+AatDatabase
+AatDatabaseUsername
+AatDatabasePassword
 SETTINGS
         echo "</values>"
     } > "$KEY/values.xml"
-    (cd run && mono-service -l:"$LOCK" -d:"$ROOT/run" "$BIN/FenvoMex.exe")
-    while [ ! -s "$LOCK" ]; do sleep 0.2; done
+    launch
     echo "FenvoMex started (pid $(cat "$LOCK")): TLS on $PORT (270/278) and 127.0.0.1:$CTL_PORT (control)"
+    ;;
+launch)
+    launch
+    echo "FenvoMex started (pid $(cat "$LOCK"))"
     ;;
 stop)
     stop
     echo "FenvoMex stopped"
     ;;
 *)
-    echo "usage: $0 start|stop" >&2
+    echo "usage: $0 start|stop|launch" >&2
     exit 2
     ;;
 esac

@@ -825,11 +825,10 @@ namespace FenvoMexSettings
                     webBrowser271.Visible = true;
                     btnBack.Visible = true;
 
-                    // Navigating to about:blank gives each browser a document to write into.
-                    webBrowser270.Navigate("about:blank");
-                    webBrowser271.Navigate("about:blank");
-                    webBrowser270.Document.Write(output270);
-                    webBrowser271.Document.Write(output271);
+                    // DocumentText gives each browser its document, also where a browser has no
+                    // document to write into after navigating to about:blank (Mono's has none).
+                    webBrowser270.DocumentText = output270;
+                    webBrowser271.DocumentText = output271;
                     webBrowser270.Refresh();
                     webBrowser271.Refresh();
                 }
