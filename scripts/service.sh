@@ -3,6 +3,7 @@
 #   scripts/service.sh start   sets up the machine, builds, writes the settings into the service's
 #                              registry key (run/registry, MONO_REGISTRY_PATH) and starts it
 #   scripts/service.sh stop    stops it (SIGTERM to the pid in its lock file)
+#   scripts/service.sh launch  starts it as built, on the settings its key holds (the snap-in's Start)
 # The service writes its log in run/ (LANMEROShared.Logging names the file C:\Program Files\...).
 # It starts the MVI and ES stand-in (stubs/VAServices) on 127.0.0.1:9280 beside it.
 # LANMERO_PORT, LANMERO_CTL_PORT and LANMERO_WS_PORT move the ports from 9270, 9271 and 9280.
@@ -15,6 +16,7 @@ STANDIN=$ROOT/run/VAServices.pid
 PORT=${LANMERO_PORT:-9270}
 CTL_PORT=${LANMERO_CTL_PORT:-9271}
 WS_PORT=${LANMERO_WS_PORT:-9280}
+BIN=$ROOT/005_FenvoMex/bin/Debug/net48
 
 stop() {
     local pid
@@ -30,13 +32,19 @@ stop() {
     fi
 }
 
+launch() {
+    mono stubs/VAServices/bin/Debug/net48/VAServices.exe "$WS_PORT" > run/VAServices.log 2>&1 &
+    echo $! > "$STANDIN"
+    (cd run && mono-service -l:"$LOCK" -d:"$ROOT/run" "$BIN/FenvoMex.exe")
+    while [ ! -s "$LOCK" ]; do sleep 0.2; done
+}
+
 case "${1:-}" in
 start)
     bash scripts/setup.sh
     dotnet build -v q -nologo LANMERO.slnx >/dev/null
     stop
     mkdir -p run/import/zip run/import/leie run/import/npi
-    BIN=$ROOT/005_FenvoMex/bin/Debug/net48
     npi=$(csharp -r:"$BIN/LANMEROShared.dll" -e "print(Crypto.AES.Encrypt(\"$ROOT/run/import/npi;*.xlsx\"))")
     KEY=$MONO_REGISTRY_PATH/LocalMachine/system/currentcontrolset/services/fenvomex/parameters
     mkdir -p "$KEY"
@@ -82,21 +90,30 @@ ImportUpdate Zip=;LEIE=;NPI=
 ZipImportFolder $ROOT/run/import/zip;*.txt
 LEIEImportFolder $ROOT/run/import/leie;*.csv
 NPIImportFolder $npi
+EnableLogging False
+LogZeroLength False
+LoggingDirectory $ROOT/run
+AatServer
+AatDatabase
+AatDatabaseUsername
+AatDatabasePassword
 SETTINGS
         echo "</values>"
     } > "$KEY/values.xml"
-    mono stubs/VAServices/bin/Debug/net48/VAServices.exe "$WS_PORT" > run/VAServices.log 2>&1 &
-    echo $! > "$STANDIN"
-    (cd run && mono-service -l:"$LOCK" -d:"$ROOT/run" "$BIN/FenvoMex.exe")
-    while [ ! -s "$LOCK" ] || ! ss -ltn | grep -q ":$PORT "; do sleep 0.2; done
+    launch
+    while ! ss -ltn | grep -q ":$PORT "; do sleep 0.2; done
     echo "FenvoMex started (pid $(cat "$LOCK")): TLS on $PORT (270/278) and 127.0.0.1:$CTL_PORT (control)"
+    ;;
+launch)
+    launch
+    echo "FenvoMex started (pid $(cat "$LOCK"))"
     ;;
 stop)
     stop
     echo "FenvoMex stopped"
     ;;
 *)
-    echo "usage: $0 start|stop" >&2
+    echo "usage: $0 start|stop|launch" >&2
     exit 2
     ;;
 esac
