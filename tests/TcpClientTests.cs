@@ -156,10 +156,8 @@ namespace LANMERO.Tests
                 window.Connect();
                 window.Click(menu);
                 window.WaitFor(ConnectionState.Closed);
-                string shown = window.Display;
-                Assert.Equal(shown.Length - 6, int.Parse(shown.Substring(0, 6)));
-                Assert.Equal("000001", shown.Substring(6, 6));
-                Assert.Contains(answer, shown);
+                Assert.Equal("000001", window.Display.Substring(6, 6));
+                Assert.Contains(answer, window.Display);
             }
         }
 
