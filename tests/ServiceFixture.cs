@@ -78,6 +78,8 @@ namespace LANMERO.Tests
                 ["ESURL"] = "http://127.0.0.1:" + WebServicesPort + "/es", ["ESUN"] = "lanmero", ["ESPW"] = "lanmero", ["IPWL"] = "127.0.0.1",
                 ["ImportUpdate"] = "", ["ZipImportFolder"] = Path.Combine(Folder, "zip") + ";*.txt",
                 ["LEIEImportFolder"] = Path.Combine(Folder, "leie") + ";*.csv", ["NPIImportFolder"] = Crypto.AES.Encrypt(Path.Combine(Folder, "npi") + ";*.xlsx"),
+                ["EnableLogging"] = "", ["LogZeroLength"] = "", ["LoggingDirectory"] = "",
+                ["AatServer"] = "", ["AatDatabase"] = "", ["AatDatabaseUsername"] = "", ["AatDatabasePassword"] = "",
             };
             foreach (string[] database in new[] { new[] { "Zip", "VAZip" }, new[] { "LEIE", "VALEIE" }, new[] { "ANSI", "ANSI5010" },
                 new[] { "Log", "VA_Audit" }, new[] { "STC", "VA_STC" } })
@@ -130,6 +132,25 @@ namespace LANMERO.Tests
             service.StopService();
             webServices.Kill();
         }
+    }
+
+    /// <summary>
+    /// The display for the windows the tests open: DISPLAY's, or where none is set (CI) an Xvfb of
+    /// their own, on a free display number, which a shell ends when the test host is gone.
+    /// </summary>
+    static class TestDisplay
+    {
+        static TestDisplay()
+        {
+            if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("DISPLAY")))
+            {
+                string watch = "(Xvfb -displayfd 1 -nolisten tcp & while kill -0 " + Process.GetCurrentProcess().Id + "; do sleep 1; done; kill $!) &";
+                Process xvfb = Process.Start(new ProcessStartInfo("sh", "-c \"" + watch + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
+                Environment.SetEnvironmentVariable("DISPLAY", ":" + xvfb.StandardOutput.ReadLine());
+            }
+        }
+
+        public static void Ensure() { }
     }
 
     [CollectionDefinition("Service")]

@@ -13,37 +13,15 @@ using Xunit;
 
 namespace LANMERO.Tests
 {
-    /// <summary>
-    /// The settings snap-in's control on the service fixture's registry, with the settings it reads
-    /// beyond the service's, and a display for its message boxes (an Xvfb of its own if none is set).
-    /// </summary>
-    public class SnapInFixture : IDisposable
-    {
-        readonly Process xvfb;
-
-        public SnapInFixture()
-        {
-            if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("DISPLAY")))
-            {
-                xvfb = Process.Start(new ProcessStartInfo("Xvfb", "-displayfd 1 -nolisten tcp") { UseShellExecute = false, RedirectStandardOutput = true });
-                Environment.SetEnvironmentVariable("DISPLAY", ":" + xvfb.StandardOutput.ReadLine());
-            }
-            using (RegistryKey parameters = Registry.LocalMachine.OpenSubKey(SnapInTests.Parameters, true))
-                foreach (string name in new[] { "EnableLogging", "LogZeroLength", "LoggingDirectory", "AatServer", "AatDatabase", "AatDatabaseUsername", "AatDatabasePassword" })
-                    parameters.SetValue(name, "");
-        }
-
-        public void Dispose()
-        {
-            if (xvfb != null)
-                xvfb.Kill();
-        }
-    }
-
     [Collection("Service")]
-    public class SnapInTests : IClassFixture<SnapInFixture>
+    public class SnapInTests
     {
         public const string Parameters = @"System\CurrentControlSet\Services\FenvoMex\Parameters";
+
+        static SnapInTests()
+        {
+            TestDisplay.Ensure();
+        }
 
         static T Find<T>(Control control, string name) where T : Control
         {
