@@ -28,15 +28,6 @@ namespace LANMERO.Tests
             "N3*1 MAIN ST~N4*FAIRBANKS*AK*99701~HL*3*2*22*0~TRN*1*TRN-" + npi + "*9877281234~" + subscriber +
             "DTP*291*D8*" + DateTime.Today.ToString("yyyyMMdd") + "~EQ*30~SE*15*0001~GE*1*123~IEA*1*000000123~";
 
-        /// <summary>Sends the 270 framed with the id and returns the 271's segments.</summary>
-        static string[] Send(string id, string inquiry)
-        {
-            string answer = ServiceFixture.Send(ServiceFixture.LANMEROPort, ServiceFixture.Frame(id, inquiry));
-            Assert.Equal(answer.Length - 6, int.Parse(answer.Substring(0, 6)));
-            Assert.Equal(id, answer.Substring(6, 6));
-            return answer.Substring(12).TrimEnd('~').Split('~');
-        }
-
         /// <summary>EBReturn, ErrorID, ErrorMessage, TRNID, MVIStatus, ESRStatus of the audit row of the id.</summary>
         static string AuditRow(string id)
         {
@@ -57,7 +48,7 @@ namespace LANMERO.Tests
         [Fact]
         public void AKnownVerifiedVeteranIsEligibleFromTheEnrollmentDateWithTheNearestFacility()
         {
-            string[] reply = Send("610001", Inquiry(Provider, "NM1*IL*1*DOE*JOHN****MI*123456789~DMG*D8*19500101*M~"));
+            string[] reply = ServiceFixture.SendInterchange("610001", Inquiry(Provider, "NM1*IL*1*DOE*JOHN****MI*123456789~DMG*D8*19500101*M~"));
 
             Assert.StartsWith("ST*271*", reply[2]);
             Assert.Contains("N3*2 ELM ST", reply);
@@ -73,12 +64,12 @@ namespace LANMERO.Tests
         [Fact]
         public void APersonMVIDoesNotKnowOrWhoseNameDiffersIsAnsweredU()
         {
-            string[] unknown = Send("610002", Inquiry(Provider, "NM1*IL*1*SMITH*ADAM****MI*111223333~DMG*D8*19600606*M~"));
+            string[] unknown = ServiceFixture.SendInterchange("610002", Inquiry(Provider, "NM1*IL*1*SMITH*ADAM****MI*111223333~DMG*D8*19600606*M~"));
             Assert.Equal(new[] { "EB*U" }, unknown.Where(s => s.StartsWith("EB*")).Select(s => s.Substring(0, 4)).Distinct());
             Assert.Equal(new[] { "AAA*Y**72*C", "AAA*Y**73*C" }, unknown.Where(s => s.StartsWith("AAA")));
             Assert.Equal("0|130|MVI Not Found: NF|TRN-" + Provider + "|*MVI Not Found|ESR not Called|271", AuditRow("610002"));
 
-            string[] mismatch = Send("610003", Inquiry(Provider, "NM1*IL*1*DOE*JACK****MI*123456789~DMG*D8*19500101*M~"));
+            string[] mismatch = ServiceFixture.SendInterchange("610003", Inquiry(Provider, "NM1*IL*1*DOE*JACK****MI*123456789~DMG*D8*19500101*M~"));
             Assert.StartsWith("EB*U", mismatch.First(s => s.StartsWith("EB*")));
             Assert.Equal(new[] { "AAA*Y**73*C" }, mismatch.Where(s => s.StartsWith("AAA")));
             Assert.Equal("0|130|MVI Not Found: NF|TRN-" + Provider + "|*MVI Not Found|ESR not Called|271", AuditRow("610003"));
@@ -87,7 +78,7 @@ namespace LANMERO.Tests
         [Fact]
         public void AProviderOnTheLEIEListIsExcluded()
         {
-            string[] reply = Send("610004", Inquiry(ExcludedProvider, "NM1*IL*1*DOE*JOHN****MI*123456789~DMG*D8*19500101*M~"));
+            string[] reply = ServiceFixture.SendInterchange("610004", Inquiry(ExcludedProvider, "NM1*IL*1*DOE*JOHN****MI*123456789~DMG*D8*19500101*M~"));
 
             Assert.Equal("AAA*Y**50*N", reply[Array.IndexOf(reply, "NM1*1P*2*GOOD CLINIC*****XX*" + ExcludedProvider) + 3]);
             Assert.StartsWith("EB*V", reply.First(s => s.StartsWith("EB*")));

@@ -121,6 +121,15 @@ namespace LANMERO.Tests
             }
         }
 
+        /// <summary>Sends the interchange framed with the id and returns the segments of the framed answer.</summary>
+        public static string[] SendInterchange(string id, string interchange)
+        {
+            string answer = Send(LANMEROPort, Frame(id, interchange));
+            Assert.Equal(answer.Length - 6, int.Parse(answer.Substring(0, 6)));
+            Assert.Equal(id, answer.Substring(6, 6));
+            return answer.Substring(12).TrimEnd('~').Split('~');
+        }
+
         /// <summary>Frames an X12 interchange or a command as the clients do: 6-digit length, 6-digit id.</summary>
         public static string Frame(string id, string body)
         {

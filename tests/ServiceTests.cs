@@ -12,21 +12,13 @@ namespace LANMERO.Tests
             "HL*3*2*22*1~NM1*IL*1*DOE*JANE****MI*123456789~DMG*D8*19500101*F~HL*4*3*EV*0~TRN*1*12345*9999999999~UM*HS*I*3*11:B~" +
             "DTP*472*D8*20261220~HI*ABK:R69~SE*16*0001~GE*1*7~IEA*1*000000007~";
 
-        static string[] Send278(string npi)
-        {
-            string answer = ServiceFixture.Send(ServiceFixture.LANMEROPort, ServiceFixture.Frame("000042", string.Format(Request278, npi)));
-            Assert.Equal(answer.Length - 6, int.Parse(answer.Substring(0, 6)));
-            Assert.Equal("000042", answer.Substring(6, 6));
-            return answer.Substring(12).TrimEnd('~').Split('~');
-        }
-
         [Fact]
         public void A278FromAProviderOnTheCrosswalkIsPendedAndOneNotOnItIsRefused()
         {
             Db.Execute("CDW", "DELETE FROM App.VA_NPI_TINCrossWalk WHERE NPI IN (@p0, @p1)", "1111111112", "2222222220");
             Db.Execute("CDW", "INSERT INTO App.VA_NPI_TINCrossWalk (NPI, TIN) VALUES (@p0, @p1)", "1111111112", "123456789");
 
-            string[] onFile = Send278("1111111112");
+            string[] onFile = ServiceFixture.SendInterchange("000042", string.Format(Request278, "1111111112"));
             Assert.Equal("ISA*00*          *00*          *ZZ*RECEIVER       *ZZ*SUBMITTER      *", onFile[0].Substring(0, 70));
             Assert.EndsWith("*^*00501*000000007*0*T*:", onFile[0]);
             Assert.StartsWith("GS*HI*RECEIVER*SUBMITTER*", onFile[1]);
@@ -39,7 +31,7 @@ namespace LANMERO.Tests
             Assert.Equal("SE*17*0001", onFile[onFile.Length - 3]);
             Assert.Equal(new[] { "GE*1*7", "IEA*1*000000007" }, onFile.Skip(onFile.Length - 2));
 
-            string[] notOnFile = Send278("2222222220");
+            string[] notOnFile = ServiceFixture.SendInterchange("000042", string.Format(Request278, "2222222220"));
             Assert.Equal("AAA*N**51*C", notOnFile[notOnFile.ToList().IndexOf("NM1*1P*1*SMITH*JOHN****XX*2222222220") + 1]);
             Assert.DoesNotContain(notOnFile, s => s.StartsWith("HCR"));
             Assert.Equal("SE*17*0001", notOnFile[notOnFile.Length - 3]);
