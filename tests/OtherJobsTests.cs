@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Xml.Linq;
 using Microsoft.Win32;
 using OfficeOpenXml;
@@ -42,12 +43,14 @@ namespace LANMERO.Tests
             Assert.Equal(new[] { "TRN-RPT01", "3.25", "1", "1.5", "ICN", "1.25", "OK!", "0", "", "2" }, row.Skip(1).Take(1).Concat(row.Skip(3)));
         }
 
-        static void WaitFor(params string[] files)
+        static void WaitFor(Func<bool> done, string what)
         {
-            for (int seconds = 0; seconds < 120 && !files.All(File.Exists); seconds++)
+            for (int seconds = 0; seconds < 120 && !done(); seconds++)
                 System.Threading.Thread.Sleep(1000);
-            Assert.All(files, f => Assert.True(File.Exists(f), f));
+            Assert.True(done(), what);
         }
+
+        static void WaitFor(params string[] files) => WaitFor(() => files.All(File.Exists), string.Join(", ", files));
 
         static string Rows(string catalog, string sql) =>
             string.Join(";", Db.Rows(catalog, sql));
@@ -59,7 +62,7 @@ namespace LANMERO.Tests
         }
 
         [Fact]
-        public void FilesDroppedInTheWatchFoldersAreImportedAndArchived()
+        public void FilesDroppedInTheWatchFoldersAreImportedOnceAndTheZipAndLEIEFilesArchived()
         {
             string zipBefore = Rows("VAZip", "SELECT LookupZip FROM ZipLookup ORDER BY 1");
             string folder = ServiceFixture.Folder;
@@ -76,11 +79,12 @@ namespace LANMERO.Tests
                         sheet.Cells[r + 1, c + 1].Value = cells[r][c];
                 package.SaveAs(new FileInfo(npi));
             }
-            WaitFor(badZip + ".arc", leie + ".arc", npi + ".arc");
+            WaitFor(badZip + ".arc", leie + ".arc");
+            WaitFor(() => Rows("CDW", "SELECT NPI || ' ' || TIN || ' ' || MarkForDelete FROM App.VA_NPI_TINCrossWalk") == "1111111112 123456789 0" &&
+                Regex.IsMatch(ImportUpdate(), @"^Zip=;LEIE=[^;]+ \(2\) Records;NPI=[^;]+ \(2\) Records$"), ImportUpdate());
+            Stopwatch sinceNpiImport = Stopwatch.StartNew();
             Assert.Equal(zipBefore, Rows("VAZip", "SELECT LookupZip FROM ZipLookup ORDER BY 1"));
             Assert.Equal("1122334455;1497758544", Rows("VALEIE", "SELECT NPI FROM LEIELookup ORDER BY 1"));
-            Assert.Equal("1111111112 123456789 0", Rows("CDW", "SELECT NPI || ' ' || TIN || ' ' || MarkForDelete FROM App.VA_NPI_TINCrossWalk"));
-            Assert.Matches(@"^Zip=;LEIE=[^;]+ \(2\) Records;NPI=[^;]+ \(2\) Records$", ImportUpdate());
 
             string zip = Path.Combine(folder, "zip", "zip.txt");
             File.WriteAllText(zip, "Lookup Zip Code\tFacility\tAddress 1\tAddress 2\tCity\tState\tZip\tPhone\tFax\tEmail\r\n" +
@@ -88,18 +92,28 @@ namespace LANMERO.Tests
             WaitFor(zip + ".arc");
             Assert.Equal("99501 Anchorage VA Medical Center;99801 Juneau VA Clinic", Rows("VAZip", "SELECT LookupZip || ' ' || FacilityName FROM ZipLookup ORDER BY 1"));
             Assert.Matches(@"^Zip=[^;]+ \(3\) Records;LEIE=", ImportUpdate());
+
+            // The NPI file stays as it was dropped, and it is imported only once.
+            System.Threading.Thread.Sleep(Math.Max(0, 90000 - (int)sinceNpiImport.ElapsedMilliseconds));
+            Assert.Equal(new[] { npi }, Directory.GetFiles(Path.Combine(folder, "npi")));
+            Assert.Single(Regex.Matches(ReadLog(), Regex.Escape("NPIOnChanged().  File found =" + npi)).Cast<Match>());
+        }
+
+        /// <summary>The service's log since OnStart.</summary>
+        static string ReadLog()
+        {
+            using (FileStream file = new FileStream(LANMEROShared.Logging.LogPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (StreamReader reader = new StreamReader(file))
+            {
+                file.Seek(ServiceFixture.LogStart, SeekOrigin.Begin);
+                return reader.ReadToEnd();
+            }
         }
 
         [Fact]
         public void PreChecksWriteTheCertificateScansToTheLog()
         {
-            string log;
-            using (FileStream file = new FileStream(LANMEROShared.Logging.LogPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
-            using (StreamReader reader = new StreamReader(file))
-            {
-                file.Seek(ServiceFixture.LogStart, SeekOrigin.Begin);
-                log = reader.ReadToEnd();
-            }
+            string log = ReadLog();
             int scan = log.IndexOf("----  START->LANMERO (SSL x509 Certificate Search)    ---");
             Assert.True(log.IndexOf("Starting Pre Checks.") < scan && scan < log.IndexOf("START->LANMERO (VAAFI x509 Certificate Search)"), log);
             Assert.Contains("SSLName Configuration Value: [SUB;lanmero.localhost]", log);

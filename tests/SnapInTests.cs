@@ -84,6 +84,25 @@ namespace LANMERO.Tests
         }
 
         [Fact]
+        public void TheLastImportBoxesShowTheZipAndLEIEPartsOfTheServicesThreePartImportUpdate()
+        {
+            object before = Setting("ImportUpdate");
+            try
+            {
+                using (RegistryKey parameters = Registry.LocalMachine.OpenSubKey(Parameters, true))
+                    parameters.SetValue("ImportUpdate", "Zip=1/2/2031 3:04 PM (7) Records;LEIE=1/3/2031 5:06 AM (8) Records;NPI=1/4/2031 7:08 AM (9) Records");
+                LANMEROControl control = new LANMEROControl();
+                Assert.Equal("1/2/2031 3:04 PM (7) Records", Find<TextBox>(control, "txtZipUpdate").Text);
+                Assert.Equal("1/3/2031 5:06 AM (8) Records", Find<TextBox>(control, "txtLEIEUpdate").Text);
+            }
+            finally
+            {
+                using (RegistryKey parameters = Registry.LocalMachine.OpenSubKey(Parameters, true))
+                    parameters.SetValue("ImportUpdate", before);
+            }
+        }
+
+        [Fact]
         public void TheLogViewListsTheAuditRowsOfTheWholeChosenDayOnly()
         {
             Db.Execute("VA_Audit", "DELETE FROM BenefitAuditLog WHERE ClearingHouseCtlID LIKE 'LV%'");

@@ -498,12 +498,13 @@ namespace FenvoMexSettings
                 txtCdwDatabase.Text = registryKey5.GetValue("CdwDatabase").ToString();
             }
 
-            // The expected form is "Zip=<value>;LEIE=<value>". Any other number of ';' parts
-            // leaves both update boxes untouched, and each part is used only if it has its prefix.
+            // The expected form is "Zip=<value>;LEIE=<value>", which the service follows with
+            // ";NPI=<value>". Fewer than two ';' parts leave both update boxes untouched, and each
+            // part is used only if it has its prefix.
             string strFolder = registryKey5.GetValue("ImportUpdate").ToString();
 
             string[] strSplitFolder = strFolder.Split(';');
-            if (strSplitFolder.Count() == 2)
+            if (strSplitFolder.Count() >= 2)
             {
                 if (strSplitFolder[0].Contains("Zip="))
                     txtZipUpdate.Text = strSplitFolder[0].Replace("Zip=", "");

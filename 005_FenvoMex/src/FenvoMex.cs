@@ -738,16 +738,6 @@ namespace FenvoMex
                 string sMessage = String.Format("There was a problem importing file to table App.VA_NPI_TINCrossWalk: {0}. \r\n Path was {1}", ex.Message, drg);
                 Logging.WriteLogFile(sMessage + NL + ex.StackTrace);
             }
-            // The file is archived in every outcome, as the zip and LEIE files are.
-            try
-            {
-                File.Delete(drg + ".arc");
-                File.Move(drg, drg + ".arc");
-            }
-            catch (Exception ex)
-            {
-                Logging.WriteLogFile(string.Format("Unable to rename [{0}] to [{0}.arc]: {1}", drg, ex.Message));
-            }
         }
         /// <summary>
         /// Convert XLSX file into DataTable for BulkCopy
