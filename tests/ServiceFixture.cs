@@ -16,9 +16,11 @@ namespace LANMERO.Tests
     /// </summary>
     public class ServiceFixture : IDisposable
     {
-        public const int LANMEROPort = 19270;
-        public const int CtlPort = 19271;
-        public const int WebServicesPort = 19280;
+        /// <summary>LANMERO_TEST_PORT_OFFSET moves the ports, for test runs that share a machine.</summary>
+        static readonly int PortOffset = int.Parse(Environment.GetEnvironmentVariable("LANMERO_TEST_PORT_OFFSET") ?? "0");
+        public static readonly int LANMEROPort = 19270 + PortOffset;
+        public static readonly int CtlPort = 19271 + PortOffset;
+        public static readonly int WebServicesPort = 19280 + PortOffset;
         public static readonly string Folder = Path.Combine(Path.GetTempPath(), "lanmero-tests-" + Process.GetCurrentProcess().Id);
 
         class Service : FenvoMex.FenvoMex
