@@ -8,7 +8,7 @@ SUDO=""; AS_POSTGRES="runuser -u postgres --"
 [ "$(id -u)" -eq 0 ] || { SUDO="sudo"; AS_POSTGRES="sudo -u postgres"; }
 $SUDO service postgresql start >/dev/null
 $AS_POSTGRES psql -q -v ON_ERROR_STOP=1 -f database/setup.sql
-if ! $SUDO certmgr -list -c -m My 2>/dev/null | grep -q "CN=lanmero.localhost"; then
+if ! $SUDO certmgr -list -c -m My 2>/dev/null | grep "CN=lanmero.localhost" >/dev/null; then
     mkdir -p run
     # Mono's store pairs the certificate with its key only when the key comes in PKCS#1 form
     openssl genrsa -traditional -out run/lanmero.key 2048 2>/dev/null

@@ -86,6 +86,23 @@ namespace LANMERO.Tests
         }
 
         [Fact]
+        public void TheGenericCoinsuranceIsSentAsAFractionAsEachCodesIs()
+        {
+            Db.Execute("VA_STC", "UPDATE Service_Type_Code SET Coinsurance_Generic = '20' WHERE Service_Type_Code = '30'");
+            try
+            {
+                FenvoMex.gDataClass settings = new FenvoMex.gDataClass();
+                settings.LoadSTCData();
+                Assert.Equal(new[] { "0.2", "0.2" }, new[] { "30", "33" }.Select(code =>
+                    settings.GenerateEBSegments(code, "1").Single(eb => eb.EligibilityOrBenefitInformationCode == "A").BenefitPercent));
+            }
+            finally
+            {
+                Db.Execute("VA_STC", "UPDATE Service_Type_Code SET Coinsurance_Generic = '0' WHERE Service_Type_Code = '30'");
+            }
+        }
+
+        [Fact]
         public void AnInquiryWithoutAnISAGetsNoAnswerAndIsLogged()
         {
             string inquiry = Inquiry(Provider, "NM1*IL*1*DOE*JOHN****MI*123456789~DMG*D8*19500101*M~");

@@ -86,12 +86,15 @@ namespace LANMERO.Tests
             Assert.Equal(zipBefore, Rows("VAZip", "SELECT LookupZip FROM ZipLookup ORDER BY 1"));
             Assert.Equal("1122334455;1497758544", Rows("VALEIE", "SELECT NPI FROM LEIELookup ORDER BY 1"));
 
-            string zip = Path.Combine(folder, "zip", "zip.txt");
+            // A LEIE file of only its header leaves the list as it was.
+            string zip = Path.Combine(folder, "zip", "zip.txt"), headerOnly = Path.Combine(folder, "leie", "header.csv");
             File.WriteAllText(zip, "Lookup Zip Code\tFacility\tAddress 1\tAddress 2\tCity\tState\tZip\tPhone\tFax\tEmail\r\n" +
                 "99801\tJuneau VA Clinic\t709 W 9th St\t\tJuneau\tAK\t99801\t907-796-4300\t\t\r\n99501\tAnchorage VA Medical Center\t1201 N Muldoon Rd\t\tAnchorage\tAK\t99504\t\t\t\r\n");
-            WaitFor(zip + ".arc");
+            File.WriteAllText(headerOnly, string.Format(leieLine, "NPI", "DOB"));
+            WaitFor(zip + ".arc", headerOnly + ".arc");
             Assert.Equal("99501 Anchorage VA Medical Center;99801 Juneau VA Clinic", Rows("VAZip", "SELECT LookupZip || ' ' || FacilityName FROM ZipLookup ORDER BY 1"));
-            Assert.Matches(@"^Zip=[^;]+ \(3\) Records;LEIE=", ImportUpdate());
+            Assert.Matches(@"^Zip=[^;]+ \(2\) Records;LEIE=[^;]+ \(2\) Records;", ImportUpdate());
+            Assert.Equal("1122334455;1497758544", Rows("VALEIE", "SELECT NPI FROM LEIELookup ORDER BY 1"));
 
             // The NPI file stays as it was dropped, and it is imported only once.
             System.Threading.Thread.Sleep(Math.Max(0, 90000 - (int)sinceNpiImport.ElapsedMilliseconds));

@@ -78,7 +78,8 @@ namespace LANMERO.Tests
                 ["SSLName"] = "SUB;lanmero.localhost", ["MVIPKI"] = "SUB;lanmero.localhost", ["SSLNameVC"] = "TRACE=NO;PRECHECK=YES",
                 ["MVIPKIVC"] = "NO", ["MVIURL"] = "http://127.0.0.1:" + WebServicesPort + "/mvi",
                 ["ESURL"] = "http://127.0.0.1:" + WebServicesPort + "/es", ["ESUN"] = "lanmero", ["ESPW"] = "lanmero", ["IPWL"] = "127.0.0.1",
-                ["ImportUpdate"] = "", ["ZipImportFolder"] = Path.Combine(Folder, "zip") + ";*.txt",
+                // The zip folder names no pattern, so the service watches it for the default *.txt.
+                ["ImportUpdate"] = "", ["ZipImportFolder"] = Path.Combine(Folder, "zip"),
                 ["LEIEImportFolder"] = Path.Combine(Folder, "leie") + ";*.csv", ["NPIImportFolder"] = Crypto.AES.Encrypt(Path.Combine(Folder, "npi") + ";*.xlsx"),
                 ["EnableLogging"] = "", ["LogZeroLength"] = "", ["LoggingDirectory"] = "",
                 ["AatServer"] = "", ["AatDatabase"] = "", ["AatDatabaseUsername"] = "", ["AatDatabasePassword"] = "",

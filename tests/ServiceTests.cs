@@ -1,4 +1,11 @@
+using System;
+using System.IO;
 using System.Linq;
+using System.Net.Security;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
+using Microsoft.Win32;
 using Xunit;
 
 namespace LANMERO.Tests
@@ -40,10 +47,55 @@ namespace LANMERO.Tests
         [Fact]
         public void TheControlPortAnswersEachCommandAsCCCServerDoes()
         {
-            Assert.Equal("+OK", ServiceFixture.Send(ServiceFixture.CtlPort, "PING\r\n", true));
-            Assert.Equal("+OK send password", ServiceFixture.Send(ServiceFixture.CtlPort, "USER admin\r\n", true));
-            Assert.Equal("-ERR Authorization failed", ServiceFixture.Send(ServiceFixture.CtlPort, "PASS secret\r\n", true));
-            Assert.Equal("-ERR illegal command", ServiceFixture.Send(ServiceFixture.CtlPort, "STATUS\r\n", true));
+            Assert.Equal("+OK\r\n", ServiceFixture.Send(ServiceFixture.CtlPort, "PING\r\n", true));
+            Assert.Equal("+OK send password\r\n", ServiceFixture.Send(ServiceFixture.CtlPort, "USER admin\r\n", true));
+            Assert.Equal("-ERR Authorization failed\r\n", ServiceFixture.Send(ServiceFixture.CtlPort, "PASS secret\r\n", true));
+            Assert.Equal("-ERR illegal command\r\n", ServiceFixture.Send(ServiceFixture.CtlPort, "STATUS\r\n", true));
+
+            // In one session each line is answered as it comes, until PING ends it; a name and
+            // password with no account behind them log no one in.
+            using (TcpClient client = new TcpClient("127.0.0.1", ServiceFixture.CtlPort))
+            using (SslStream ssl = new SslStream(client.GetStream(), false, (sender, certificate, chain, errors) => true))
+            {
+                client.ReceiveTimeout = 10000;
+                ssl.AuthenticateAsClient("lanmero.localhost");
+                StreamReader reader = new StreamReader(ssl, Encoding.ASCII);
+                StreamWriter writer = new StreamWriter(ssl, Encoding.ASCII) { AutoFlush = true, NewLine = "\r\n" };
+                writer.WriteLine("USER admin");
+                Assert.Equal("+OK send password", reader.ReadLine());
+                writer.WriteLine("PASS secret");
+                Assert.Equal("-ERR Authorization failed", reader.ReadLine());
+                writer.WriteLine("PING");
+                Assert.Equal("+OK", reader.ReadLine());
+                Assert.Null(reader.ReadLine());
+            }
+        }
+
+        [Fact]
+        public void ThePortsAreReadWhenImportUpdateIsMissing()
+        {
+            using (RegistryKey parameters = Registry.LocalMachine.OpenSubKey(@"System\CurrentControlSet\Services\FenvoMex\Parameters", true))
+            {
+                object importUpdate = parameters.GetValue("ImportUpdate");
+                parameters.DeleteValue("ImportUpdate");
+                try
+                {
+                    Assert.Equal(ServiceFixture.LANMEROPort, new FenvoMex.gDataClass().LANMEROPort);
+                }
+                finally
+                {
+                    parameters.SetValue("ImportUpdate", importUpdate);
+                }
+            }
+        }
+
+        [Fact]
+        public void AFailedLogErrorReleasesTheAuditLock()
+        {
+            FenvoMex.gDataClass settings = new FenvoMex.gDataClass();
+            settings.LogDatabase = "NoSuchDatabase";
+            Assert.ThrowsAny<Exception>(() => settings.LogError(1, 107, "No ISA in the 270"));
+            Assert.True(Task.Run(() => settings.LogServer).Wait(5000), "the audit lock is still held");
         }
     }
 }

@@ -44,7 +44,7 @@ namespace FenvoMex
                     output.WriteLine("+OK LANMERO Server (v3.0.0.0)");
 
                     string command = input.ReadLine();
-                    while (going)
+                    while (going && command != null)
                     {
                         going = ProcessCommand(command, ConfigurationData, myConnectedClient, out response);
                         output.WriteLine(response);
@@ -148,7 +148,7 @@ namespace FenvoMex
 
         public bool CheckAuthorization(string Username, string Password)
         {
-            if (!string.IsNullOrEmpty(Username) && !string.IsNullOrEmpty(Password))
+            if (!string.IsNullOrEmpty(Username) && !string.IsNullOrEmpty(Password) && Password == DecryptPassword(GetPassword(Username)))
                 return true;
             else
                 return false;

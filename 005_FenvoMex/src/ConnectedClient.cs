@@ -61,7 +61,7 @@ namespace FenvoMex
                 X500DistinguishedName certSubject = new X500DistinguishedName(((X509Certificate2)ServerCertificate).SubjectName);
 
                 mySslStream = new SslStream(this.clientTcpClient.GetStream(), true);
-                mySslStream.AuthenticateAsServer(ServerCertificate, false, SslProtocols.Tls11 | SslProtocols.Tls12 | SslProtocols.Default, false);
+                mySslStream.AuthenticateAsServer(ServerCertificate, false, SslProtocols.Tls11 | SslProtocols.Tls12, false);
                 // Now that we're authenticated, set up our Read callback method
                 mySslStream.BeginRead(readBuffer, 0, readBufferSize, new AsyncCallback(StreamReceiver), null);
             }
@@ -69,6 +69,7 @@ namespace FenvoMex
             {
                 string sMessage = "Exception on Client " + this.remoteEndpointAddress + ";" + this.handle + ";" + this.port + "," + ex.Message + "\r\n" + ex.StackTrace;
                 Logging.WriteLogFile(sMessage);
+                this.CloseClient();
             }
         }
 
@@ -79,8 +80,8 @@ namespace FenvoMex
         }
 
 
-        // Sends data back
-        public void SendDataString(string DataToSend)
+        // Sends data back, and closes the connection unless the session goes on
+        public void SendDataString(string DataToSend, bool Close = true)
         {
             
             try
@@ -92,7 +93,8 @@ namespace FenvoMex
                    	  System.IO.StreamWriter mSw = new System.IO.StreamWriter(mySslStream);
                       mSw.Write(DataToSend);
                       mSw.Flush();
-                      this.CloseClient();
+                      if (Close)
+                          this.CloseClient();
                 }
             }
             catch (Exception ex)
@@ -120,10 +122,11 @@ namespace FenvoMex
                     newMessageStringBuilder.Append(Encoding.ASCII.GetString(readBuffer, 0, bytes));
 
                 // A frame is also complete when its 6-digit length prefix is met, as a QUIT, CLEAN
-                // or RPT01 frame is.
+                // or RPT01 frame is; on the control port a command is complete at its line end.
                 string received = newMessageStringBuilder.ToString();
                 int frameLength;
-                bool frameComplete = received.Length >= 6 && int.TryParse(received.Substring(0, 6), out frameLength) && received.Length >= frameLength + 6;
+                bool frameComplete = received.Length >= 6 && int.TryParse(received.Substring(0, 6), out frameLength) && received.Length >= frameLength + 6
+                    || (port != configurationData.LANMEROPort && port == configurationData.CtlPort && received.EndsWith("\n"));
                 if ((received.IndexOf("IEA*") == -1) && (bytes != 0) && !frameComplete)
                 {
                     // This keeps the SslStream receiving data if we haven't gotten
@@ -134,17 +137,20 @@ namespace FenvoMex
                 {
                     newMessage = newMessageStringBuilder.ToString();
                     newMessageStringBuilder.Length = 0;
-                    if (newMessage.Length > 6 || port == configurationData.CtlPort)
+                    if (newMessage.Length > 6 || (port == configurationData.CtlPort && newMessage.Length > 0))
                     {
                         Utils.LogEvent("LANMERO ProcessMessage() newMessage - " + newMessage);
                         this.ProcessMessage(newMessage);
                     }
+                    else
+                        this.CloseClient();
                 }
             }
             catch (Exception ex)
             {
                 string sMessage = "Exception on Client " + this.remoteEndpointAddress + ";" + this.handle + ";" + this.port + "," + ex.Message + "\r\n" + ex.StackTrace;
                 Logging.WriteLogFile(sMessage);
+                this.CloseClient();
             }
         }
 
@@ -224,20 +230,30 @@ namespace FenvoMex
                         }
                     }
                     else if (port == configurationData.CtlPort)
-                    {                        
-                        myCccServer.ProcessCommand(NewMessage, this.configurationData, this, out sResponse);
-                        if (!string.IsNullOrEmpty(sResponse))
+                    {
+                        // Each command line is answered with a line; the session goes on, reading
+                        // the next command, until CCCServer ends it.
+                        bool going = true;
+                        foreach (string command in NewMessage.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries))
                         {
-                            sResponse = sResponse.Trim();
+                            if (!going)
+                                break;
+                            going = myCccServer.ProcessCommand(command, this.configurationData, this, out sResponse);
                             if (!string.IsNullOrEmpty(sResponse))
                             {
-                                SendDataString(sResponse);
+                                sResponse = sResponse.Trim();
+                                if (!string.IsNullOrEmpty(sResponse))
+                                {
+                                    SendDataString(sResponse + "\r\n", !going);
+                                }
+                                else
+                                    sResponse = string.Empty;
                             }
                             else
                                 sResponse = string.Empty;
                         }
-                        else
-                            sResponse = string.Empty;
+                        if (going)
+                            mySslStream.BeginRead(readBuffer, 0, readBufferSize, new AsyncCallback(StreamReceiver), null);
                     }                    
                 }
             }
@@ -258,7 +274,7 @@ namespace FenvoMex
                 mySslStream.Close();
             }
 
-            if (clientTcpClient.GetStream() != null)
+            if (clientTcpClient.Connected && clientTcpClient.GetStream() != null)
                 clientTcpClient.GetStream().Close();
 
             clientTcpClient.Close();

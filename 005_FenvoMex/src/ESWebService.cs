@@ -170,11 +170,6 @@ namespace FenvoMex
             }
             else if ((sslPolicyErrors & SslPolicyErrors.RemoteCertificateNameMismatch) == SslPolicyErrors.RemoteCertificateNameMismatch)
             {
-                System.Security.Policy.Zone z = System.Security.Policy.Zone.CreateFromUrl(((HttpWebRequest)sender).RequestUri.ToString());
-                if (z.SecurityZone == System.Security.SecurityZone.Intranet || z.SecurityZone == System.Security.SecurityZone.MyComputer)
-                {
-                    return true;
-                }
                 return false;
             }
             else
@@ -211,7 +206,7 @@ namespace FenvoMex
           
             //TLS
             ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(MyCertValidationCb);
-            byte[] byteArray = Encoding.ASCII.GetBytes(m_post_data);
+            byte[] byteArray = Encoding.UTF8.GetBytes(m_post_data);
             
             // Create a request using a URL that can receive a post. 
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(m_url);
@@ -232,15 +227,7 @@ namespace FenvoMex
             request.AllowAutoRedirect = true;
 
             ServicePointManager.Expect100Continue = true;
-            ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
-
-            // Get the request stream.
-            Stream requestStream = request.GetRequestStream();           
-
-            requestStream.Write(byteArray, 0, byteArray.Length);            
-
-            // Close the Stream object.
-            requestStream.Close();
+            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
 
             // Get the response stream.
             string myStatus=string.Empty;
@@ -248,6 +235,14 @@ namespace FenvoMex
 
             try
             {
+                // Get the request stream.
+                Stream requestStream = request.GetRequestStream();           
+
+                requestStream.Write(byteArray, 0, byteArray.Length);            
+
+                // Close the Stream object.
+                requestStream.Close();
+
                 HttpWebResponse response = (HttpWebResponse)request.GetResponse();
                 myStatus=response.StatusCode.ToString();
 
@@ -325,6 +320,7 @@ namespace FenvoMex
 
                         foreach (XmlNode el in NODElist)
                         {
+                            AddressType = string.Empty;
                             try
                             {
                                 AddressType = el["addressTypeCode"].InnerText;
@@ -520,6 +516,7 @@ namespace FenvoMex
                     catch(Exception e)
                     {
                         string sException = string.Format("[{0}]-ES-1 Exception: {1}", m_logid, e.Message);
+                        Logging.WriteLogFile(sException);
 
                         status = "NX";
                     }

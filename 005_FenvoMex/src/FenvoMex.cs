@@ -190,17 +190,17 @@ namespace FenvoMex
                 // if the patterns are missing, set some defaults
                 if (szZipFilePattern.Length == 0)
                 {
-                    szZipFilePattern = ".txt";
+                    szZipFilePattern = "*.txt";
                 }
 
                 if (szLEIEFilePattern.Length == 0)
                 {
-                    szLEIEFilePattern = ".txt";
+                    szLEIEFilePattern = "*.txt";
                 }
 
                 if (szNPIFilePattern.Length == 0)
                 {
-                    szNPIFilePattern = ".xlsx";
+                    szNPIFilePattern = "*.xlsx";
                 }
                 Logging.WriteLogFile("OnStart() - configurationData completed");
             }
@@ -503,9 +503,9 @@ namespace FenvoMex
         /// <summary>
         /// Replaces LEIELookup with the comma-separated file. Current rows are marked Retired = 'Y'
         /// and each line's NPI is inserted with Retired left NULL. On success the 'Y' rows are
-        /// deleted. On a short line or an exception, the new NULL rows are deleted and every row is
-        /// set back to Retired = NULL, which restores the previous set. In every case the file is
-        /// then moved to FileName + ".arc".
+        /// deleted. On a short line, a file without a data line or an exception, the new NULL rows
+        /// are deleted and every row is set back to Retired = NULL, which restores the previous set.
+        /// In every case the file is then moved to FileName + ".arc".
         /// </summary>
         public void ImportLEIEFile(string LEIEConnection, string FileName)
         {
@@ -561,6 +561,7 @@ namespace FenvoMex
                             LEIE.ExecuteNonQuery();
 
                             String serr = string.Format("LEIE Import FAILED Field Count 18:{0} File :{1}", parms.Length, FileName);
+                            Logging.WriteLogFile(serr);
                             bOK = false;
                         }
                         else
@@ -582,6 +583,9 @@ namespace FenvoMex
                         }
                     }
                 }
+                // A file without a data line is rolled back as a failure, not taken as an empty list.
+                if (iLine == 0)
+                    throw new InvalidDataException(string.Format("LEIE Import FAILED no data line File :{0}", FileName));
                 // The old generation is deleted only after every line was inserted. Until then the
                 // table holds both the old and the new rows.
                 if (bOK)
@@ -608,8 +612,9 @@ namespace FenvoMex
                 }
 
             }
-            catch
+            catch (Exception ex)
             {
+                Logging.WriteLogFile(string.Format("LEIE Import FAILED File :{0}: {1}", FileName, ex.Message) + NL + ex.StackTrace);
                 // The same rollback as for a short line. It can only run while the connection is
                 // open; if opening failed there is nothing to undo.
                 if (LEIE != null && LEIE.Connection != null && LEIE.Connection.State == System.Data.ConnectionState.Open)
@@ -889,6 +894,9 @@ namespace FenvoMex
                         }
                     }
                 }
+                // A file without a data row is rolled back as a failure, not taken as an empty list.
+                if (bOK && iLine < 2)
+                    throw new InvalidDataException(string.Format("Zip Code Import File Error: no data row. File :{0}", FileName));
                 // On success the previous generation is deleted and the update text is stored for
                 // ZipOnChanged to persist as ZipImportTime.
                 if (bOK)
@@ -897,10 +905,10 @@ namespace FenvoMex
                     cmd.CommandText = "DELETE FROM ZipLookup WHERE [Retired] = 'Y'";
                     cmd.ExecuteNonQuery();
 
-                    String serr = string.Format("LANMERO OnLine after Importing {0} Zipcodes",iLine);
+                    String serr = string.Format("LANMERO OnLine after Importing {0} Zipcodes",iLine - 1);
                     Logging.WriteLogFile(serr);
                     DateTime dt = DateTime.Now;
-                    sZipUpdate = String.Format("{0} {1} ({2}) Records", dt.ToShortDateString(), dt.ToShortTimeString(), iLine);
+                    sZipUpdate = String.Format("{0} {1} ({2}) Records", dt.ToShortDateString(), dt.ToShortTimeString(), iLine - 1);
                 }
                 else
                 {
@@ -908,8 +916,9 @@ namespace FenvoMex
                     Logging.WriteLogFile(serr);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                Logging.WriteLogFile(string.Format("Zip Code Import FAILED File :{0}: {1}", FileName, ex.Message) + NL + ex.StackTrace);
                 // The rollback drops the rows inserted so far and un-retires the old ones, leaving
                 // the table as it was before the import.
                 if (cmd != null && cmd.Connection != null && cmd.Connection.State == System.Data.ConnectionState.Open)

@@ -347,14 +347,10 @@ namespace FenvoMex
                     Xmlserializers2.Serialize(ms2, PRPA_IN201305UV02_vpiq);
 
                     // GetBuffer returns the whole backing array, which can be longer than the
-                    // bytes written. The unused tail is zero bytes, and the loop skips every zero
-                    // byte so only serialized content is copied.
+                    // bytes written, so only the written length is decoded, as the UTF-8 the
+                    // serializer writes.
                     byte[] msBuf = ms2.GetBuffer();
-                    for (int BufInt = 0; BufInt < msBuf.GetLength(0); BufInt++)
-                    {
-                        if (msBuf[BufInt] != 0x00)
-                            xmlData += (char)msBuf[BufInt];
-                    }
+                    xmlData += Encoding.UTF8.GetString(msBuf, 0, (int)ms2.Length);
 
                     //fixup namespacing to be look like NHIN XML
                     xmlData = xmlData.Replace("<?xml version=\"1.0\"?>", "<?xml version=\"1.0\" encoding=\"UTF-8\"?>");
@@ -393,7 +389,8 @@ namespace FenvoMex
                     }
 
                     // The HL7 message travels as text inside an element typed xsd:string, so its
-                    // angle brackets are escaped before it goes into the SOAP body.
+                    // ampersands and angle brackets are escaped before it goes into the SOAP body.
+                    xmlData = xmlData.Replace("&", "&amp;");
                     xmlData = xmlData.Replace("<", "&lt;");
                     xmlData = xmlData.Replace(">", "&gt;");
                 }
@@ -472,7 +469,7 @@ namespace FenvoMex
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
 
             // Create the web request
-            byte[] byteArray = Encoding.ASCII.GetBytes(m_post_data);
+            byte[] byteArray = Encoding.UTF8.GetBytes(m_post_data);
 
             HttpWebRequest request = WebRequest.Create(m_url) as HttpWebRequest;
 
@@ -532,10 +529,10 @@ namespace FenvoMex
                                 {
                                     try
                                     {
-                                        var _with1 = request.GetRequestStream();
-                                        _with1.Write(byteArray, 0, byteArray.Length);
-
-                                        _with1.Close();
+                                        using (var _with1 = request.GetRequestStream())
+                                        {
+                                            _with1.Write(byteArray, 0, byteArray.Length);
+                                        }
 
                                     }
                                     catch (ProtocolViolationException err)
@@ -606,8 +603,8 @@ namespace FenvoMex
                 sRetVal = "OK";
 
 
-                // Any parsing error below leaves sRetVal as "OK". The exception text goes only to
-                // MviPayload, which replaces the raw reply stored just before.
+                // A parsing error below makes the result an "ERR:" text. The exception text also
+                // goes to MviPayload, which replaces the raw reply stored just before.
                 try
                 {
                     m_mvipayload = sResponseXML; 
@@ -733,7 +730,7 @@ namespace FenvoMex
 
                     string sMessage = string.Format("[{0}]-MVI-1 Exception: {1}", m_logid, _ex.Message);
 
-                    
+                    sRetVal = "ERR:" + _ex.Message;
                     m_mvipayload = sMessage;
 
 
@@ -762,15 +759,17 @@ namespace FenvoMex
                     
 
 
-                // For a protocol-level WebException this Response can be null. The shown code
-                // reads its stream without checking.
+                // For a protocol-level WebException, such as a timeout, this Response is null.
                 HttpWebResponse response = (HttpWebResponse)ePage.Response;
-                using (StreamReader sr1 = new StreamReader(response.GetResponseStream()))
+                if (response != null)
                 {
-                    sResponseXML = sr1.ReadToEnd();
+                    using (StreamReader sr1 = new StreamReader(response.GetResponseStream()))
+                    {
+                        sResponseXML = sr1.ReadToEnd();
+                    }
                 }
                 // We got a 500.
-                if (response.StatusCode == HttpStatusCode.InternalServerError)
+                if (response != null && response.StatusCode == HttpStatusCode.InternalServerError)
                 {
                     sMessage = string.Format("[{0}]-MVI-3 Exception-Data: {1}", m_logid, sResponseXML);
                 

@@ -96,6 +96,7 @@ namespace FenvoMex
                     {
                         sLogMessage = string.Format("Error with the Personal x509 Store on the Local Machine. {0}\n{1}.", sCertificateName, ex.Message);
                         Logging.WriteLogFile(sLogMessage + "\r\n" + ex.StackTrace);
+                        store.Close();
                         return IsAuthenticated;
                     }
                     store.Close();
@@ -105,7 +106,7 @@ namespace FenvoMex
                     try
                     {
                         //Authenticate Here Here
-                        ClientSslStream.AuthenticateAsServer(Certificate, true, SslProtocols.Tls12 | SslProtocols.Tls11 | SslProtocols.Default, false);
+                        ClientSslStream.AuthenticateAsServer(Certificate, true, SslProtocols.Tls12 | SslProtocols.Tls11, false);
                         IsAuthenticated = true;
                     }
                     catch (Exception e)

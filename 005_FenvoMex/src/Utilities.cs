@@ -134,9 +134,10 @@ namespace FenvoMex
             }
             catch (Exception ex)
             {
-                // Any failure is only logged, so installation proceeds and the service is
-                // registered even when some or all Parameters values were never written.
+                // A failure is logged and fails the installation, so the service is not
+                // registered with Parameters values that were never written.
                 EventLog.WriteEntry("FenvoMex Installer", "Exception encountered during installation:\r\n" + ex.ToString(), System.Diagnostics.EventLogEntryType.Error);
+                throw;
             }
         }
         public override void Uninstall(System.Collections.IDictionary stateServer)
@@ -159,8 +160,12 @@ namespace FenvoMex
                     // The whole Parameters tree is removed, including values entered after
                     // install, so a later install starts every absence-checked value empty again.
                     subkey.DeleteSubKeyTree("Parameters");
+                    subkey.Close();
                 }
                 catch { }
+                services.Close();
+                CurrentControlSet.Close();
+                system.Close();
             }
             catch (Exception ex)
             {

@@ -117,7 +117,7 @@ namespace FenvoMex
         /// <summary>
         /// Returns the value as a string, or an empty string if the key or value is missing or
         /// unreadable. Errors are swallowed, so callers cannot tell a missing value from an empty
-        /// one. Opening the key writable requires write access to it.
+        /// one.
         /// </summary>
         private string ReadRegistry(RegistryKey parentKey, string subKey, string valueName, object v)
         {
@@ -125,7 +125,7 @@ namespace FenvoMex
             string val = "";
             try
             {
-                RegistryKey key2 = parentKey.OpenSubKey(subKey, true);
+                RegistryKey key2 = parentKey.OpenSubKey(subKey, false);
                 if (key2 == null)
                     throw new Exception("The registry key doesn't exist");
 
@@ -168,9 +168,9 @@ namespace FenvoMex
         {
             public InternalSYSTEM_INFO ProcessorInformation;
             public Int32 dwPageSize;
-            public Int32 lpMinimumApplicationAddress;
-            public Int32 lpMaximumApplicationAddress;
-            public Int32 dwActiveProcessorMask;
+            public IntPtr lpMinimumApplicationAddress;
+            public IntPtr lpMaximumApplicationAddress;
+            public IntPtr dwActiveProcessorMask;
             public Int32 dwNumberOfProcessors;
             public Int32 dwProcessorType;
             public Int32 dwAllocationGranularity;
@@ -317,14 +317,13 @@ namespace FenvoMex
                 RegistryKey system = Registry.LocalMachine.OpenSubKey("System");
                 RegistryKey currentControlSet = system.OpenSubKey("CurrentControlSet");
                 RegistryKey services = currentControlSet.OpenSubKey("Services");
-                RegistryKey FenvoMex = services.OpenSubKey("FenvoMex", true);
+                RegistryKey FenvoMex = services.OpenSubKey("FenvoMex", false);
                 RegistryKey FenvoMexParameters = FenvoMex.OpenSubKey("Parameters");
                 try
                 {
-                    // If ImportUpdate is missing, GetValue returns null and ToString throws.
-                    // Control then skips to the catch below, so LANMEROPort in this same block is
-                    // never read and stays 0.
-                    string iu = FenvoMexParameters.GetValue("ImportUpdate").ToString();
+                    // A missing ImportUpdate reads as empty, so LANMEROPort in this same block is
+                    // still read.
+                    string iu = Convert.ToString(FenvoMexParameters.GetValue("ImportUpdate"));
                     try
                     {
                         sZipImportTime = string.Empty;
@@ -2001,10 +2000,6 @@ namespace FenvoMex
             string IPAddress)
         {
             int ret = -1;
-            // The writer lock serialises all audit database calls, and excludes every property
-            // getter while the call runs. A slow database therefore stalls readers of the settings
-            // too.
-            rwl.AcquireWriterLock(-1);
             String spLogRequest = "usp_LogRequest";
             SqlConnectionStringBuilder csb = new SqlConnectionStringBuilder();
             csb.PersistSecurityInfo = false;
@@ -2014,6 +2009,10 @@ namespace FenvoMex
             csb.UserID = sLogUser;
             csb.Password = sLogPassword;
             SqlCommand cmd = new SqlCommand(spLogRequest, new SqlConnection(csb.ConnectionString));
+            // The writer lock serialises all audit database calls, and excludes every property
+            // getter while the call runs. A slow database therefore stalls readers of the settings
+            // too. It is taken only here, where the finally below releases it.
+            rwl.AcquireWriterLock(-1);
             try
             {
                 cmd.CommandType = System.Data.CommandType.StoredProcedure;
@@ -2119,22 +2118,28 @@ namespace FenvoMex
         public int LogError(int LogID, int ErrorID, string ErrorMsg)
         {
             int ret = -1;
-            rwl.AcquireWriterLock(-1);
             string path = string.Format("Data Source={0};Initial Catalog={1};User ID={2};Password={3};Timeout=30;",
                 sLogServer, sLogDatabase, sLogUser, sLogPassword);
             SqlConnection conn = new SqlConnection(path);
-            conn.Open();
-            string sSql = "UPDATE BenefitAuditLog SET ErrorId=@ErrorID, ErrorMessage=@ErrorMessage WHERE k_pk_id = @LogID";
-            SqlCommand cmd = new SqlCommand(sSql, conn);
-            cmd.Parameters.AddWithValue("@ErrorID", ErrorID);
-            cmd.Parameters.AddWithValue("@ErrorMessage", ErrorMsg ?? "");
-            cmd.Parameters.AddWithValue("@LogID", LogID);
-            SqlDataReader rdr = cmd.ExecuteReader();
+            rwl.AcquireWriterLock(-1);
+            try
+            {
+                conn.Open();
+                string sSql = "UPDATE BenefitAuditLog SET ErrorId=@ErrorID, ErrorMessage=@ErrorMessage WHERE k_pk_id = @LogID";
+                SqlCommand cmd = new SqlCommand(sSql, conn);
+                cmd.Parameters.AddWithValue("@ErrorID", ErrorID);
+                cmd.Parameters.AddWithValue("@ErrorMessage", ErrorMsg ?? "");
+                cmd.Parameters.AddWithValue("@LogID", LogID);
+                SqlDataReader rdr = cmd.ExecuteReader();
 
-            rdr.Close();
-            cmd.Dispose();
-            conn.Close();
-            rwl.ReleaseWriterLock();
+                rdr.Close();
+                cmd.Dispose();
+            }
+            finally
+            {
+                conn.Close();
+                rwl.ReleaseWriterLock();
+            }
             return ret;
         }
         /// <summary>
@@ -2144,7 +2149,6 @@ namespace FenvoMex
         public int LogMVI(int LogID, float runtime, string status, string payload)
         {
             int ret = -1;
-            rwl.AcquireWriterLock(-1);
             String spLogRequest = "usp_LogMVI";
             SqlConnectionStringBuilder csb = new SqlConnectionStringBuilder();
             csb.PersistSecurityInfo = false;
@@ -2155,6 +2159,7 @@ namespace FenvoMex
             csb.Password = sLogPassword;
             SqlCommand cmd = new SqlCommand(spLogRequest, new SqlConnection(csb.ConnectionString));
             cmd.CommandType = System.Data.CommandType.StoredProcedure;
+            rwl.AcquireWriterLock(-1);
             try
             {
                 cmd.Parameters.AddWithValue("@k_pk_id", LogID);
@@ -2187,7 +2192,6 @@ namespace FenvoMex
         public int LogESR(int LogID, float runtime, string status, string payload)
         {
             int ret = -1;
-            rwl.AcquireWriterLock(-1);
             String spLogRequest = "usp_LogESR";
             SqlConnectionStringBuilder csb = new SqlConnectionStringBuilder();
             csb.PersistSecurityInfo = false;
@@ -2198,6 +2202,7 @@ namespace FenvoMex
             csb.Password = sLogPassword;
             SqlCommand cmd = new SqlCommand(spLogRequest, new SqlConnection(csb.ConnectionString));
             cmd.CommandType = System.Data.CommandType.StoredProcedure;
+            rwl.AcquireWriterLock(-1);
             try
             {
                 cmd.Parameters.AddWithValue("@k_pk_id", LogID);
@@ -2230,7 +2235,6 @@ namespace FenvoMex
         public void LogResponse(int LogID, string RequestQualifier, string ResponseQualifier, string StatusIndicator,
             int ErrorID, string ErrorMessage, String ResponsePayload)
         {
-            rwl.AcquireWriterLock(-1);
             String spLogRequest = "usp_LogResponse";
             SqlConnectionStringBuilder csb = new SqlConnectionStringBuilder();
             csb.PersistSecurityInfo = false;
@@ -2241,6 +2245,7 @@ namespace FenvoMex
             csb.Password = sLogPassword;
             SqlCommand cmd = new SqlCommand(spLogRequest, new SqlConnection(csb.ConnectionString));
             cmd.CommandType = System.Data.CommandType.StoredProcedure;
+            rwl.AcquireWriterLock(-1);
             try
             {
                 cmd.Parameters.AddWithValue("@k_pk_id", LogID);
@@ -2450,10 +2455,10 @@ namespace FenvoMex
                 Return.Add(new EBSegment(EligibilityOrBenefitInformationCode, "", GenericServiceTypeList, "VA FEE BASIS PROGRAM", "", "", "", "Y"));
                 if (EligibilityOrBenefitInformationCode == "1")
                 {
-                    // In the generic A segment, the coinsurance of code 30 is passed as stored
-                    // text, with no division by 100. The service-type element holds the whole
+                    // In the generic A segment, the coinsurance of code 30 is sent as a fraction,
+                    // as in the per-code A segment. The service-type element holds the whole
                     // caret-joined generic list, not a single code.
-                    Return.Add(new EBSegment("A", "IND", GenericServiceTypeList, "VA FEE BASIS PROGRAM", "29", "", ServiceTypeCodes["30"].Coinsurance, "Y"));
+                    Return.Add(new EBSegment("A", "IND", GenericServiceTypeList, "VA FEE BASIS PROGRAM", "29", "", ((float.Parse(ServiceTypeCodes["30"].Coinsurance)/100)).ToString(), "Y"));
                     Return.Add(new EBSegment("B", "IND", GenericServiceTypeList, "VA FEE BASIS PROGRAM", "", ServiceTypeCodes["30"].Copay, "", "Y"));
                 }
             }

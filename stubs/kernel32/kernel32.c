@@ -1,6 +1,6 @@
 /* Stand-in for kernel32.dll's GetSystemInfo, which Windows alone has. Mapped in by the dllmap in
-   FenvoMex's app.config, it answers as the x64 Windows host the service is written for and writes
-   no more than the 40-byte SYSTEM_INFO that gDataClass declares. */
+   FenvoMex's app.config, it answers as the x64 Windows host the service is written for, writing
+   that host's 48-byte SYSTEM_INFO, which fits in the struct gDataClass declares. */
 #include <stdint.h>
 #include <string.h>
 #include <unistd.h>
@@ -9,8 +9,10 @@ struct system_info
 {
     uint16_t processor_architecture;
     int16_t reserved;
-    int32_t page_size, minimum_application_address, maximum_application_address, active_processor_mask,
-        number_of_processors, processor_type, allocation_granularity, processor_level, processor_revision;
+    int32_t page_size;
+    uintptr_t minimum_application_address, maximum_application_address, active_processor_mask;
+    int32_t number_of_processors, processor_type, allocation_granularity;
+    int16_t processor_level, processor_revision;
 };
 
 void GetSystemInfo(struct system_info *info)
