@@ -105,6 +105,17 @@ namespace LANMERO.Tests
         }
 
         [Fact]
+        public void Build271WritesTheSubscriberAAAsItIsGiven()
+        {
+            Parser parser = Parse(Text270());
+            parser.PatientData.AAASegments.Add("AAA*Y**72*C");
+
+            string[] text = parser.Build271(new List<EBSegment>(), new List<string> { "AAA*Y**73*C" }).Split(new[] { "~\r\n" }, StringSplitOptions.None);
+
+            Assert.Equal(new[] { "AAA*Y**73*C" }, text.Where(s => s.StartsWith("AAA")));
+        }
+
+        [Fact]
         public void ParseFileShowsTheInquiryAndTheResponseAsTheSnapInDoes()
         {
             ANSIReader reader = new ANSIReader(Db.ConnectionString("ANSI5010"));

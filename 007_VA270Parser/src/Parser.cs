@@ -340,7 +340,7 @@ namespace VA270Parser {
 
             aw.StartLoop("2100C");
             i = 1;
-            foreach (string s in PatientData.AAASegments) {
+            foreach (string s in SubscriberAAASegments) {
                 // At most 9 AAA segments are written, AAA1-AAA9. The rest are silently dropped.
                 if (i > 9) {
                     break;
@@ -549,7 +549,7 @@ namespace VA270Parser {
             cmd.ExecuteScalar();
             cmd.Dispose();
 
-            if (PatientData.PRV != null) {
+            if (!string.IsNullOrEmpty(PatientData.PRV)) {
                 // The PRV fields are indexed the same way from 1, and each element missing from
                 // the segment is passed as NULL. PRV05 is never sent.
                 string[] fields = PatientData.PRV.Split(InputElementSeparator);
@@ -588,10 +588,9 @@ namespace VA270Parser {
             cmd.Parameters.AddWithValue("@fk2100C", SubscriberID);
             cmd.Parameters.AddWithValue("@fk2100D", DBNull.Value);
             cmd.Parameters.AddWithValue("@cDMG01", "D8");
-            // DateTime.MinValue is left when the birth date is missing or invalid, and it is
-            // written here as "00010101". Build271 skips the birth date in that case, but this
-            // path does not.
-            cmd.Parameters.AddWithValue("@cDMG02", PatientData.DateOfBirth.ToString("yyyyMMdd"));
+            // DateTime.MinValue is left when the birth date is missing or invalid. As in Build271,
+            // no date is written in that case.
+            cmd.Parameters.AddWithValue("@cDMG02", PatientData.DateOfBirth != DateTime.MinValue ? (object)PatientData.DateOfBirth.ToString("yyyyMMdd") : DBNull.Value);
             cmd.Parameters.AddWithValue("@cDMG03", PatientData.Gender);
             cmd.Parameters.AddWithValue("@cDMG04", DBNull.Value);
             cmd.Parameters.AddWithValue("@cDMG06", DBNull.Value);
@@ -628,7 +627,7 @@ namespace VA270Parser {
             cmd.Dispose();
 
             if (PatientData.HI != "") {
-                // Element 0 is the "HI" tag itself, so it also fills the @cHI01 parameters. Each
+                // Element 0 is the "HI" tag itself, so it is skipped and HI01 fills @cHI01. Each
                 // composite is split into at most 9 parts, and anything past the ninth is dropped.
                 string[] HIs = PatientData.HI.Split(InputElementSeparator);
                 cmd = new SqlCommand("spSegmentHIInsert", cn);
@@ -637,7 +636,7 @@ namespace VA270Parser {
                 cmd.Parameters.AddWithValue("@fk2100C", SubscriberID);
                 cmd.Parameters.AddWithValue("@fk2100D", DBNull.Value);
                 int i = 1;
-                foreach (string s in HIs) {
+                foreach (string s in HIs.Skip(1)) {
                     string[] fields = s.Split(InputCompositeSeparator);
                     if (fields.Length > 0)
                         cmd.Parameters.AddWithValue("@cHI" + i.ToString("00") + "_1", fields[0]);
