@@ -3,6 +3,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net.Security;
 using System.Reflection;
 using System.Security.Cryptography.X509Certificates;
 using System.Threading;
@@ -175,6 +176,46 @@ namespace LANMERO.Tests
                 window.WaitFor(ConnectionState.Closed);
                 Assert.Equal("LANMERO Client  [Not Connected]|True|False", window.Invoke(() => string.Join("|", window.Form.Text,
                     window.Get<MenuItem>("menuSessionConnect").Enabled, window.Get<MenuItem>("menuSessionClose").Enabled)));
+            }
+        }
+
+        [Fact]
+        public void AChainFailingForAnotherReasonThanDateOrRootIsNotTakenSilently()
+        {
+            using (ClientWindow window = new ClientWindow())
+            {
+                // the service's certificate with its signature spoiled: UntrustedRoot, which the
+                // option ignores, and NotSignatureValid, which no option does
+                X509Store store = new X509Store(StoreName.My, StoreLocation.LocalMachine);
+                store.Open(OpenFlags.ReadOnly);
+                byte[] spoiled = store.Certificates.Cast<X509Certificate2>().First(c => c.GetNameInfo(X509NameType.SimpleName, false) == "lanmero.localhost").RawData;
+                spoiled[spoiled.Length - 1] ^= 0xFF;
+                X509Chain chain = new X509Chain();
+                chain.Build(new X509Certificate2(spoiled));
+                Assert.Contains(chain.ChainStatus, s => s.Status == X509ChainStatusFlags.NotSignatureValid);
+
+                window.Click("menuOptionsSecurityCA");
+                window.Invoke(() => window.Model.AcceptCertificate = true);
+                MethodInfo presented = typeof(frmMain).GetMethod("tcpModel_CertificatePresented", BindingFlags.NonPublic | BindingFlags.Instance);
+                window.Form.BeginInvoke((Action)(() => presented.Invoke(window.Form, new object[] { null, new RemoteCertificateEventArgs(SslPolicyErrors.RemoteCertificateChainErrors, chain) })));
+                window.Answer("Security Alert: Server could not be validated", DialogResult.No);
+                window.WaitFor(() => !window.Model.AcceptCertificate);
+            }
+        }
+
+        [Fact]
+        public void AutoRunWritesTheFilledTemplateWithEachSegmentWhole()
+        {
+            using (ClientWindow window = new ClientWindow())
+            {
+                // C:\270.txt is one file name in the working directory here
+                string file = @"C:\270.txt";
+                File.Delete(file);
+                window.Click("menuItem6");
+                window.WaitFor(() => File.Exists(file));
+                string[] segments = File.ReadAllText(file).Replace("\r\n", "").TrimEnd('~').Split('~');
+                File.Delete(file);
+                Assert.Equal("NM1*IL*1*DOE*JOHN****MI*123456789|DMG*D8*19781015*M|DTP*291*D8*20060501", string.Join("|", segments.Skip(10).Take(3)));
             }
         }
 

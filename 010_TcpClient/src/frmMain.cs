@@ -207,7 +207,7 @@ namespace TcpClient
 	        s270A.Append(SS);
 	        s270A.Append("NM1*IL*1*LAST*FIRST*MIDDLE***MI*SSN~");
 	        s270A.Append(SS);
-	        s270A.Append("DMG*D8*DOB~GENDER");
+	        s270A.Append("DMG*D8*DOB*GENDER~");
 	        s270A.Append(SS);
 	        s270A.Append("DTP*291*D8*20060501~");
 	        s270A.Append(SS);
@@ -337,8 +337,8 @@ namespace TcpClient
                 string file = openFileDialog1.FileName;
                 try
                 {
-                    // Only IOException is caught here, so a cancelled dialog sends nothing and a
-                    // read failure sends nothing. Other exceptions still propagate.
+                    // Only IOException is caught here: a cancelled dialog sends nothing, and a read
+                    // or write failure sends nothing and is shown. Other exceptions still propagate.
                     s270 = File.ReadAllText(file);
 
                     //Build output fname
@@ -353,8 +353,9 @@ namespace TcpClient
 
                     tcp1.Write(iFormat);
                 }
-                catch (IOException)
+                catch (IOException exception)
                 {
+                    this.showError(exception.Message);
                 }
             }
 
@@ -418,8 +419,9 @@ namespace TcpClient
                 }
 
             }
-            catch (Exception)
+            catch (Exception exception)
             {
+                this.showError(exception.Message);
             }
 
         }
@@ -707,7 +709,8 @@ namespace TcpClient
         {
             Font fontStrStock = new Font("Arial", 14, FontStyle.Bold);
             int nY = pbBackground.Height / 2 - (fontStrStock.Height / 2);
-            e.Graphics.DrawString(APP_NAME, fontStrStock, new SolidBrush(Color.Black), 10, nY);
+            e.Graphics.DrawString(APP_NAME, fontStrStock, Brushes.Black, 10, nY);
+            fontStrStock.Dispose();
         }
 
         /// <summary>
@@ -826,8 +829,8 @@ namespace TcpClient
         /// <summary>
         /// Decides whether to accept the server certificate. Each failure the user has not chosen
         /// to ignore is listed, and the user may still override. Only NotTimeValid and
-        /// UntrustedRoot chain statuses and a name mismatch are checked; other chain statuses leave
-        /// flag true.
+        /// UntrustedRoot chain statuses and a name mismatch can be ignored; any other chain status is
+        /// always listed.
         /// </summary>
         private void tcpModel_CertificatePresented(object sender, RemoteCertificateEventArgs e)
         {
@@ -851,6 +854,11 @@ namespace TcpClient
                         if ((status.Status == X509ChainStatusFlags.UntrustedRoot) && !this.menuOptionsSecurityCA.Checked)
                         {
                             str = str + "\r\n    -The certificate CA was not trusted";
+                            flag = false;
+                        }
+                        if ((status.Status != X509ChainStatusFlags.NotTimeValid) && (status.Status != X509ChainStatusFlags.UntrustedRoot))
+                        {
+                            str = str + "\r\n    -The certificate chain was invalid (" + status.Status + ")";
                             flag = false;
                         }
                     }
