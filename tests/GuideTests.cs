@@ -70,6 +70,19 @@ namespace LANMERO.Tests
                 a.PRV, a.Gender, a.HI, string.Join(",", a.DtpSegments), a.ServiceTypeCode));
             Patient d = p.DependentData;
             Assert.Equal("DOE|JANE|19800101|F|1", string.Join("|", d.LastName, d.FirstName, d.DateOfBirth.ToString("yyyyMMdd"), d.Gender, d.ServiceTypeCode));
+
+            // The same inquiry with a line feed as its segment terminator
+            Parser lf = Parse(string.Join("\n", Inquiry) + "\n");
+            Assert.Empty(lf.ErrorList);
+            Assert.Equal("DOE|JOHN|JANE", string.Join("|", lf.PatientData.LastName, lf.PatientData.FirstName, lf.DependentData.FirstName));
+        }
+
+        [Fact]
+        public void Parse270PassesOnTheErrorOfTheGuideDatabase()
+        {
+            Exception e = Assert.ThrowsAny<System.Data.Common.DbException>(() =>
+                new Parser(Db.Server, "ANSI5010", Db.User, "wrong", "90").Parse270(Text270()));
+            Assert.Contains("password", e.Message);
         }
 
         [Theory]
@@ -79,6 +92,7 @@ namespace LANMERO.Tests
         [InlineData("DMG*D8*19500101*M", "DMG*D8*19500101*X", "DMG03 Element ID is not a valid ID")]
         [InlineData("DMG*D8*19500101*M", "DMG*D8**M", "DMG01 Pair element relation not met.  Specified elements: 01, 02  ")]
         [InlineData("DMG*D8*19500101*M", "DMG*D8*19501301*M", "Invalid Birthdate")]
+        [InlineData("HL*4*3*23*0", "HL*4*3*23", "HL04 is required but is empty or missing.")]
         public void Parse270ListsTheFaultOfABadInquiry(string segment, string replacement, string error)
         {
             Parser p = Parse(Text270(segment, replacement));
@@ -102,6 +116,42 @@ namespace LANMERO.Tests
                 "EB*1**30**VA FEE BASIS PROGRAM******Y", "EB*C*IND*30**VA FEE BASIS PROGRAM*29*250****Y",
                 "LS*2120", "NM1*FA*2*ANCHORAGE VA MEDICAL CENTER*****XX*1234567890", "N3*1201 N MULDOON RD", "N4*ANCHORAGE*AK*99504",
                 "PER*IC**TE*9072574700", "LE*2120", "SE*29*000000001", "GE*1*123", "IEA*1*000000123", "" }, text.Split(new[] { "~\r\n" }, StringSplitOptions.None));
+        }
+
+        [Fact]
+        public void TheWriterNumbersEachTransactionSetAndEachLevelUnderItsParent()
+        {
+            // A writer set to the 270's file type and then to the 271's writes the 271.
+            ANSIWriter writer = new ANSIWriter(Db.ConnectionString("ANSI5010"));
+            writer.SetFileType("005010X279A1", "HS");
+            writer.SetFileType("005010X279A1", "HB");
+            writer.SetSeparators('*', ':', '^', '~');
+            for (int transaction = 0; transaction < 2; transaction++)
+            {
+                writer.StartLoop("000003");
+                writer.StartLoop("2000A");
+                writer.StartLoop("2000B");
+                foreach (string first in new[] { "JOHN", "JANE" })
+                {
+                    writer.StartLoop("2000C");
+                    writer.Set("Subscriber.LastName", "DOE");
+                    writer.Set("Subscriber.FirstName", first);
+                    writer.EndLoop();
+                }
+                writer.EndLoop();
+                writer.EndLoop();
+                writer.EndLoop();
+            }
+            writer.SetISAFields("RECEIVERID", "SUBMITTERID", "123", "T");
+            writer.SetGSFields("RECEIVERGS", "SENDERGS", "123");
+            writer.SetSubmitterTransactionIdentifier("TRACE0001");
+            string text = Regex.Replace(writer.GetCompletedFile(), @"\*(\d{6}|\d{8})\*\d{4}(?=[*~])", "*D*T");
+
+            string[] Transaction(string number) => new[] { "ST*271*" + number + "*005010X279A1", "BHT*0022*11*TRACE0001*D*T", "HL*1**20*1",
+                "HL*2*1*21*1", "HL*3*2*22*0", "NM1*IL**DOE*JOHN", "HL*4*2*22*0", "NM1*IL**DOE*JANE", "SE*9*" + number };
+            Assert.Equal(new[] { "ISA*00*          *00*          *ZZ*RECEIVERID     *ZZ*SUBMITTERID    *D*T*^*00501*000000123*0*T*:",
+                "GS*HB*RECEIVERGS*SENDERGS*D*T*123*X*005010X279A1" }.Concat(Transaction("000000001")).Concat(Transaction("000000002"))
+                .Concat(new[] { "GE*2*123", "IEA*1*000000123", "" }), text.Split(new[] { "~\r\n" }, StringSplitOptions.None));
         }
 
         [Fact]

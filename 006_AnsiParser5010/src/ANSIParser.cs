@@ -37,7 +37,7 @@ namespace AnsiParser5010 {
 		protected List<DataLoop> data = new List<DataLoop>();
 		protected Dictionary<string, List<DataMapping>> Mappings = new Dictionary<string, List<DataMapping>>();
 		private Regex IsDecimal = new Regex(@"^-?\d*\.?\d+$");
-		private Regex IsDate = new Regex(@"^(((\d{4}((0[13578]|1[02])(0[1-9]|[12]\d|3[01])|(0[13456789]|1[012])(0[1-9]|[12]\d|30)|02(0[1-9]|1\d|2[0-8])))|((\d{2}[02468][048]|\d{2}[13579][26]))0229)){0,8}$");
+		private Regex IsDate = new Regex(@"^(((\d{4}((0[13578]|1[02])(0[1-9]|[12]\d|3[01])|(0[13456789]|1[012])(0[1-9]|[12]\d|30)|02(0[1-9]|1\d|2[0-8])))|((\d{2}[02468][048]|\d{2}[13579][26]))0229))$");
 		private Regex IsTime = new Regex(@"^(([0-1][0-9])|([2][0-3]))([0-5][0-9])(([0-5][0-9]\d*)?)$");
 		private Regex IsNumeric = new Regex(@"^-?\d+$");
 
@@ -64,6 +64,7 @@ namespace AnsiParser5010 {
 				ImplementationSegmentDetails.Clear();
 				ImplementationCompositeDetails.Clear();
 				CoreElementCodeDefinitions.Clear();
+				Mappings.Clear();
 				CLMLoop = null;
 				HL2000B = null;
 				con.Open();
@@ -288,8 +289,8 @@ namespace AnsiParser5010 {
 					this.CLMLoop.Segment.Usage = 2;
 					this.HL2000B.Children.Insert(this.HL2000B.Children.Count - 1, this.CLMLoop);
 				}
-			} catch (Exception ex) {
-				string s2 = ex.Message;
+			} catch (Exception) {
+				throw;
 			} finally {
 				if (ds != null)
 					ds.Dispose();
@@ -401,11 +402,11 @@ namespace AnsiParser5010 {
 			if (Element.Trim() == "")
 				return "Element value must contain at lease one non-space character.";
 			// TrimEnd with an empty array trims whitespace. A trailing space is allowed only when
-			// the trimmed value is no longer than MinLength: for MinLength 2, "AB " is rejected
+			// the trimmed value is shorter than MinLength: for MinLength 2, "AB " is rejected
 			// but "A " is not.
 			if (Element[Element.Length - 1] == ' ') {
 				string tmp = Element.TrimEnd(new char[]{});
-				if (tmp.Length > ce.MinLength)
+				if (tmp.Length >= ce.MinLength)
 					return "Trailing spaces must be suppressed unless they are necessary to satisfy a minimum length.";
 			}
 			if (Element.Length < ce.MinLength || Element.Length > ce.MaxLength)

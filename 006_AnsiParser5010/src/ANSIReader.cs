@@ -26,8 +26,12 @@ namespace AnsiParser5010
         public string ParseFile(string fileData, bool bWriteHTMLOutput)
         {
             FileData = fileData;
-            FileData = FileData.Replace("\r", "");
-            FileData = FileData.Replace("\n", "");
+            // Line breaks are stripped, except the one that is the segment terminator (ISA's last
+            // character, position 105).
+            if (FileData[105] != '\r')
+                FileData = FileData.Replace("\r", "");
+            if (FileData[105] != '\n')
+                FileData = FileData.Replace("\n", "");
             WriteHTMLOutput = bWriteHTMLOutput;
             Stopwatch timer = new Stopwatch();
             timer.Start();
@@ -448,9 +452,9 @@ namespace AnsiParser5010
                 }
             }
 
-            if (ElementDetails != null && Elements.Length < ElementDetails.Count) //incomplete
+            if (ElementDetails != null && Elements.Length - startindex < ElementDetails.Count) //incomplete
             {
-                for (int e = Elements.Length, c = e - startindex; e < ElementDetails.Count; e++, c++)
+                for (int e = Elements.Length, c = e - startindex; c < ElementDetails.Count; e++, c++)
                 {
                     string elementNumber = bComposite ? (e + 1).ToString("00") : Elements[0] + e.ToString("00");
                     ImplementationDetail iDetail = ElementDetails[c];

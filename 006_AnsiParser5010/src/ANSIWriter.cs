@@ -19,6 +19,7 @@ namespace AnsiParser5010
         public void SetFileType(string transactionVersionName, string functionalGroupID)
         {
             LoadAnsiSpecification(transactionVersionName, functionalGroupID);
+            LSLoops.Clear();
 
             // A loop is treated as LS-wrapped when the segment just before its first segment, by
             // implementation detail ID, is an LS. Its loop identifier is recorded so that
@@ -219,8 +220,9 @@ namespace AnsiParser5010
             StringBuilder sb = new StringBuilder();
                         
             // The ISA elements are fixed width, so the sender and receiver are padded to 15
-            // characters and the control number to 9. A value longer than that is not cut down and
-            // breaks the layout. The authorization and security fields are written as blanks.
+            // characters and the control number to 9 with leading zeros, as IEA02 repeats it. A
+            // value longer than that is not cut down and breaks the layout. The authorization and
+            // security fields are written as blanks.
             sb.AppendLine("ISA" +
                        ElementSeparator + "00" +
                        ElementSeparator + "          " + 
@@ -234,7 +236,7 @@ namespace AnsiParser5010
                        ElementSeparator + DateTime.Now.ToString("HHmm") +
                        ElementSeparator + RepetitionSeparator +
                        ElementSeparator + "00501" +
-                       ElementSeparator + ISAControlNumber.PadRight(9) +
+                       ElementSeparator + ISAControlNumber.PadLeft(9, '0') +
                        ElementSeparator + "0" +
                        ElementSeparator + ISATestProductionFlag +
                        ElementSeparator + CompositeElementSeparator +
@@ -251,13 +253,14 @@ namespace AnsiParser5010
                       ElementSeparator + TransactionVersionName +
                       SegmentSeparator);            
             
+            int TransactionCount = 0;
             foreach (DataLoop loop1 in data)
             {
                 string ST = "ST" + GenerateBaseSegment(Mappings["ST"][0].ImplementationTransactionSetDetailID);
                 string[] split = ST.Split(ElementSeparator);
-                // Each transaction in this file uses control number 000000001, and SE02 repeats it
-                // below. BHT02 is fixed at 11, and the dates come from the current clock.
-                split[2] = "000000001";
+                // The transactions in this file are numbered 000000001 on, and SE02 repeats the
+                // number below. BHT02 is fixed at 11, and the dates come from the current clock.
+                split[2] = (++TransactionCount).ToString("000000000");
                 split[3] = TransactionVersionName;
                 ST = split[0] + ElementSeparator + split[1] + ElementSeparator + split[2] + ElementSeparator + split[3];
                 sb.AppendLine(ST + SegmentSeparator);
@@ -268,46 +271,42 @@ namespace AnsiParser5010
                 split2[3] = SubmitterTransactionIdentifier;
                 split2[4] = DateTime.Today.ToString("yyyyMMdd");
                 split2[5] = DateTime.Now.ToString("HHmm");
-                BHT = split2[0] + ElementSeparator + split2[1] + ElementSeparator +
-                        split2[2] + ElementSeparator + split2[3] + ElementSeparator +
-                        split2[4] + ElementSeparator + split2[5];
+                BHT = string.Join(ElementSeparator.ToString(), split2).TrimEnd(ElementSeparator);
                 sb.AppendLine(BHT + SegmentSeparator);
 
                 // The count starts at 2 for ST and BHT, and SE adds one for itself, because SE01
                 // counts every segment from ST through SE.
                 int SegmentCount = 2;
                 int HLCount = 0;
-                WriteLoop(sb, loop1, ref SegmentCount, ref HLCount);
+                WriteLoop(sb, loop1, ref SegmentCount, ref HLCount, 0);
                 SegmentCount++;
-                string SE = ("SE" + ElementSeparator + SegmentCount.ToString() + ElementSeparator + "000000001");
+                string SE = ("SE" + ElementSeparator + SegmentCount.ToString() + ElementSeparator + split[2]);
                 sb.AppendLine(SE + SegmentSeparator);
             }            
             
-            // GE and IEA always report one group and one interchange. GE01 is written as 1
-            // whatever the number of loops in data.
-            sb.AppendLine("GE" + ElementSeparator + "1" +
+            // GE01 counts the transaction sets, one for each loop in data, and IEA reports one
+            // group.
+            sb.AppendLine("GE" + ElementSeparator + TransactionCount +
                           ElementSeparator + GSControlNumber + SegmentSeparator);
-            sb.AppendLine("IEA" + ElementSeparator + "1" + ElementSeparator + ISAControlNumber + SegmentSeparator);
+            sb.AppendLine("IEA" + ElementSeparator + "1" + ElementSeparator + ISAControlNumber.PadLeft(9, '0') + SegmentSeparator);
                         
             return sb.ToString().Replace(Environment.NewLine, "\r\n");
         }
         
         public void Save(string fileName)
         {
-            // The file is written with the default UTF-8 encoding. If GetCompletedFile throws, the
-            // writer is not closed.
-            StreamWriter sw = new StreamWriter(fileName);
-            sw.Write(GetCompletedFile());
-            sw.Close();
+            // The file is written with the default UTF-8 encoding.
+            using (StreamWriter sw = new StreamWriter(fileName))
+                sw.Write(GetCompletedFile());
         }
 
         protected string SubmitterTransactionIdentifier;
         private List<string> LSLoops = new List<string>();
 
-        private void WriteLoop(StringBuilder sb, DataLoop loop, ref int SegmentCount, ref int HL)
+        private void WriteLoop(StringBuilder sb, DataLoop loop, ref int SegmentCount, ref int HL, int ParentHL)
         {
             // Loops whose names start with 2000 get an HL segment. HL01 is the running count plus
-            // one, and HL02 is the previous HL number, left empty for the first HL.
+            // one, and HL02 is the HL number of the enclosing 2000 loop, left empty for none.
             if (loop.LoopName.StartsWith("2000"))
             {
                 SegmentCount++;
@@ -318,11 +317,12 @@ namespace AnsiParser5010
                 string HLSegment = "HL" + GenerateBaseSegment(Mappings[loop.LoopName][0].ImplementationTransactionSetDetailID);
                 string[] split = HLSegment.Split(ElementSeparator);
                 split[1] = (HL + 1).ToString();
-                split[2] = HL != 0 ? HL.ToString() : "";
+                split[2] = ParentHL != 0 ? ParentHL.ToString() : "";
                 split[4] = loop.ChildLoops.ContainsKey(HLParentIDName) ? "1" : "0";
                 HLSegment = split[0] + ElementSeparator + split[1] + ElementSeparator + split[2] + ElementSeparator +
                        split[3] + ElementSeparator + split[4] + SegmentSeparator;
                 HL++;
+                ParentHL = HL;
                 sb.AppendLine(HLSegment);
             }
             
@@ -352,7 +352,7 @@ namespace AnsiParser5010
 
                 foreach (DataLoop subloop in ChildLoop.Value)
                 {
-                    WriteLoop(sb, subloop, ref SegmentCount, ref HL);
+                    WriteLoop(sb, subloop, ref SegmentCount, ref HL, ParentHL);
                 }
 
                 if (LSLoops.Contains(ChildLoop.Key))
