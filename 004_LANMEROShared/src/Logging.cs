@@ -15,10 +15,9 @@ namespace LANMEROShared
 		{
 			try
 			{
-				// Month and day are not zero-padded, so one file is made per calendar day and its
-				// name can vary in length.
+				// One file is made per calendar day, named by its date as yyyyMMdd.
 				LogPath = @"C:\Program Files\VistAFee5010\FenvoMex\Logs\LANMEROLog_" +
-					DateTime.Now.Year + DateTime.Now.Month + DateTime.Now.Day + ".txt";
+					DateTime.Now.ToString("yyyyMMdd") + ".txt";
 
 				// Both branches write the same three lines: a separator, the current time and the
 				// message.
