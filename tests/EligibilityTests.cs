@@ -59,6 +59,10 @@ namespace LANMERO.Tests
             Assert.DoesNotContain(reply, s => s.StartsWith("AAA"));
             Assert.Equal((Array.FindIndex(reply, s => s.StartsWith("SE*")) - 1).ToString(), reply.First(s => s.StartsWith("SE*")).Split('*')[1]);
             Assert.Equal("1|0||TRN-" + Provider + "|1012345678V123456|OK!|271", AuditRow("610001"));
+
+            // The same inquiry with a line feed as its segment terminator is answered alike.
+            string[] lineFeeds = ServiceFixture.SendInterchange("610006", Inquiry(Provider, "NM1*IL*1*DOE*JOHN****MI*123456789~DMG*D8*19500101*M~").Replace('~', '\n'));
+            Assert.Contains("DTP*346*D8*20100501", lineFeeds);
         }
 
         [Fact]

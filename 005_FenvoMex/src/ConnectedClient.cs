@@ -177,7 +177,9 @@ namespace FenvoMex
                         int iTransactionID;
                         int.TryParse(sTransactionID, out iTransactionID);
 
-                        messages = NewMessage.Split(new char[] { '~' });
+                        // Segments end with the interchange's own terminator, ISA's last character.
+                        int isa = NewMessage.IndexOf("ISA*");
+                        messages = NewMessage.Split(new char[] { isa != -1 && NewMessage.Length > isa + 105 ? NewMessage[isa + 105] : '~' });
 
                         // A frame that is not an X12 interchange goes to BLCServer as a 270 does.
                         bool command = NewMessage.IndexOf("ISA*") == -1;
