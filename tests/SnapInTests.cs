@@ -66,6 +66,8 @@ namespace LANMERO.Tests
             Click(control, "saveButton");
 
             Assert.Equal(ServiceFixture.LANMEROPort.ToString(), Crypto.AES.Decrypt((string)Setting("LANMEROPort")));
+            foreach (string password in new[] { "ZipPassword", "LEIEPassword", "ANSIPassword", "LogPassword", "STCPassword" })
+                Assert.Equal(Db.Password, Crypto.AES.Decrypt((string)Setting(password)));
             Assert.Equal("aat.localhost", Crypto.AES.Decrypt((string)Setting("AatServer")));
             Assert.Equal("VA_Audit", Setting("LogDatabase"));
             FenvoMex.gDataClass service = new FenvoMex.gDataClass();
@@ -81,6 +83,7 @@ namespace LANMERO.Tests
             LANMEROControl reopened = new LANMEROControl();
             Assert.Equal("aat.localhost", Find<TextBox>(reopened, "txtAatServer").Text);
             Assert.True(Find<CheckBox>(reopened, "chkEnableLogging").Checked);
+            Assert.Equal(Db.Password, Find<TextBox>(reopened, "DBPassword").Text);
         }
 
         [Fact]
@@ -110,16 +113,40 @@ namespace LANMERO.Tests
             AuditRow("LV0003", "2031-02-02 23:59:59");
             AuditRow("LV0004", "2031-02-04 00:00:00");
             LANMEROControl control = new LANMEROControl();
+            control.CreateControl();
             DataGridView grid = Find<DataGridView>(control, "dataGridView1");
+            int boundOn = 0;
+            grid.DataSourceChanged += (sender, e) => boundOn = System.Threading.Thread.CurrentThread.ManagedThreadId;
 
             Find<DateTimePicker>(control, "logDatePicker").Value = new DateTime(2031, 2, 3, 12, 0, 0);
             Stopwatch waited = Stopwatch.StartNew();
             while (grid.DataSource == null && waited.Elapsed.TotalSeconds < 30)
+            {
+                Application.DoEvents();
                 System.Threading.Thread.Sleep(100);
+            }
+            Assert.Equal(System.Threading.Thread.CurrentThread.ManagedThreadId, boundOn);
 
             List<string[]> rows = ((ArrayList)grid.DataSource).Cast<object>().Select(row => new[] { "ID", "ClearingHouse", "Status" }
                 .Select(column => (string)row.GetType().GetProperty(column).GetValue(row)).ToArray()).OrderBy(row => row[1]).ToList();
             Assert.Equal(new[] { new[] { day[0].ToString(), "LV0001", "OK" }, new[] { day[1].ToString(), "LV0002", "OK" } }, rows);
+            control.Dispose();
+        }
+
+        [Fact]
+        public void TheInstallerRegistersTheSnapInWhereItsAssemblyIsAlsoOnAWindowsWithoutWow6432Node()
+        {
+            foreach (string snapIns in new[] { @"Software\Microsoft\MMC\SnapIns", @"Software\Wow6432Node\Microsoft\MMC\SnapIns" })
+            {
+                Registry.LocalMachine.CreateSubKey(snapIns).Close();
+                InstallUtilSupport installer = new InstallUtilSupport { Context = new System.Configuration.Install.InstallContext(null, new string[0]) };
+                Hashtable state = new Hashtable();
+                installer.Install(state);
+                using (RegistryKey registration = Registry.LocalMachine.OpenSubKey(snapIns + @"\FX:{b8ea823b-345c-4573-bf64-a38620568667}"))
+                    Assert.Equal(Path.GetDirectoryName(typeof(InstallUtilSupport).Assembly.Location), registration.GetValue("ApplicationBase"));
+                installer.Uninstall(state);
+                Assert.Null(Registry.LocalMachine.OpenSubKey(snapIns + @"\FX:{b8ea823b-345c-4573-bf64-a38620568667}"));
+            }
         }
 
         [Fact]

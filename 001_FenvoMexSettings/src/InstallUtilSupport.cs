@@ -15,8 +15,9 @@ namespace FenvoMexSettings
         {
             base.Install(stateSaver);
             // Writes the MMC snap-in registration under the 32-bit view of the registry by hand,
-            // using the same GUID as the SnapInSettings attribute.
-            Microsoft.Win32.RegistryKey localMachine = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\Wow6432Node\\Microsoft\\MMC\\SnapIns", true);
+            // using the same GUID as the SnapInSettings attribute. A 32-bit Windows has no
+            // Wow6432Node: its own MMC key is that view.
+            Microsoft.Win32.RegistryKey localMachine = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\Wow6432Node\\Microsoft\\MMC\\SnapIns", true) ?? Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\Microsoft\\MMC\\SnapIns", true);
             Microsoft.Win32.RegistryKey key = localMachine.OpenSubKey("FX:{b8ea823b-345c-4573-bf64-a38620568667}", true);
             // The key is created when missing so installing again overwrites values instead of
             // failing.
@@ -27,7 +28,7 @@ namespace FenvoMexSettings
             }
             key.SetValue("UseCustomHelp", 0, Microsoft.Win32.RegistryValueKind.DWord);
             key.SetValue("Type", "FenvoMexSettings.FenvoMexSettings, FenvoMexSettings, Version=3.0.0.0, Culture=neutral, PublicKeyToken=null", Microsoft.Win32.RegistryValueKind.String);
-            key.SetValue("ApplicationBase", @"C:\Program Files\VistAFee5010\FenvoMex", Microsoft.Win32.RegistryValueKind.String);
+            key.SetValue("ApplicationBase", System.IO.Path.GetDirectoryName(typeof(InstallUtilSupport).Assembly.Location), Microsoft.Win32.RegistryValueKind.String);
             key.SetValue("NameString", "LANMERO Service Settings", Microsoft.Win32.RegistryValueKind.String);
             key.SetValue("Description", "LANMERO Service Settings SnapIn", Microsoft.Win32.RegistryValueKind.String);
             key.SetValue("ModuleName", "FenvoMexSettings.dll", Microsoft.Win32.RegistryValueKind.String);
@@ -58,13 +59,14 @@ namespace FenvoMexSettings
         public override void Uninstall(System.Collections.IDictionary savedState)
         {
             base.Uninstall(savedState);
-            Microsoft.Win32.RegistryKey localMachine = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\Wow6432Node\\Microsoft\\MMC\\SnapIns", true);
+            Microsoft.Win32.RegistryKey localMachine = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\Wow6432Node\\Microsoft\\MMC\\SnapIns", true) ?? Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\Microsoft\\MMC\\SnapIns", true);
             try
             {
                 // Errors are ignored so uninstall goes on when the key is already gone.
                 localMachine.DeleteSubKeyTree("FX:{b8ea823b-345c-4573-bf64-a38620568667}");
             }
             catch { };
+            localMachine?.Close();
         }
     }
 }

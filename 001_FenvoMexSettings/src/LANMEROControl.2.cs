@@ -156,6 +156,7 @@ namespace FenvoMexSettings
             SetProgressBarText(cpuUsage, Color.White, textFont, CPUUsage);
             SetProgressBarText(physicalMemUsage, Color.White, textFont, PhysicalMemUsage);
             SetProgressBarText(virtualMemUsage, Color.White, textFont, VirtualMemUsage);
+            textFont.Dispose();
         }
 
         private void SetProgressBarText(ProgressBar Target, Color TextColor, Font TextFont, string Text)
@@ -167,12 +168,13 @@ namespace FenvoMexSettings
                 // every update.
                 Target.Refresh();
                 using (Graphics G = Target.CreateGraphics())
+                using (SolidBrush TextBrush = new SolidBrush(TextColor))
                 {
                     // Centres the text. x = Width/2 - textWidth/2, so a 200 px bar with 40 px of
                     // text draws at x = 80. y is computed the same way.
                     G.DrawString(Text,
                     TextFont,
-                    new SolidBrush(TextColor),
+                    TextBrush,
                     new PointF((Target.Width / 2) - (G.MeasureString(Text, TextFont).Width / 2.0F),
                     (Target.Height / 2) - (G.MeasureString(Text, TextFont).Height / 2.0F)));
                 }
@@ -244,33 +246,34 @@ namespace FenvoMexSettings
                 catch { registryKey5.SetValue("CtlPort", controlPort.Text); }
                 
                 // One server, user and password from the shared fields are written for the Zip,
-                // LEIE, ANSI and Log databases; only the database names differ.
+                // LEIE, ANSI and Log databases; only the database names differ. The passwords are
+                // written encrypted, as the Aat password below.
                 registryKey5.SetValue("ZipServer", DBServerName.Text);
                 registryKey5.SetValue("ZipDatabase", zipDb.Text);
                 registryKey5.SetValue("ZipUser", DBUser.Text);
-                registryKey5.SetValue("ZipPassword", DBPassword.Text);
+                registryKey5.SetValue("ZipPassword", Crypto.AES.Encrypt(DBPassword.Text));
 
                 registryKey5.SetValue("LEIEServer", DBServerName.Text);
                 registryKey5.SetValue("LEIEDatabase", leieDB.Text);
                 registryKey5.SetValue("LEIEUser", DBUser.Text);
-                registryKey5.SetValue("LEIEPassword", DBPassword.Text);
+                registryKey5.SetValue("LEIEPassword", Crypto.AES.Encrypt(DBPassword.Text));
 
                 registryKey5.SetValue("ANSIServer", DBServerName.Text);
                 registryKey5.SetValue("ANSIDatabase", ansiDb.Text);
                 registryKey5.SetValue("ANSIUser", DBUser.Text);
-                registryKey5.SetValue("ANSIPassword", DBPassword.Text);
+                registryKey5.SetValue("ANSIPassword", Crypto.AES.Encrypt(DBPassword.Text));
 
                 registryKey5.SetValue("LogServer", DBServerName.Text);
                 registryKey5.SetValue("LogDatabase", logDb.Text);
                 registryKey5.SetValue("LogUser", DBUser.Text);
-                registryKey5.SetValue("LogPassword", DBPassword.Text);
+                registryKey5.SetValue("LogPassword", Crypto.AES.Encrypt(DBPassword.Text));
 
                 // STC settings have their own server and credentials, separate from the shared
                 // database fields.
                 registryKey5.SetValue("STCServer", STCServer.Text);
                 registryKey5.SetValue("STCDatabase", STCDatabase.Text);
                 registryKey5.SetValue("STCUser", STCUser.Text);
-                registryKey5.SetValue("STCPassword", STCPassword.Text);
+                registryKey5.SetValue("STCPassword", Crypto.AES.Encrypt(STCPassword.Text));
 
                 try { registryKey5.SetValue("MVIURL", Crypto.AES.Encrypt(mviURL.Text)); }
                 catch { registryKey5.SetValue("MVIURL", mviURL.Text); }
@@ -371,9 +374,9 @@ namespace FenvoMexSettings
             try { STCPassword.Text = Crypto.AES.Decrypt(registryKey5.GetValue("STCPassword").ToString()); }
             catch { STCPassword.Text = registryKey5.GetValue("STCPassword").ToString(); }
 
-            // ZipPassword is shown as stored, with no Decrypt attempt, and also fills the Zip and
-            // LEIE password boxes.
-            DBPassword.Text = registryKey5.GetValue("ZipPassword").ToString(); ZPw.Text = DBPassword.Text; LEIEPw.Text = DBPassword.Text;
+            // ZipPassword also fills the Zip and LEIE password boxes.
+            try { DBPassword.Text = Crypto.AES.Decrypt(registryKey5.GetValue("ZipPassword").ToString()); ZPw.Text = DBPassword.Text; LEIEPw.Text = DBPassword.Text; }
+            catch { DBPassword.Text = registryKey5.GetValue("ZipPassword").ToString(); ZPw.Text = DBPassword.Text; LEIEPw.Text = DBPassword.Text; }
 
             try { strZipWatchFolder = Crypto.AES.Decrypt(registryKey5.GetValue("ZipImportFolder").ToString()); }
             catch { strZipWatchFolder = registryKey5.GetValue("ZipImportFolder").ToString(); }
@@ -526,18 +529,22 @@ namespace FenvoMexSettings
         /// </summary>
         private void DateChanged()
         {
+            SqlConnection sqlCon = null;
             try
             {                
                 SqlConnectionStringBuilder m_connection = new SqlConnectionStringBuilder();
                 m_connection.PersistSecurityInfo = false;
                 m_connection.IntegratedSecurity = false;
-                m_connection.DataSource = DBServerName.Text;
-                m_connection.InitialCatalog = logDb.Text;
-                m_connection.UserID = DBUser.Text;
-                m_connection.Password = DBPassword.Text;
+                // A date change runs this on a worker thread: the boxes are read, and the grid is
+                // set below, on the thread that owns them.
+                Invoke(new VoidCallback(() =>
+                {
+                    m_connection.DataSource = DBServerName.Text;
+                    m_connection.InitialCatalog = logDb.Text;
+                    m_connection.UserID = DBUser.Text;
+                    m_connection.Password = DBPassword.Text;
+                }));
                 
-                SqlConnection sqlCon;
-
                 sqlCon = new SqlConnection(m_connection.ConnectionString);
                 sqlCon.Open();
                 SqlCommand sqlGet;
@@ -575,7 +582,7 @@ namespace FenvoMexSettings
 
                     try
                     {
-                        log.ResponseQualifier = reader2.GetString(3);
+                        log.RequestQualifier = reader2.GetString(3);
                     }
                     catch (Exception) { }
 
@@ -673,7 +680,7 @@ namespace FenvoMexSettings
                     }
                 }
                 // The ArrayList of LogRow objects is bound directly as the grid's data source.
-                dataGridView1.DataSource = outList;
+                Invoke(new VoidCallback(() => dataGridView1.DataSource = outList));
 
                 reader2.Close();
                 reader2.Dispose();
@@ -687,6 +694,11 @@ namespace FenvoMexSettings
                 {
                     sw.WriteLine(a.Message.ToString());
                 }
+            }
+            finally
+            {
+                if (sqlCon != null)
+                    sqlCon.Close();
             }
         }
 

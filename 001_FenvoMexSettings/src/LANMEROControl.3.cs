@@ -134,6 +134,10 @@ namespace FenvoMexSettings
             catch (Exception ex)
             {
                 string message = string.Format("Error on LEIE import File: {0}", ex.Message);
+                using (System.IO.StreamWriter sw = new System.IO.StreamWriter("SnapIn.txt", true))
+                {
+                    sw.WriteLine(message);
+                }
                 message = string.Format("LEIE Error Data: {0}", LEIEConnection);
                 FlagStatus = false;
                 // Rollback is attempted only when the connection got open; otherwise nothing was
@@ -415,6 +419,10 @@ namespace FenvoMexSettings
             catch (Exception ex)
             {
                 string message = string.Format("Error on ZipCode import File: {0}", ex.Message);
+                using (System.IO.StreamWriter sw = new System.IO.StreamWriter("SnapIn.txt", true))
+                {
+                    sw.WriteLine(message);
+                }
                 message = string.Format("ZipCode Error Data: {0}", ZipConnection);
                 FlagStatus = false;
                 if (cmd != null && cmd.Connection != null && cmd.Connection.State == System.Data.ConnectionState.Open)
@@ -558,6 +566,7 @@ namespace FenvoMexSettings
         {
             string csvStr = string.Empty;
             string CrLf = "\r\n";
+            System.Data.SqlClient.SqlConnection conn = null;
             try
             {
                 System.Data.SqlClient.SqlConnectionStringBuilder bldr = new System.Data.SqlClient.SqlConnectionStringBuilder();
@@ -567,7 +576,7 @@ namespace FenvoMexSettings
                 bldr.InitialCatalog = "VA_Audit";
                 bldr.UserID = DBUser.Text;
                 bldr.Password = DBPassword.Text;
-                System.Data.SqlClient.SqlConnection conn = new System.Data.SqlClient.SqlConnection(bldr.ConnectionString);
+                conn = new System.Data.SqlClient.SqlConnection(bldr.ConnectionString);
                 conn.Open();
                 System.Data.SqlClient.SqlCommand cmd = new System.Data.SqlClient.SqlCommand("SELECT * FROM BenefitAuditLog WHERE RequestTime >= @Min AND RequestTime <= @Max", conn);
                 cmd.CommandType = System.Data.CommandType.Text;
@@ -651,6 +660,11 @@ namespace FenvoMexSettings
             {
                 string csvStr1 = string.Format("Log Request failed: {0}", ex.Message.ToString());
                 csvStr = csvStr1;
+            }
+            finally
+            {
+                if (conn != null)
+                    conn.Close();
             }
 
             csvStr += CrLf;

@@ -207,8 +207,8 @@ namespace FenvoMexSettings
            {
                ((ServiceController)sc).Start();
                // This line is reached only when Start did not throw, so the saved-settings note is
-               // cleared only after a successful start request.
-               savedSettingsLabel2.Text = "";
+               // cleared only after a successful start request, on the thread that owns the label.
+               this.Invoke(new VoidCallback(() => savedSettingsLabel2.Text = ""));
            }
 
            catch

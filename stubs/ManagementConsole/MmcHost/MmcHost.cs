@@ -1,8 +1,8 @@
 // Host example standing in for MMC, which can't run here: it does MMC's part in opening a snap-in
 // and no more. It reads the snap-in type that the snap-in's installer registered under MMC's
 // SnapIns key, creates the snap-in, its root node's default form view and that view's control, and
-// shows the control in a window. The registered ApplicationBase is a Windows folder: the snap-in's
-// assembly is found beside this host.
+// shows the control in a window. The snap-in's assembly is found beside this host, the folder that
+// open.sh's registration gives as ApplicationBase.
 //   MmcHost.exe "FX:{snap-in GUID}"
 using System;
 using System.Windows.Forms;
