@@ -4,7 +4,6 @@ using System.Linq;
 using System.Net.Security;
 using System.Net.Sockets;
 using System.Text;
-using System.Threading.Tasks;
 using Microsoft.Win32;
 using Xunit;
 
@@ -95,7 +94,9 @@ namespace LANMERO.Tests
             FenvoMex.gDataClass settings = new FenvoMex.gDataClass();
             settings.LogDatabase = "NoSuchDatabase";
             Assert.ThrowsAny<Exception>(() => settings.LogError(1, 107, "No ISA in the 270"));
-            Assert.True(Task.Run(() => settings.LogServer).Wait(5000), "the audit lock is still held");
+            System.Threading.Thread reader = new System.Threading.Thread(() => settings.LogServer.ToString()) { IsBackground = true };
+            reader.Start();
+            Assert.True(reader.Join(5000), "the audit lock is still held");
         }
     }
 }
