@@ -16,7 +16,7 @@ STANDIN=$ROOT/run/VAServices.pid
 PORT=${LANMERO_PORT:-9270}
 CTL_PORT=${LANMERO_CTL_PORT:-9271}
 WS_PORT=${LANMERO_WS_PORT:-9280}
-BIN=$ROOT/005_FenvoMex/bin/Debug/net48
+BIN=$ROOT/FenvoMex/bin/Debug/net48
 
 stop() {
     local pid

@@ -1,5 +1,5 @@
 // Stand-in for Dart.Sockets (Dart PowerTCP), a vendor library that can't be had: the members
-// 010_TcpClient calls, over System.Net.Sockets and SslStream. Tcp connects, secures the connection
+// TcpClient calls, over System.Net.Sockets and SslStream. Tcp connects, secures the connection
 // with TLS, reads and writes text as ASCII, and raises its events on the thread of its
 // SynchronizingObject (the form) when one is set.
 using System;

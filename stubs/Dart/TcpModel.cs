@@ -1,5 +1,5 @@
 // Stand-in for the TcpModel sample class that comes with Dart PowerTCP, which can't be had: the
-// session 010_TcpClient edits, saves and restores (server, port, TLS, local echo, CR -> CRLF, client
+// session TcpClient edits, saves and restores (server, port, TLS, local echo, CR -> CRLF, client
 // certificates), connecting and reading through the Tcp it is given and asking its handlers about
 // certificates during the TLS handshake.
 using System;

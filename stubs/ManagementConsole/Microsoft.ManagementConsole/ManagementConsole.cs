@@ -1,5 +1,5 @@
 // Stand-in for MMC 3.0's Microsoft.ManagementConsole, which comes with Windows' MMC and can't run
-// here: the types and members the settings snap-in (001_FenvoMexSettings) uses, and what the host
+// here: the types and members the settings snap-in (FenvoMexSettings) uses, and what the host
 // example (MmcHost, MMC's part) needs to open its form view.
 using System;
 using System.Collections.Generic;
