@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Web.Services;
 using System.Web.Services.Protocols;
 using System.Xml.Serialization;
-using FenvoMex.ESService;
 
 namespace FenvoMex.ESService {
 	public partial class getEESummaryCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
