@@ -76,7 +76,7 @@ namespace FenvoMexSettings
        {
            // The "Settings Saved." note on the Configuration tab is cleared so that it does not
            // suggest a save happened after the service was restarted.
-           savedSettingsLabel2.Text = "";
+           savedSettingsLabel.Text = "";
 
            // Clearing this flag before starting the worker stops a second click from launching
            // another start while one is in progress. Only the worker sets it back to true.
@@ -208,7 +208,7 @@ namespace FenvoMexSettings
                ((ServiceController)sc).Start();
                // This line is reached only when Start did not throw, so the saved-settings note is
                // cleared only after a successful start request, on the thread that owns the label.
-               this.Invoke(new VoidCallback(() => savedSettingsLabel2.Text = ""));
+               this.Invoke(new VoidCallback(() => savedSettingsLabel.Text = ""));
            }
 
            catch
@@ -254,8 +254,8 @@ namespace FenvoMexSettings
            this.tabControl1 = new TabControl();
            this.controlTab = new TabPage();
            this.tabEligibilityConfiguration = new TabPage();
-           this.savedSettingsLabel2 = new Label();
-           this.saveButton2 = new Button();
+           this.savedSettingsLabel = new Label();
+           this.saveButton = new Button();
            this.DBNames = new GroupBox();
            this.label10 = new Label();
            this.logDb = new TextBox();
@@ -594,8 +594,8 @@ namespace FenvoMexSettings
            this.tabEligibilityConfiguration.Controls.Add(this.groupBox2);
            this.tabEligibilityConfiguration.Controls.Add(this.DBNames);
            this.tabEligibilityConfiguration.Controls.Add(this.dbGroup);
-           this.tabEligibilityConfiguration.Controls.Add(this.saveButton2);
-           this.tabEligibilityConfiguration.Controls.Add(this.savedSettingsLabel2);
+           this.tabEligibilityConfiguration.Controls.Add(this.saveButton);
+           this.tabEligibilityConfiguration.Controls.Add(this.savedSettingsLabel);
            this.tabEligibilityConfiguration.Location = new Point(4, 22);
            // The Name string differs from the field name. Name is only a runtime identifier
            // and does not affect the field reference used in code.
@@ -606,28 +606,24 @@ namespace FenvoMexSettings
            this.tabEligibilityConfiguration.Text = "Configuration";
            this.tabEligibilityConfiguration.UseVisualStyleBackColor = true;
            // 
-           // savedSettingsLabel2
+           // savedSettingsLabel
            // 
-           this.savedSettingsLabel2.AutoSize = true;
-           this.savedSettingsLabel2.Location = new Point(644, 195);
-           // The Name here matches another control's naming. Lookups by Name through
-           // Controls.Find would return whichever matches first.
-           this.savedSettingsLabel2.Name = "savedSettingsLabel";
-           this.savedSettingsLabel2.Size = new Size(82, 13);
-           this.savedSettingsLabel2.TabIndex = 13;
-           this.savedSettingsLabel2.Text = "Settings Saved.";
+           this.savedSettingsLabel.AutoSize = true;
+           this.savedSettingsLabel.Location = new Point(644, 195);
+           this.savedSettingsLabel.Name = "savedSettingsLabel";
+           this.savedSettingsLabel.Size = new Size(82, 13);
+           this.savedSettingsLabel.TabIndex = 13;
+           this.savedSettingsLabel.Text = "Settings Saved.";
            // 
-           // saveButton2
+           // saveButton
            // 
-           this.saveButton2.Location = new Point(630, 160);
-           // As above, the Name string differs from the field; code uses the field
-           // saveButton2.
-           this.saveButton2.Name = "saveButton";
-           this.saveButton2.Size = new Size(105, 23);
-           this.saveButton2.TabIndex = 12;
-           this.saveButton2.Text = "Save All Settings";
-           this.saveButton2.UseVisualStyleBackColor = true;
-           this.saveButton2.Click += new EventHandler(this.saveButton_Click);
+           this.saveButton.Location = new Point(630, 160);
+           this.saveButton.Name = "saveButton";
+           this.saveButton.Size = new Size(105, 23);
+           this.saveButton.TabIndex = 12;
+           this.saveButton.Text = "Save All Settings";
+           this.saveButton.UseVisualStyleBackColor = true;
+           this.saveButton.Click += new EventHandler(this.saveButton_Click);
            // 
            // DBNames
            // 
@@ -1965,8 +1961,8 @@ namespace FenvoMexSettings
        private TabControl tabControl1;
        private TabPage controlTab;
        private TabPage tabEligibilityConfiguration;
-       private Label savedSettingsLabel2;
-       private Button saveButton2;
+       private Label savedSettingsLabel;
+       private Button saveButton;
        private GroupBox DBNames;
        private Label label10;
        private TextBox logDb;
