@@ -17,14 +17,14 @@ namespace FenvoMexSettings
             // Writes the MMC snap-in registration under the 32-bit view of the registry by hand,
             // using the same GUID as the SnapInSettings attribute. A 32-bit Windows has no
             // Wow6432Node: its own MMC key is that view.
-            Microsoft.Win32.RegistryKey localMachine = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\Wow6432Node\\Microsoft\\MMC\\SnapIns", true) ?? Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\Microsoft\\MMC\\SnapIns", true);
-            Microsoft.Win32.RegistryKey key = localMachine.OpenSubKey("FX:{b8ea823b-345c-4573-bf64-a38620568667}", true);
+            Microsoft.Win32.RegistryKey snapIns = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\Wow6432Node\\Microsoft\\MMC\\SnapIns", true) ?? Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\Microsoft\\MMC\\SnapIns", true);
+            Microsoft.Win32.RegistryKey key = snapIns.OpenSubKey("FX:{b8ea823b-345c-4573-bf64-a38620568667}", true);
             // The key is created when missing so installing again overwrites values instead of
             // failing.
             if (key == null)
             {
-                localMachine.CreateSubKey("FX:{b8ea823b-345c-4573-bf64-a38620568667}");
-                key = localMachine.OpenSubKey("FX:{b8ea823b-345c-4573-bf64-a38620568667}", true);
+                snapIns.CreateSubKey("FX:{b8ea823b-345c-4573-bf64-a38620568667}");
+                key = snapIns.OpenSubKey("FX:{b8ea823b-345c-4573-bf64-a38620568667}", true);
             }
             key.SetValue("UseCustomHelp", 0, Microsoft.Win32.RegistryValueKind.DWord);
             key.SetValue("Type", "FenvoMexSettings.FenvoMexSettings, FenvoMexSettings, Version=3.0.0.0, Culture=neutral, PublicKeyToken=null", Microsoft.Win32.RegistryValueKind.String);
@@ -54,19 +54,19 @@ namespace FenvoMexSettings
             node.Close();
             nodeKey.Close();
             key.Close();
-            localMachine.Close();
+            snapIns.Close();
         }
         public override void Uninstall(System.Collections.IDictionary savedState)
         {
             base.Uninstall(savedState);
-            Microsoft.Win32.RegistryKey localMachine = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\Wow6432Node\\Microsoft\\MMC\\SnapIns", true) ?? Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\Microsoft\\MMC\\SnapIns", true);
+            Microsoft.Win32.RegistryKey snapIns = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\Wow6432Node\\Microsoft\\MMC\\SnapIns", true) ?? Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\Microsoft\\MMC\\SnapIns", true);
             try
             {
                 // Errors are ignored so uninstall goes on when the key is already gone.
-                localMachine.DeleteSubKeyTree("FX:{b8ea823b-345c-4573-bf64-a38620568667}");
+                snapIns.DeleteSubKeyTree("FX:{b8ea823b-345c-4573-bf64-a38620568667}");
             }
             catch { };
-            localMachine?.Close();
+            snapIns?.Close();
         }
     }
 }

@@ -174,8 +174,8 @@ namespace FenvoMexSettings
                 {
                     try
                     {
-                        Microsoft.Win32.RegistryKey localMachine = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("System");
-                        Microsoft.Win32.RegistryKey currentControlSet = localMachine.OpenSubKey("CurrentControlSet");
+                        Microsoft.Win32.RegistryKey system = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("System");
+                        Microsoft.Win32.RegistryKey currentControlSet = system.OpenSubKey("CurrentControlSet");
                         Microsoft.Win32.RegistryKey services = currentControlSet.OpenSubKey("Services");
                         Microsoft.Win32.RegistryKey key = services.OpenSubKey("FenvoMex", true);
                         Microsoft.Win32.RegistryKey parameters = key.OpenSubKey("Parameters", true);
@@ -187,7 +187,7 @@ namespace FenvoMexSettings
                         key.Close();
                         services.Close();
                         currentControlSet.Close();
-                        localMachine.Close();
+                        system.Close();
                     }
                     catch (Exception ex)
                     {
@@ -452,8 +452,8 @@ namespace FenvoMexSettings
                 {
                     try
                     {
-                        Microsoft.Win32.RegistryKey localMachine = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("System");
-                        Microsoft.Win32.RegistryKey currentControlSet = localMachine.OpenSubKey("CurrentControlSet");
+                        Microsoft.Win32.RegistryKey system = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("System");
+                        Microsoft.Win32.RegistryKey currentControlSet = system.OpenSubKey("CurrentControlSet");
                         Microsoft.Win32.RegistryKey services = currentControlSet.OpenSubKey("Services");
                         Microsoft.Win32.RegistryKey key = services.OpenSubKey("FenvoMex", true);
                         Microsoft.Win32.RegistryKey parameters = key.OpenSubKey("Parameters", true);
@@ -464,7 +464,7 @@ namespace FenvoMexSettings
                         key.Close();
                         services.Close();
                         currentControlSet.Close();
-                        localMachine.Close();
+                        system.Close();
                     }
                     catch (Exception ex)
                     {
@@ -507,8 +507,8 @@ namespace FenvoMexSettings
         /// </summary>
         private void button4_Click(object sender, EventArgs e)
         {
-            Microsoft.Win32.RegistryKey localMachine = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("System");
-            Microsoft.Win32.RegistryKey currentControlSet = localMachine.OpenSubKey("CurrentControlSet");
+            Microsoft.Win32.RegistryKey system = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("System");
+            Microsoft.Win32.RegistryKey currentControlSet = system.OpenSubKey("CurrentControlSet");
             Microsoft.Win32.RegistryKey services = currentControlSet.OpenSubKey("Services");
             Microsoft.Win32.RegistryKey key = services.OpenSubKey("FenvoMex", true);
             Microsoft.Win32.RegistryKey parameters = key.OpenSubKey("Parameters", true);
@@ -525,7 +525,7 @@ namespace FenvoMexSettings
             key.Close();
             services.Close();
             currentControlSet.Close();
-            localMachine.Close();
+            system.Close();
         }
 
         private void label30_Click(object sender, EventArgs e)
@@ -686,8 +686,8 @@ namespace FenvoMexSettings
         /// </summary>
         private void button8_Click(object sender, EventArgs e)
         {
-            Microsoft.Win32.RegistryKey localMachine = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("System");
-            Microsoft.Win32.RegistryKey currentControlSet = localMachine.OpenSubKey("CurrentControlSet");
+            Microsoft.Win32.RegistryKey system = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("System");
+            Microsoft.Win32.RegistryKey currentControlSet = system.OpenSubKey("CurrentControlSet");
             Microsoft.Win32.RegistryKey services = currentControlSet.OpenSubKey("Services");
             Microsoft.Win32.RegistryKey key = services.OpenSubKey("FenvoMex", true);
             Microsoft.Win32.RegistryKey parameters = key.OpenSubKey("Parameters", true);
@@ -704,7 +704,7 @@ namespace FenvoMexSettings
             key.Close();
             services.Close();
             currentControlSet.Close();
-            localMachine.Close();
+            system.Close();
         }
 
         /// <summary>
@@ -712,8 +712,8 @@ namespace FenvoMexSettings
         /// </summary>
         private void cmdSaveNPI_Click(object sender, EventArgs e)
         {
-            Microsoft.Win32.RegistryKey localMachine = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("System");
-            Microsoft.Win32.RegistryKey currentControlSet = localMachine.OpenSubKey("CurrentControlSet");
+            Microsoft.Win32.RegistryKey system = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("System");
+            Microsoft.Win32.RegistryKey currentControlSet = system.OpenSubKey("CurrentControlSet");
             Microsoft.Win32.RegistryKey services = currentControlSet.OpenSubKey("Services");
             Microsoft.Win32.RegistryKey key = services.OpenSubKey("FenvoMex", true);
             Microsoft.Win32.RegistryKey parameters = key.OpenSubKey("Parameters", true);
@@ -730,7 +730,7 @@ namespace FenvoMexSettings
             key.Close();
             services.Close();
             currentControlSet.Close();
-            localMachine.Close();
+            system.Close();
         }
 
         private class LogRow

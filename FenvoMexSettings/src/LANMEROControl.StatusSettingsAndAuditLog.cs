@@ -210,20 +210,20 @@ namespace FenvoMexSettings
                 // FenvoMex and Parameters are opened writable, and writing under HKLM needs
                 // administrative rights. If any key is missing, OpenSubKey returns null, the next
                 // call throws, and the outer catch reports that settings were not saved.
-                RegistryKey registryKey = Registry.LocalMachine.OpenSubKey("System");
-                RegistryKey registryKey2 = registryKey.OpenSubKey("CurrentControlSet");
-                RegistryKey registryKey3 = registryKey2.OpenSubKey("Services");
-                RegistryKey registryKey4 = registryKey3.OpenSubKey("FenvoMex", true);
-                RegistryKey registryKey5 = registryKey4.OpenSubKey("Parameters", true);
+                RegistryKey system = Registry.LocalMachine.OpenSubKey("System");
+                RegistryKey currentControlSet = system.OpenSubKey("CurrentControlSet");
+                RegistryKey services = currentControlSet.OpenSubKey("Services");
+                RegistryKey key = services.OpenSubKey("FenvoMex", true);
+                RegistryKey parameters = key.OpenSubKey("Parameters", true);
 
                 try
                 {
                     // The checkbox only switches TRACE and WEBSERVICE; PRECHECK stays YES either
                     // way. ReadRegistry ticks the box whenever the stored string lacks "TRACE=NO".
                     if (cbEnableDebug.Checked)
-                        registryKey5.SetValue("SSLNameVC", "TRACE=YES;PAYLOAD=NO;WEBSERVICE=YES;PRECHECK=YES");
+                        parameters.SetValue("SSLNameVC", "TRACE=YES;PAYLOAD=NO;WEBSERVICE=YES;PRECHECK=YES");
                     else
-                        registryKey5.SetValue("SSLNameVC", "TRACE=NO;PAYLOAD=NO;WEBSERVICE=NO;PRECHECK=YES");
+                        parameters.SetValue("SSLNameVC", "TRACE=NO;PAYLOAD=NO;WEBSERVICE=NO;PRECHECK=YES");
                 }
                 catch (Exception exc)
                 {
@@ -239,75 +239,75 @@ namespace FenvoMexSettings
                 // Each try writes the encrypted form and falls back to plain text if encryption
                 // throws. ReadRegistry mirrors this by trying Decrypt and falling back to the raw
                 // value, so either form loads.
-                try { registryKey5.SetValue("LANMEROPort", Crypto.AES.Encrypt(servicePort.Text)); }
-                catch { registryKey5.SetValue("LANMEROPort", servicePort.Text); }
+                try { parameters.SetValue("LANMEROPort", Crypto.AES.Encrypt(servicePort.Text)); }
+                catch { parameters.SetValue("LANMEROPort", servicePort.Text); }
 
-                try { registryKey5.SetValue("CtlPort", Crypto.AES.Encrypt(controlPort.Text)); }
-                catch { registryKey5.SetValue("CtlPort", controlPort.Text); }
+                try { parameters.SetValue("CtlPort", Crypto.AES.Encrypt(controlPort.Text)); }
+                catch { parameters.SetValue("CtlPort", controlPort.Text); }
                 
                 // One server, user and password from the shared fields are written for the Zip,
                 // LEIE, ANSI and Log databases; only the database names differ. The passwords are
                 // written encrypted, as the Aat password below.
-                registryKey5.SetValue("ZipServer", DBServerName.Text);
-                registryKey5.SetValue("ZipDatabase", zipDb.Text);
-                registryKey5.SetValue("ZipUser", DBUser.Text);
-                registryKey5.SetValue("ZipPassword", Crypto.AES.Encrypt(DBPassword.Text));
+                parameters.SetValue("ZipServer", DBServerName.Text);
+                parameters.SetValue("ZipDatabase", zipDb.Text);
+                parameters.SetValue("ZipUser", DBUser.Text);
+                parameters.SetValue("ZipPassword", Crypto.AES.Encrypt(DBPassword.Text));
 
-                registryKey5.SetValue("LEIEServer", DBServerName.Text);
-                registryKey5.SetValue("LEIEDatabase", leieDB.Text);
-                registryKey5.SetValue("LEIEUser", DBUser.Text);
-                registryKey5.SetValue("LEIEPassword", Crypto.AES.Encrypt(DBPassword.Text));
+                parameters.SetValue("LEIEServer", DBServerName.Text);
+                parameters.SetValue("LEIEDatabase", leieDB.Text);
+                parameters.SetValue("LEIEUser", DBUser.Text);
+                parameters.SetValue("LEIEPassword", Crypto.AES.Encrypt(DBPassword.Text));
 
-                registryKey5.SetValue("ANSIServer", DBServerName.Text);
-                registryKey5.SetValue("ANSIDatabase", ansiDb.Text);
-                registryKey5.SetValue("ANSIUser", DBUser.Text);
-                registryKey5.SetValue("ANSIPassword", Crypto.AES.Encrypt(DBPassword.Text));
+                parameters.SetValue("ANSIServer", DBServerName.Text);
+                parameters.SetValue("ANSIDatabase", ansiDb.Text);
+                parameters.SetValue("ANSIUser", DBUser.Text);
+                parameters.SetValue("ANSIPassword", Crypto.AES.Encrypt(DBPassword.Text));
 
-                registryKey5.SetValue("LogServer", DBServerName.Text);
-                registryKey5.SetValue("LogDatabase", logDb.Text);
-                registryKey5.SetValue("LogUser", DBUser.Text);
-                registryKey5.SetValue("LogPassword", Crypto.AES.Encrypt(DBPassword.Text));
+                parameters.SetValue("LogServer", DBServerName.Text);
+                parameters.SetValue("LogDatabase", logDb.Text);
+                parameters.SetValue("LogUser", DBUser.Text);
+                parameters.SetValue("LogPassword", Crypto.AES.Encrypt(DBPassword.Text));
 
                 // STC settings have their own server and credentials, separate from the shared
                 // database fields.
-                registryKey5.SetValue("STCServer", STCServer.Text);
-                registryKey5.SetValue("STCDatabase", STCDatabase.Text);
-                registryKey5.SetValue("STCUser", STCUser.Text);
-                registryKey5.SetValue("STCPassword", Crypto.AES.Encrypt(STCPassword.Text));
+                parameters.SetValue("STCServer", STCServer.Text);
+                parameters.SetValue("STCDatabase", STCDatabase.Text);
+                parameters.SetValue("STCUser", STCUser.Text);
+                parameters.SetValue("STCPassword", Crypto.AES.Encrypt(STCPassword.Text));
 
-                try { registryKey5.SetValue("MVIURL", Crypto.AES.Encrypt(mviURL.Text)); }
-                catch { registryKey5.SetValue("MVIURL", mviURL.Text); }
-                try { registryKey5.SetValue("MVIPKI", Crypto.AES.Encrypt(pkiCert.Text)); }
-                catch { registryKey5.SetValue("MVIPKI", pkiCert.Text); }
-                try { registryKey5.SetValue("ESURL", Crypto.AES.Encrypt(esURL.Text)); }
-                catch { registryKey5.SetValue("ESURL", esURL.Text); }
-                try { registryKey5.SetValue("ESUN", Crypto.AES.Encrypt(esSA.Text)); }
-                catch { registryKey5.SetValue("ESUN", esSA.Text); }
-                try { registryKey5.SetValue("ESPW", Crypto.AES.Encrypt(esPW.Text)); }
-                catch { registryKey5.SetValue("ESPW", esPW.Text); }
-                try { registryKey5.SetValue("ESPW", Crypto.AES.Encrypt(esPW.Text)); }
-                catch { registryKey5.SetValue("ESPW", esPW.Text); }
+                try { parameters.SetValue("MVIURL", Crypto.AES.Encrypt(mviURL.Text)); }
+                catch { parameters.SetValue("MVIURL", mviURL.Text); }
+                try { parameters.SetValue("MVIPKI", Crypto.AES.Encrypt(pkiCert.Text)); }
+                catch { parameters.SetValue("MVIPKI", pkiCert.Text); }
+                try { parameters.SetValue("ESURL", Crypto.AES.Encrypt(esURL.Text)); }
+                catch { parameters.SetValue("ESURL", esURL.Text); }
+                try { parameters.SetValue("ESUN", Crypto.AES.Encrypt(esSA.Text)); }
+                catch { parameters.SetValue("ESUN", esSA.Text); }
+                try { parameters.SetValue("ESPW", Crypto.AES.Encrypt(esPW.Text)); }
+                catch { parameters.SetValue("ESPW", esPW.Text); }
+                try { parameters.SetValue("ESPW", Crypto.AES.Encrypt(esPW.Text)); }
+                catch { parameters.SetValue("ESPW", esPW.Text); }
 
-                try { registryKey5.SetValue("SSLName", Crypto.AES.Encrypt(sslCertName.Text)); }
-                catch { registryKey5.SetValue("SSLName", sslCertName.Text); }
-                try { registryKey5.SetValue("IPWL", Crypto.AES.Encrypt(whiteIP.Text)); }
-                catch { registryKey5.SetValue("IPWL", whiteIP.Text); }
+                try { parameters.SetValue("SSLName", Crypto.AES.Encrypt(sslCertName.Text)); }
+                catch { parameters.SetValue("SSLName", sslCertName.Text); }
+                try { parameters.SetValue("IPWL", Crypto.AES.Encrypt(whiteIP.Text)); }
+                catch { parameters.SetValue("IPWL", whiteIP.Text); }
 
                 // Booleans are stored as "True"/"False" strings, which ReadRegistry parses with
                 // Boolean.TryParse.
-                registryKey5.SetValue("EnableLogging", chkEnableLogging.Checked.ToString());
-                registryKey5.SetValue("LogZeroLength", chkLogZeroLength.Checked.ToString());
-                registryKey5.SetValue("LoggingDirectory", txtLoggingDirectory.Text);
+                parameters.SetValue("EnableLogging", chkEnableLogging.Checked.ToString());
+                parameters.SetValue("LogZeroLength", chkLogZeroLength.Checked.ToString());
+                parameters.SetValue("LoggingDirectory", txtLoggingDirectory.Text);
                 
                 // These Aat and Cdw values have no plain-text fallback. An encryption failure
                 // jumps to the outer catch, and values already written above stay written because
                 // nothing is rolled back.
-                registryKey5.SetValue("AatServer", Crypto.AES.Encrypt(txtAatServer.Text));
-                registryKey5.SetValue("AatDatabase", Crypto.AES.Encrypt(txtAatDatabase.Text));
-                registryKey5.SetValue("AatDatabaseUsername", Crypto.AES.Encrypt(txtAatDatabaseUsername.Text));
-                registryKey5.SetValue("AatDatabasePassword", Crypto.AES.Encrypt(txtAatDatabasePassword.Text));
-                registryKey5.SetValue("CdwServer", Crypto.AES.Encrypt(txtCdwServer.Text));
-                registryKey5.SetValue("CdwDatabase", Crypto.AES.Encrypt(txtCdwDatabase.Text));
+                parameters.SetValue("AatServer", Crypto.AES.Encrypt(txtAatServer.Text));
+                parameters.SetValue("AatDatabase", Crypto.AES.Encrypt(txtAatDatabase.Text));
+                parameters.SetValue("AatDatabaseUsername", Crypto.AES.Encrypt(txtAatDatabaseUsername.Text));
+                parameters.SetValue("AatDatabasePassword", Crypto.AES.Encrypt(txtAatDatabasePassword.Text));
+                parameters.SetValue("CdwServer", Crypto.AES.Encrypt(txtCdwServer.Text));
+                parameters.SetValue("CdwDatabase", Crypto.AES.Encrypt(txtCdwDatabase.Text));
 
                 // Mentions a restart whenever the service is in any state other than Stopped.
                 if (sc.Status != ServiceControllerStatus.Stopped)
@@ -328,11 +328,11 @@ namespace FenvoMexSettings
         /// </summary>
         private void ReadRegistry()
         {
-            RegistryKey registryKey = Registry.LocalMachine.OpenSubKey("System");
-            RegistryKey registryKey2 = registryKey.OpenSubKey("CurrentControlSet");
-            RegistryKey registryKey3 = registryKey2.OpenSubKey("Services");
-            RegistryKey registryKey4 = registryKey3.OpenSubKey("FenvoMex");
-            RegistryKey registryKey5 = registryKey4.OpenSubKey("Parameters");
+            RegistryKey system = Registry.LocalMachine.OpenSubKey("System");
+            RegistryKey currentControlSet = system.OpenSubKey("CurrentControlSet");
+            RegistryKey services = currentControlSet.OpenSubKey("Services");
+            RegistryKey key = services.OpenSubKey("FenvoMex");
+            RegistryKey parameters = key.OpenSubKey("Parameters");
             string strZipWatchFolder = string.Empty;
             string strLEIEWatchFolder = string.Empty;
             string strNPIWatchFolder = string.Empty;
@@ -340,46 +340,46 @@ namespace FenvoMexSettings
 
             // Values may be stored encrypted or as plain text, so each read tries Decrypt first
             // and keeps the raw string if that throws.
-            try { controlPort.Text = Crypto.AES.Decrypt(registryKey5.GetValue("CtlPort").ToString()); }
-            catch { controlPort.Text = registryKey5.GetValue("CtlPort").ToString(); }
+            try { controlPort.Text = Crypto.AES.Decrypt(parameters.GetValue("CtlPort").ToString()); }
+            catch { controlPort.Text = parameters.GetValue("CtlPort").ToString(); }
 
 
-            try { servicePort.Text = Crypto.AES.Decrypt(registryKey5.GetValue("LANMEROPort").ToString()); }
-            catch { servicePort.Text = registryKey5.GetValue("LANMEROPort").ToString(); }
+            try { servicePort.Text = Crypto.AES.Decrypt(parameters.GetValue("LANMEROPort").ToString()); }
+            catch { servicePort.Text = parameters.GetValue("LANMEROPort").ToString(); }
 
             // The shared server also fills the Zip and LEIE server boxes on the other tab.
-            try { DBServerName.Text = Crypto.AES.Decrypt(registryKey5.GetValue("ZipServer").ToString()); ZServer.Text = DBServerName.Text; LEIEServer.Text = DBServerName.Text; }
-            catch { DBServerName.Text = registryKey5.GetValue("ZipServer").ToString(); ZServer.Text = DBServerName.Text; LEIEServer.Text = DBServerName.Text; }
+            try { DBServerName.Text = Crypto.AES.Decrypt(parameters.GetValue("ZipServer").ToString()); ZServer.Text = DBServerName.Text; LEIEServer.Text = DBServerName.Text; }
+            catch { DBServerName.Text = parameters.GetValue("ZipServer").ToString(); ZServer.Text = DBServerName.Text; LEIEServer.Text = DBServerName.Text; }
 
             // The LEIE database boxes are always set to "VALEIE", whatever the stored LEIEDatabase
             // holds.
-            try { zipDb.Text = Crypto.AES.Decrypt(registryKey5.GetValue("ZipDatabase").ToString()); ZDatabase.Text = zipDb.Text; LEIEDatabase.Text = "VALEIE"; leieDB.Text = "VALEIE"; }
-            catch { zipDb.Text = registryKey5.GetValue("ZipDatabase").ToString(); ZDatabase.Text = zipDb.Text; LEIEDatabase.Text = "VALEIE"; leieDB.Text = "VALEIE"; }
+            try { zipDb.Text = Crypto.AES.Decrypt(parameters.GetValue("ZipDatabase").ToString()); ZDatabase.Text = zipDb.Text; LEIEDatabase.Text = "VALEIE"; leieDB.Text = "VALEIE"; }
+            catch { zipDb.Text = parameters.GetValue("ZipDatabase").ToString(); ZDatabase.Text = zipDb.Text; LEIEDatabase.Text = "VALEIE"; leieDB.Text = "VALEIE"; }
 
-            try { DBUser.Text = Crypto.AES.Decrypt(registryKey5.GetValue("ZipUser").ToString()); ZUser.Text = DBUser.Text; LEIEUser.Text = DBUser.Text; }
-            catch { DBUser.Text = registryKey5.GetValue("ZipUser").ToString(); ZUser.Text = DBUser.Text; LEIEUser.Text = DBUser.Text; }
+            try { DBUser.Text = Crypto.AES.Decrypt(parameters.GetValue("ZipUser").ToString()); ZUser.Text = DBUser.Text; LEIEUser.Text = DBUser.Text; }
+            catch { DBUser.Text = parameters.GetValue("ZipUser").ToString(); ZUser.Text = DBUser.Text; LEIEUser.Text = DBUser.Text; }
 
-            try { ansiDb.Text = Crypto.AES.Decrypt(registryKey5.GetValue("ANSIDatabase").ToString()); }
-            catch { ansiDb.Text = registryKey5.GetValue("ANSIDatabase").ToString(); }
+            try { ansiDb.Text = Crypto.AES.Decrypt(parameters.GetValue("ANSIDatabase").ToString()); }
+            catch { ansiDb.Text = parameters.GetValue("ANSIDatabase").ToString(); }
 
-            try { logDb.Text = Crypto.AES.Decrypt(registryKey5.GetValue("LogDatabase").ToString()); }
-            catch { logDb.Text = registryKey5.GetValue("LogDatabase").ToString(); }
+            try { logDb.Text = Crypto.AES.Decrypt(parameters.GetValue("LogDatabase").ToString()); }
+            catch { logDb.Text = parameters.GetValue("LogDatabase").ToString(); }
 
-            try { STCServer.Text = Crypto.AES.Decrypt(registryKey5.GetValue("STCServer").ToString()); }
-            catch { STCServer.Text = registryKey5.GetValue("STCServer").ToString(); }
-            try { STCDatabase.Text = Crypto.AES.Decrypt(registryKey5.GetValue("STCDatabase").ToString()); }
-            catch { STCDatabase.Text = registryKey5.GetValue("STCDatabase").ToString(); }
-            try { STCUser.Text = Crypto.AES.Decrypt(registryKey5.GetValue("STCUser").ToString()); }
-            catch { STCUser.Text = registryKey5.GetValue("STCUser").ToString(); }
-            try { STCPassword.Text = Crypto.AES.Decrypt(registryKey5.GetValue("STCPassword").ToString()); }
-            catch { STCPassword.Text = registryKey5.GetValue("STCPassword").ToString(); }
+            try { STCServer.Text = Crypto.AES.Decrypt(parameters.GetValue("STCServer").ToString()); }
+            catch { STCServer.Text = parameters.GetValue("STCServer").ToString(); }
+            try { STCDatabase.Text = Crypto.AES.Decrypt(parameters.GetValue("STCDatabase").ToString()); }
+            catch { STCDatabase.Text = parameters.GetValue("STCDatabase").ToString(); }
+            try { STCUser.Text = Crypto.AES.Decrypt(parameters.GetValue("STCUser").ToString()); }
+            catch { STCUser.Text = parameters.GetValue("STCUser").ToString(); }
+            try { STCPassword.Text = Crypto.AES.Decrypt(parameters.GetValue("STCPassword").ToString()); }
+            catch { STCPassword.Text = parameters.GetValue("STCPassword").ToString(); }
 
             // ZipPassword also fills the Zip and LEIE password boxes.
-            try { DBPassword.Text = Crypto.AES.Decrypt(registryKey5.GetValue("ZipPassword").ToString()); ZPw.Text = DBPassword.Text; LEIEPw.Text = DBPassword.Text; }
-            catch { DBPassword.Text = registryKey5.GetValue("ZipPassword").ToString(); ZPw.Text = DBPassword.Text; LEIEPw.Text = DBPassword.Text; }
+            try { DBPassword.Text = Crypto.AES.Decrypt(parameters.GetValue("ZipPassword").ToString()); ZPw.Text = DBPassword.Text; LEIEPw.Text = DBPassword.Text; }
+            catch { DBPassword.Text = parameters.GetValue("ZipPassword").ToString(); ZPw.Text = DBPassword.Text; LEIEPw.Text = DBPassword.Text; }
 
-            try { strZipWatchFolder = Crypto.AES.Decrypt(registryKey5.GetValue("ZipImportFolder").ToString()); }
-            catch { strZipWatchFolder = registryKey5.GetValue("ZipImportFolder").ToString(); }
+            try { strZipWatchFolder = Crypto.AES.Decrypt(parameters.GetValue("ZipImportFolder").ToString()); }
+            catch { strZipWatchFolder = parameters.GetValue("ZipImportFolder").ToString(); }
             // The format is "folder;extension". For example, "C:\In;txt" gives folder C:\In and
             // extension txt. With no ';' only the folder is set, and with three or more parts the
             // extension is left unchanged.
@@ -391,8 +391,8 @@ namespace FenvoMexSettings
                     ZipCodeExt.Text = strSplit[1];
             }
 
-            try { strLEIEWatchFolder = Crypto.AES.Decrypt(registryKey5.GetValue("LEIEImportFolder").ToString()); }
-            catch { strLEIEWatchFolder = registryKey5.GetValue("LEIEImportFolder").ToString(); }
+            try { strLEIEWatchFolder = Crypto.AES.Decrypt(parameters.GetValue("LEIEImportFolder").ToString()); }
+            catch { strLEIEWatchFolder = parameters.GetValue("LEIEImportFolder").ToString(); }
             if (strLEIEWatchFolder.Length > 0)
             {
                 string[] strSplit = strLEIEWatchFolder.Split(';');
@@ -401,8 +401,8 @@ namespace FenvoMexSettings
                     LEIEExt.Text = strSplit[1];
             }
 
-            try { strNPIWatchFolder = Crypto.AES.Decrypt(registryKey5.GetValue("NPIImportFolder").ToString()); }
-            catch { strNPIWatchFolder = registryKey5.GetValue("NPIImportFolder").ToString(); }
+            try { strNPIWatchFolder = Crypto.AES.Decrypt(parameters.GetValue("NPIImportFolder").ToString()); }
+            catch { strNPIWatchFolder = parameters.GetValue("NPIImportFolder").ToString(); }
             if (strNPIWatchFolder.Length > 0)
             {
                 string[] strSplit = strNPIWatchFolder.Split(';');
@@ -412,99 +412,99 @@ namespace FenvoMexSettings
             }
 
             // Only the TRACE part of this string drives the debug checkbox.
-            try { loglevel = Crypto.AES.Decrypt(registryKey5.GetValue("SSLNameVC").ToString()); }
-            catch { loglevel = registryKey5.GetValue("SSLNameVC").ToString(); }
+            try { loglevel = Crypto.AES.Decrypt(parameters.GetValue("SSLNameVC").ToString()); }
+            catch { loglevel = parameters.GetValue("SSLNameVC").ToString(); }
 
             cbEnableDebug.Checked = loglevel.Contains("TRACE=NO") ? false : true;
             
-            try { mviURL.Text = Crypto.AES.Decrypt(registryKey5.GetValue("MVIURL").ToString()); }
-            catch { mviURL.Text = registryKey5.GetValue("MVIURL").ToString(); }
-            try { pkiCert.Text = Crypto.AES.Decrypt(registryKey5.GetValue("MVIPKI").ToString()); }
-            catch { pkiCert.Text = registryKey5.GetValue("MVIPKI").ToString(); }
-            try { esURL.Text = Crypto.AES.Decrypt(registryKey5.GetValue("ESURL").ToString()); }
-            catch { esURL.Text = registryKey5.GetValue("ESURL").ToString(); }
-            try { esSA.Text = Crypto.AES.Decrypt(registryKey5.GetValue("ESUN").ToString()); }
-            catch { esSA.Text = registryKey5.GetValue("ESUN").ToString(); }
-            try { esPW.Text = Crypto.AES.Decrypt(registryKey5.GetValue("ESPW").ToString()); }
-            catch { esPW.Text = registryKey5.GetValue("ESPW").ToString(); }
+            try { mviURL.Text = Crypto.AES.Decrypt(parameters.GetValue("MVIURL").ToString()); }
+            catch { mviURL.Text = parameters.GetValue("MVIURL").ToString(); }
+            try { pkiCert.Text = Crypto.AES.Decrypt(parameters.GetValue("MVIPKI").ToString()); }
+            catch { pkiCert.Text = parameters.GetValue("MVIPKI").ToString(); }
+            try { esURL.Text = Crypto.AES.Decrypt(parameters.GetValue("ESURL").ToString()); }
+            catch { esURL.Text = parameters.GetValue("ESURL").ToString(); }
+            try { esSA.Text = Crypto.AES.Decrypt(parameters.GetValue("ESUN").ToString()); }
+            catch { esSA.Text = parameters.GetValue("ESUN").ToString(); }
+            try { esPW.Text = Crypto.AES.Decrypt(parameters.GetValue("ESPW").ToString()); }
+            catch { esPW.Text = parameters.GetValue("ESPW").ToString(); }
 
-            try { sslCertName.Text = Crypto.AES.Decrypt(registryKey5.GetValue("SSLName").ToString()); }
-            catch { sslCertName.Text = registryKey5.GetValue("SSLName").ToString(); }
-            try { whiteIP.Text = Crypto.AES.Decrypt(registryKey5.GetValue("IPWL").ToString()); }
-            catch { whiteIP.Text = registryKey5.GetValue("IPWL").ToString(); }
+            try { sslCertName.Text = Crypto.AES.Decrypt(parameters.GetValue("SSLName").ToString()); }
+            catch { sslCertName.Text = parameters.GetValue("SSLName").ToString(); }
+            try { whiteIP.Text = Crypto.AES.Decrypt(parameters.GetValue("IPWL").ToString()); }
+            catch { whiteIP.Text = parameters.GetValue("IPWL").ToString(); }
 
             bool logging;            
             // Anything TryParse rejects leaves the box unchecked.
-            if (Boolean.TryParse(registryKey5.GetValue("EnableLogging").ToString(), out logging))
+            if (Boolean.TryParse(parameters.GetValue("EnableLogging").ToString(), out logging))
                 chkEnableLogging.Checked = logging;
             else
                 chkEnableLogging.Checked = false;
 
-            if (Boolean.TryParse(registryKey5.GetValue("LogZeroLength").ToString(), out logging))
+            if (Boolean.TryParse(parameters.GetValue("LogZeroLength").ToString(), out logging))
                 chkLogZeroLength.Checked = logging;
             else
                 chkLogZeroLength.Checked = false;
 
-            txtLoggingDirectory.Text = registryKey5.GetValue("LoggingDirectory").ToString();
+            txtLoggingDirectory.Text = parameters.GetValue("LoggingDirectory").ToString();
             
             try
             {
-                txtAatServer.Text = Crypto.AES.Decrypt(registryKey5.GetValue("AatServer").ToString());
+                txtAatServer.Text = Crypto.AES.Decrypt(parameters.GetValue("AatServer").ToString());
             }
             catch (Exception)
             {
-                txtAatServer.Text = registryKey5.GetValue("AatServer").ToString();
+                txtAatServer.Text = parameters.GetValue("AatServer").ToString();
             }
 
             try
             {
-                txtAatDatabase.Text = Crypto.AES.Decrypt(registryKey5.GetValue("AatDatabase").ToString());
+                txtAatDatabase.Text = Crypto.AES.Decrypt(parameters.GetValue("AatDatabase").ToString());
             }
             catch (Exception)
             {
-                txtAatDatabase.Text = registryKey5.GetValue("AatDatabase").ToString();
+                txtAatDatabase.Text = parameters.GetValue("AatDatabase").ToString();
             }
 
             try
             {
-                txtAatDatabaseUsername.Text = Crypto.AES.Decrypt(registryKey5.GetValue("AatDatabaseUsername").ToString());
+                txtAatDatabaseUsername.Text = Crypto.AES.Decrypt(parameters.GetValue("AatDatabaseUsername").ToString());
             }
             catch (Exception)
             {
-                txtAatDatabaseUsername.Text = registryKey5.GetValue("AatDatabaseUsername").ToString();
+                txtAatDatabaseUsername.Text = parameters.GetValue("AatDatabaseUsername").ToString();
             }
 
             try
             {
-                txtAatDatabasePassword.Text = Crypto.AES.Decrypt(registryKey5.GetValue("AatDatabasePassword").ToString());
+                txtAatDatabasePassword.Text = Crypto.AES.Decrypt(parameters.GetValue("AatDatabasePassword").ToString());
             }
             catch (Exception)
             {
-                txtAatDatabasePassword.Text = registryKey5.GetValue("AatDatabasePassword").ToString();
+                txtAatDatabasePassword.Text = parameters.GetValue("AatDatabasePassword").ToString();
             }
 
             try
             {
-                txtCdwServer.Text = Crypto.AES.Decrypt(registryKey5.GetValue("CdwServer").ToString());
+                txtCdwServer.Text = Crypto.AES.Decrypt(parameters.GetValue("CdwServer").ToString());
             }
             catch (Exception)
             {
-                txtCdwServer.Text = registryKey5.GetValue("CdwServer").ToString();
+                txtCdwServer.Text = parameters.GetValue("CdwServer").ToString();
             }
 
             try
             {
-                txtCdwDatabase.Text = Crypto.AES.Decrypt(registryKey5.GetValue("CdwDatabase").ToString());
+                txtCdwDatabase.Text = Crypto.AES.Decrypt(parameters.GetValue("CdwDatabase").ToString());
             }
             catch (Exception)
             {
-                txtCdwDatabase.Text = registryKey5.GetValue("CdwDatabase").ToString();
+                txtCdwDatabase.Text = parameters.GetValue("CdwDatabase").ToString();
             }
 
             // The expected form is "Zip=<value>;LEIE=<value>", which the service follows with
             // ";NPI=<value>". Fewer than two ';' parts leave both update boxes untouched, and each
             // part is used only if it has its prefix.
-            string strFolder = registryKey5.GetValue("ImportUpdate").ToString();
+            string strFolder = parameters.GetValue("ImportUpdate").ToString();
 
             string[] strSplitFolder = strFolder.Split(';');
             if (strSplitFolder.Count() >= 2)
