@@ -532,20 +532,20 @@ namespace FenvoMexSettings
             SqlConnection sqlCon = null;
             try
             {                
-                SqlConnectionStringBuilder m_connection = new SqlConnectionStringBuilder();
-                m_connection.PersistSecurityInfo = false;
-                m_connection.IntegratedSecurity = false;
+                SqlConnectionStringBuilder bldr = new SqlConnectionStringBuilder();
+                bldr.PersistSecurityInfo = false;
+                bldr.IntegratedSecurity = false;
                 // A date change runs this on a worker thread: the boxes are read, and the grid is
                 // set below, on the thread that owns them.
                 Invoke(new VoidCallback(() =>
                 {
-                    m_connection.DataSource = DBServerName.Text;
-                    m_connection.InitialCatalog = logDb.Text;
-                    m_connection.UserID = DBUser.Text;
-                    m_connection.Password = DBPassword.Text;
+                    bldr.DataSource = DBServerName.Text;
+                    bldr.InitialCatalog = logDb.Text;
+                    bldr.UserID = DBUser.Text;
+                    bldr.Password = DBPassword.Text;
                 }));
                 
-                sqlCon = new SqlConnection(m_connection.ConnectionString);
+                sqlCon = new SqlConnection(bldr.ConnectionString);
                 sqlCon.Open();
                 SqlCommand sqlGet;
                 // The range covers the whole selected day, from midnight to 23:59:59 inclusive,
@@ -554,119 +554,119 @@ namespace FenvoMexSettings
                 sqlGet.CommandType = CommandType.Text;
                 sqlGet.Parameters.AddWithValue("@Min", logDatePicker.Value.ToString("yyyy-MM-dd") + " 0:00");
                 sqlGet.Parameters.AddWithValue("@Max", logDatePicker.Value.ToString("yyyy-MM-dd") + " 23:59:59");
-                SqlDataReader reader2 = sqlGet.ExecuteReader();
+                SqlDataReader reader = sqlGet.ExecuteReader();
                 ArrayList outList = new ArrayList();
                 // Columns are read by position from SELECT *, so these indexes depend on the
                 // table's column order; columns 13, 14 and 18 are not read. Each field has its own
                 // try so a NULL or type mismatch leaves only that property unset.
-                while (reader2.Read())
+                while (reader.Read())
                 {
                     LogRow log = new LogRow();
                     try 
                     {
-                        log.ID = reader2.GetInt32(0).ToString();
+                        log.ID = reader.GetInt32(0).ToString();
                     }
                     catch (Exception) { }
                     
                     try
                     {
-                        log.ClearingHouse = reader2.GetString(1);
+                        log.ClearingHouse = reader.GetString(1);
                     }
                     catch (Exception) { }
 
                     try
                     {
-                        log.RequestTime = reader2.GetDateTime(2).ToString();
+                        log.RequestTime = reader.GetDateTime(2).ToString();
                     }
                     catch (Exception) { }
 
                     try
                     {
-                        log.RequestQualifier = reader2.GetString(3);
+                        log.RequestQualifier = reader.GetString(3);
                     }
                     catch (Exception) { }
 
                     try
                     {
-                        log.ResponseTime = reader2.GetDateTime(4).ToString();
+                        log.ResponseTime = reader.GetDateTime(4).ToString();
                     }
                     catch (Exception) { }
 
                     try
                     {
-                        log.ResponseQualifier = reader2.GetString(5);
+                        log.ResponseQualifier = reader.GetString(5);
                     }
                     catch (Exception) { }
 
                     try
                     {
-                        log.Status = reader2.GetString(6);
+                        log.Status = reader.GetString(6);
                     }
                     catch (Exception) { }
 
                     try
                     {
-                        log.EBReturn = reader2.GetValue(7).ToString();
+                        log.EBReturn = reader.GetValue(7).ToString();
                     }
                     catch (Exception) { }
 
                     try
                     {
-                        log.ErrorID = reader2.GetInt32(8).ToString();
+                        log.ErrorID = reader.GetInt32(8).ToString();
                     }
                     catch (Exception) { }
                     
                     try
                     {
-                        log.ErrorMessage = reader2.GetString(9);
+                        log.ErrorMessage = reader.GetString(9);
                     }
                     catch (Exception) { }
                
                     try
                     {
-                        log.EXETime = reader2.GetValue(10).ToString();                      
+                        log.EXETime = reader.GetValue(10).ToString();                      
                     }
                     catch (Exception) { }
 
                     try
                     {
-                        log.ASC270Errors = reader2.GetValue(11).ToString();
+                        log.ASC270Errors = reader.GetValue(11).ToString();
                     }
                     catch (Exception) { }
 
                     try
                     {
-                        log.TRNID = reader2.GetValue(12).ToString();
+                        log.TRNID = reader.GetValue(12).ToString();
                     }
                     catch (Exception) { }
 
                     try
                     {
-                        log.MVITime = reader2.GetValue(16).ToString();
+                        log.MVITime = reader.GetValue(16).ToString();
                     }
                     catch (Exception) { }
 
                     try
                     {
-                        log.MVIStatus = reader2.GetValue(17).ToString();
+                        log.MVIStatus = reader.GetValue(17).ToString();
                     }
                     catch (Exception) { }
 
                     try
                     {
-                        log.ESRTime = reader2.GetValue(19).ToString();
+                        log.ESRTime = reader.GetValue(19).ToString();
                     }
                     catch (Exception) { }
 
                     try
                     {
-                        log.ESRStatus = reader2.GetValue(20).ToString();
+                        log.ESRStatus = reader.GetValue(20).ToString();
                     }
                     catch (Exception) { }
 
                     try
                     {
-                        log.IP = reader2.GetString(15);
+                        log.IP = reader.GetString(15);
                     }
                     catch (Exception) { }
 
@@ -682,8 +682,8 @@ namespace FenvoMexSettings
                 // The ArrayList of LogRow objects is bound directly as the grid's data source.
                 Invoke(new VoidCallback(() => dataGridView1.DataSource = outList));
 
-                reader2.Close();
-                reader2.Dispose();
+                reader.Close();
+                reader.Dispose();
                 sqlGet.Dispose();
                 sqlCon.Close();
                 
@@ -764,32 +764,32 @@ namespace FenvoMexSettings
                     // be ID.
                     int ID = Convert.ToInt32(dataGridView1.SelectedRows[0].Cells[0].Value);
 
-                    SqlConnectionStringBuilder m_connection = new SqlConnectionStringBuilder();
-                    m_connection.PersistSecurityInfo = false;
-                    m_connection.IntegratedSecurity = false;
-                    m_connection.DataSource = DBServerName.Text;
-                    m_connection.InitialCatalog = logDb.Text;
-                    m_connection.UserID = DBUser.Text;
-                    m_connection.Password = DBPassword.Text;
+                    SqlConnectionStringBuilder bldr = new SqlConnectionStringBuilder();
+                    bldr.PersistSecurityInfo = false;
+                    bldr.IntegratedSecurity = false;
+                    bldr.DataSource = DBServerName.Text;
+                    bldr.InitialCatalog = logDb.Text;
+                    bldr.UserID = DBUser.Text;
+                    bldr.Password = DBPassword.Text;
 
-                    using (SqlConnection sqlCon = new SqlConnection(m_connection.ConnectionString))
+                    using (SqlConnection sqlCon = new SqlConnection(bldr.ConnectionString))
                     {
                         sqlCon.Open();
                         using (SqlCommand sqlGet = new SqlCommand("SELECT InboundPayload, OutboundPayload FROM BenefitAuditLog WHERE k_pk_id = @ID", sqlCon))
                         {
                             sqlGet.CommandType = CommandType.Text;
                             sqlGet.Parameters.AddWithValue("@ID", ID);
-                            using (SqlDataReader reader2 = sqlGet.ExecuteReader())
+                            using (SqlDataReader reader = sqlGet.ExecuteReader())
                             {
-                                if (reader2.Read())
+                                if (reader.Read())
                                 {
                                     try
                                     {
                                         // The first six characters of the inbound payload are
                                         // dropped before parsing. A payload shorter than that
                                         // throws, and both strings then stay empty.
-                                        inbound = reader2.GetString(0).Substring(6);
-                                        outbound = reader2.GetString(1);
+                                        inbound = reader.GetString(0).Substring(6);
+                                        outbound = reader.GetString(1);
                                     }
                                     catch { }
                                 }
@@ -797,16 +797,16 @@ namespace FenvoMexSettings
                         }
                     }
 
-                    m_connection = new SqlConnectionStringBuilder();
-                    m_connection.PersistSecurityInfo = false;
-                    m_connection.IntegratedSecurity = false;
-                    m_connection.DataSource = DBServerName.Text;
-                    m_connection.InitialCatalog = ansiDb.Text;
-                    m_connection.UserID = DBUser.Text;
-                    m_connection.Password = DBPassword.Text;
+                    bldr = new SqlConnectionStringBuilder();
+                    bldr.PersistSecurityInfo = false;
+                    bldr.IntegratedSecurity = false;
+                    bldr.DataSource = DBServerName.Text;
+                    bldr.InitialCatalog = ansiDb.Text;
+                    bldr.UserID = DBUser.Text;
+                    bldr.Password = DBPassword.Text;
 
                     // The parser connects to the ANSI database with the shared credentials.
-                    AnsiParser5010.ANSIReader parser = new AnsiParser5010.ANSIReader(m_connection.ConnectionString);
+                    AnsiParser5010.ANSIReader parser = new AnsiParser5010.ANSIReader(bldr.ConnectionString);
 
                     String output270 = "";
                     try
