@@ -504,15 +504,15 @@ namespace FenvoMexSettings
             // The expected form is "Zip=<value>;LEIE=<value>", which the service follows with
             // ";NPI=<value>". Fewer than two ';' parts leave both update boxes untouched, and each
             // part is used only if it has its prefix.
-            string strFolder = parameters.GetValue("ImportUpdate").ToString();
+            string strImportUpdate = parameters.GetValue("ImportUpdate").ToString();
 
-            string[] strSplitFolder = strFolder.Split(';');
-            if (strSplitFolder.Count() >= 2)
+            string[] strSplitImportUpdate = strImportUpdate.Split(';');
+            if (strSplitImportUpdate.Count() >= 2)
             {
-                if (strSplitFolder[0].Contains("Zip="))
-                    txtZipUpdate.Text = strSplitFolder[0].Replace("Zip=", "");
-                if (strSplitFolder[1].Contains("LEIE="))
-                    txtLEIEUpdate.Text = strSplitFolder[1].Replace("LEIE=", "");
+                if (strSplitImportUpdate[0].Contains("Zip="))
+                    txtZipUpdate.Text = strSplitImportUpdate[0].Replace("Zip=", "");
+                if (strSplitImportUpdate[1].Contains("LEIE="))
+                    txtLEIEUpdate.Text = strSplitImportUpdate[1].Replace("LEIE=", "");
             }
         }
 
