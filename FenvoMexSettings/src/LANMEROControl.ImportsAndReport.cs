@@ -594,25 +594,25 @@ namespace FenvoMexSettings
                     string id = string.Empty;
                     string clearinghouse = string.Empty;
                     string requestTime = string.Empty;
-                    string status = string.Empty;
+                    string requestQualifier = string.Empty;
                     string responsetime = string.Empty;
-                    string eqs = string.Empty;
-                    string rqs = string.Empty;
+                    string responseQualifier = string.Empty;
+                    string status = string.Empty;
                     string ebreturn = string.Empty;
                     string errorid = string.Empty;
                     string errormessage = string.Empty;
                     string exetime = string.Empty;
                     string asc270 = string.Empty;
                     string transactionnumber = string.Empty;
+                    string inboundPayload = string.Empty;
+                    string outboundPayload = string.Empty;
                     string ip = string.Empty;
-                    string field14 = string.Empty;
-                    string field15 = string.Empty;
                     string mvitime = string.Empty;
                     string mvistatus = string.Empty;
-                    string field18 = string.Empty;
+                    string mviPayload = string.Empty;
                     string esrtime = string.Empty;
                     string esrstatus = string.Empty;
-                    string finalstatus = string.Empty;
+                    string esrPayload = string.Empty;
                     // A row with fewer than 22 columns keeps the values read so far; the rest stay
                     // empty.
                     try
@@ -620,25 +620,25 @@ namespace FenvoMexSettings
                         id = rdr.GetValue(0).ToString();
                         clearinghouse = rdr.GetValue(1).ToString();
                         requestTime = rdr.GetValue(2).ToString();	// Request time
-                        status = rdr.GetValue(3).ToString();
+                        requestQualifier = rdr.GetValue(3).ToString();
                         responsetime = rdr.GetValue(4).ToString();
-                        eqs = rdr.GetValue(5).ToString();
-                        rqs = rdr.GetValue(6).ToString();
+                        responseQualifier = rdr.GetValue(5).ToString();
+                        status = rdr.GetValue(6).ToString();
                         ebreturn = rdr.GetValue(7).ToString();
                         errorid = rdr.GetValue(8).ToString();
                         errormessage = rdr.GetValue(9).ToString();
                         exetime = rdr.GetValue(10).ToString();
                         asc270 = rdr.GetValue(11).ToString();
                         transactionnumber = rdr.GetValue(12).ToString();
-                        ip = rdr.GetValue(13).ToString();
-                        field14 = rdr.GetValue(14).ToString();
-                        field15 = rdr.GetValue(15).ToString();
+                        inboundPayload = rdr.GetValue(13).ToString();
+                        outboundPayload = rdr.GetValue(14).ToString();
+                        ip = rdr.GetValue(15).ToString();
                         mvitime = rdr.GetValue(16).ToString();
                         mvistatus = rdr.GetValue(17).ToString();
-                        field18 = rdr.GetValue(18).ToString();
+                        mviPayload = rdr.GetValue(18).ToString();
                         esrtime = rdr.GetValue(19).ToString();
                         esrstatus = rdr.GetValue(20).ToString();
-                        finalstatus = rdr.GetValue(21).ToString();
+                        esrPayload = rdr.GetValue(21).ToString();
                     }
                     catch { }
                     // Timing columns are cut to their first 8 characters.
