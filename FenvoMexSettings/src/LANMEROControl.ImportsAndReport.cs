@@ -27,8 +27,7 @@ namespace FenvoMexSettings
             bldr.UserID = LEIEUser.Text;
             bldr.Password = LEIEPw.Text;
             bldr.PersistSecurityInfo = false;
-            string connectionstring = bldr.ConnectionString;
-            this.ImportLEIEFile(connectionstring, LEIEFileName.Text);
+            this.ImportLEIEFile(bldr.ConnectionString, LEIEFileName.Text);
         }
 
         /// <summary>
@@ -181,8 +180,7 @@ namespace FenvoMexSettings
                         Microsoft.Win32.RegistryKey parameters = key.OpenSubKey("Parameters", true);
 
                         // Example value: "Zip=1/2/2020 3:04 PM (120) Records;LEIE=...".
-                        string temp1 = string.Format("Zip={0};LEIE={1}", txtZipUpdate.Text, txtLEIEUpdate.Text);
-                        parameters.SetValue("ImportUpdate", temp1);
+                        parameters.SetValue("ImportUpdate", string.Format("Zip={0};LEIE={1}", txtZipUpdate.Text, txtLEIEUpdate.Text));
                         parameters.Close();
                         key.Close();
                         services.Close();
@@ -240,8 +238,7 @@ namespace FenvoMexSettings
             bldr.UserID = ZUser.Text;
             bldr.Password = ZPw.Text;
             bldr.PersistSecurityInfo = false;
-            string connectionstring = bldr.ConnectionString;
-            this.ImportZipFile(connectionstring, VMACFileName.Text);
+            this.ImportZipFile(bldr.ConnectionString, VMACFileName.Text);
         }
 
         /// <summary>
@@ -458,8 +455,7 @@ namespace FenvoMexSettings
                         Microsoft.Win32.RegistryKey key = services.OpenSubKey("FenvoMex", true);
                         Microsoft.Win32.RegistryKey parameters = key.OpenSubKey("Parameters", true);
 
-                        string temp1 = string.Format("Zip={0};LEIE={1}", txtZipUpdate.Text, txtLEIEUpdate.Text);
-                        parameters.SetValue("ImportUpdate", temp1);
+                        parameters.SetValue("ImportUpdate", string.Format("Zip={0};LEIE={1}", txtZipUpdate.Text, txtLEIEUpdate.Text));
                         parameters.Close();
                         key.Close();
                         services.Close();
@@ -647,8 +643,7 @@ namespace FenvoMexSettings
                     if (esrtime.Length > 8) esrtime = esrtime.Substring(0, 8);
                     // Values are written without quoting, so a comma inside a field shifts the
                     // columns of that row.
-                    string temp1 = string.Format("{0},{1},{2},{3},{4},{5},{6},{7},{8},{9},{10},{11}\r\n", id, transactionnumber, requestTime, exetime, ebreturn, mvitime, mvistatus, esrtime, esrstatus, errorid, errormessage, asc270);
-                    csvStr += temp1;
+                    csvStr += string.Format("{0},{1},{2},{3},{4},{5},{6},{7},{8},{9},{10},{11}\r\n", id, transactionnumber, requestTime, exetime, ebreturn, mvitime, mvistatus, esrtime, esrstatus, errorid, errormessage, asc270);
                 }
 
                 rdr.Close();
@@ -658,8 +653,7 @@ namespace FenvoMexSettings
             }
             catch (Exception ex)
             {
-                string csvStr1 = string.Format("Log Request failed: {0}", ex.Message.ToString());
-                csvStr = csvStr1;
+                csvStr = string.Format("Log Request failed: {0}", ex.Message.ToString());
             }
             finally
             {
