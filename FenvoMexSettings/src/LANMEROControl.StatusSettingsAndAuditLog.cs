@@ -146,7 +146,7 @@ namespace FenvoMexSettings
 
             // Converts bar position to a percentage. For example, Value 37 with Maximum 100 gives
             // 37, and Value 50 with Maximum 200 gives 25.
-            int cpuPercent = (int)(((double)cpuUsage.Value / (double)cpuUsage.Maximum) * 100);
+            int cpuPercent = (int)(((double)cpuUsage.Value / cpuUsage.Maximum) * 100);
 
             Font textFont = new Font("Arial", 10, FontStyle.Regular);
             String CPUUsage = cpuPercent + "%";
