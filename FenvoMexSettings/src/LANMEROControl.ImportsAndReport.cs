@@ -27,8 +27,7 @@ namespace FenvoMexSettings
             bldr.UserID = LEIEUser.Text;
             bldr.Password = LEIEPw.Text;
             bldr.PersistSecurityInfo = false;
-            string connectionstring = bldr.ConnectionString;
-            this.ImportLEIEFile(connectionstring, LEIEFileName.Text);
+            this.ImportLEIEFile(bldr.ConnectionString, LEIEFileName.Text);
         }
 
         /// <summary>
@@ -174,20 +173,19 @@ namespace FenvoMexSettings
                 {
                     try
                     {
-                        Microsoft.Win32.RegistryKey localMachine = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("System");
-                        Microsoft.Win32.RegistryKey currentControlSet = localMachine.OpenSubKey("CurrentControlSet");
+                        Microsoft.Win32.RegistryKey system = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("System");
+                        Microsoft.Win32.RegistryKey currentControlSet = system.OpenSubKey("CurrentControlSet");
                         Microsoft.Win32.RegistryKey services = currentControlSet.OpenSubKey("Services");
                         Microsoft.Win32.RegistryKey key = services.OpenSubKey("FenvoMex", true);
                         Microsoft.Win32.RegistryKey parameters = key.OpenSubKey("Parameters", true);
 
                         // Example value: "Zip=1/2/2020 3:04 PM (120) Records;LEIE=...".
-                        string temp1 = string.Format("Zip={0};LEIE={1}", txtZipUpdate.Text, txtLEIEUpdate.Text);
-                        parameters.SetValue("ImportUpdate", temp1);
+                        parameters.SetValue("ImportUpdate", string.Format("Zip={0};LEIE={1}", txtZipUpdate.Text, txtLEIEUpdate.Text));
                         parameters.Close();
                         key.Close();
                         services.Close();
                         currentControlSet.Close();
-                        localMachine.Close();
+                        system.Close();
                     }
                     catch (Exception ex)
                     {
@@ -240,8 +238,7 @@ namespace FenvoMexSettings
             bldr.UserID = ZUser.Text;
             bldr.Password = ZPw.Text;
             bldr.PersistSecurityInfo = false;
-            string connectionstring = bldr.ConnectionString;
-            this.ImportZipFile(connectionstring, VMACFileName.Text);
+            this.ImportZipFile(bldr.ConnectionString, VMACFileName.Text);
         }
 
         /// <summary>
@@ -452,19 +449,18 @@ namespace FenvoMexSettings
                 {
                     try
                     {
-                        Microsoft.Win32.RegistryKey localMachine = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("System");
-                        Microsoft.Win32.RegistryKey currentControlSet = localMachine.OpenSubKey("CurrentControlSet");
+                        Microsoft.Win32.RegistryKey system = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("System");
+                        Microsoft.Win32.RegistryKey currentControlSet = system.OpenSubKey("CurrentControlSet");
                         Microsoft.Win32.RegistryKey services = currentControlSet.OpenSubKey("Services");
                         Microsoft.Win32.RegistryKey key = services.OpenSubKey("FenvoMex", true);
                         Microsoft.Win32.RegistryKey parameters = key.OpenSubKey("Parameters", true);
 
-                        string temp1 = string.Format("Zip={0};LEIE={1}", txtZipUpdate.Text, txtLEIEUpdate.Text);
-                        parameters.SetValue("ImportUpdate", temp1);
+                        parameters.SetValue("ImportUpdate", string.Format("Zip={0};LEIE={1}", txtZipUpdate.Text, txtLEIEUpdate.Text));
                         parameters.Close();
                         key.Close();
                         services.Close();
                         currentControlSet.Close();
-                        localMachine.Close();
+                        system.Close();
                     }
                     catch (Exception ex)
                     {
@@ -507,8 +503,8 @@ namespace FenvoMexSettings
         /// </summary>
         private void button4_Click(object sender, EventArgs e)
         {
-            Microsoft.Win32.RegistryKey localMachine = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("System");
-            Microsoft.Win32.RegistryKey currentControlSet = localMachine.OpenSubKey("CurrentControlSet");
+            Microsoft.Win32.RegistryKey system = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("System");
+            Microsoft.Win32.RegistryKey currentControlSet = system.OpenSubKey("CurrentControlSet");
             Microsoft.Win32.RegistryKey services = currentControlSet.OpenSubKey("Services");
             Microsoft.Win32.RegistryKey key = services.OpenSubKey("FenvoMex", true);
             Microsoft.Win32.RegistryKey parameters = key.OpenSubKey("Parameters", true);
@@ -525,7 +521,7 @@ namespace FenvoMexSettings
             key.Close();
             services.Close();
             currentControlSet.Close();
-            localMachine.Close();
+            system.Close();
         }
 
         private void label30_Click(object sender, EventArgs e)
@@ -594,25 +590,25 @@ namespace FenvoMexSettings
                     string id = string.Empty;
                     string clearinghouse = string.Empty;
                     string requestTime = string.Empty;
-                    string status = string.Empty;
+                    string requestQualifier = string.Empty;
                     string responsetime = string.Empty;
-                    string eqs = string.Empty;
-                    string rqs = string.Empty;
+                    string responseQualifier = string.Empty;
+                    string status = string.Empty;
                     string ebreturn = string.Empty;
                     string errorid = string.Empty;
                     string errormessage = string.Empty;
                     string exetime = string.Empty;
                     string asc270 = string.Empty;
                     string transactionnumber = string.Empty;
+                    string inboundPayload = string.Empty;
+                    string outboundPayload = string.Empty;
                     string ip = string.Empty;
-                    string field14 = string.Empty;
-                    string field15 = string.Empty;
                     string mvitime = string.Empty;
                     string mvistatus = string.Empty;
-                    string field18 = string.Empty;
+                    string mviPayload = string.Empty;
                     string esrtime = string.Empty;
                     string esrstatus = string.Empty;
-                    string finalstatus = string.Empty;
+                    string esrPayload = string.Empty;
                     // A row with fewer than 22 columns keeps the values read so far; the rest stay
                     // empty.
                     try
@@ -620,25 +616,25 @@ namespace FenvoMexSettings
                         id = rdr.GetValue(0).ToString();
                         clearinghouse = rdr.GetValue(1).ToString();
                         requestTime = rdr.GetValue(2).ToString();	// Request time
-                        status = rdr.GetValue(3).ToString();
+                        requestQualifier = rdr.GetValue(3).ToString();
                         responsetime = rdr.GetValue(4).ToString();
-                        eqs = rdr.GetValue(5).ToString();
-                        rqs = rdr.GetValue(6).ToString();
+                        responseQualifier = rdr.GetValue(5).ToString();
+                        status = rdr.GetValue(6).ToString();
                         ebreturn = rdr.GetValue(7).ToString();
                         errorid = rdr.GetValue(8).ToString();
                         errormessage = rdr.GetValue(9).ToString();
                         exetime = rdr.GetValue(10).ToString();
                         asc270 = rdr.GetValue(11).ToString();
                         transactionnumber = rdr.GetValue(12).ToString();
-                        ip = rdr.GetValue(13).ToString();
-                        field14 = rdr.GetValue(14).ToString();
-                        field15 = rdr.GetValue(15).ToString();
+                        inboundPayload = rdr.GetValue(13).ToString();
+                        outboundPayload = rdr.GetValue(14).ToString();
+                        ip = rdr.GetValue(15).ToString();
                         mvitime = rdr.GetValue(16).ToString();
                         mvistatus = rdr.GetValue(17).ToString();
-                        field18 = rdr.GetValue(18).ToString();
+                        mviPayload = rdr.GetValue(18).ToString();
                         esrtime = rdr.GetValue(19).ToString();
                         esrstatus = rdr.GetValue(20).ToString();
-                        finalstatus = rdr.GetValue(21).ToString();
+                        esrPayload = rdr.GetValue(21).ToString();
                     }
                     catch { }
                     // Timing columns are cut to their first 8 characters.
@@ -647,8 +643,7 @@ namespace FenvoMexSettings
                     if (esrtime.Length > 8) esrtime = esrtime.Substring(0, 8);
                     // Values are written without quoting, so a comma inside a field shifts the
                     // columns of that row.
-                    string temp1 = string.Format("{0},{1},{2},{3},{4},{5},{6},{7},{8},{9},{10},{11}\r\n", id, transactionnumber, requestTime, exetime, ebreturn, mvitime, mvistatus, esrtime, esrstatus, errorid, errormessage, asc270);
-                    csvStr += temp1;
+                    csvStr += string.Format("{0},{1},{2},{3},{4},{5},{6},{7},{8},{9},{10},{11}\r\n", id, transactionnumber, requestTime, exetime, ebreturn, mvitime, mvistatus, esrtime, esrstatus, errorid, errormessage, asc270);
                 }
 
                 rdr.Close();
@@ -658,8 +653,7 @@ namespace FenvoMexSettings
             }
             catch (Exception ex)
             {
-                string csvStr1 = string.Format("Log Request failed: {0}", ex.Message.ToString());
-                csvStr = csvStr1;
+                csvStr = string.Format("Log Request failed: {0}", ex.Message.ToString());
             }
             finally
             {
@@ -686,8 +680,8 @@ namespace FenvoMexSettings
         /// </summary>
         private void button8_Click(object sender, EventArgs e)
         {
-            Microsoft.Win32.RegistryKey localMachine = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("System");
-            Microsoft.Win32.RegistryKey currentControlSet = localMachine.OpenSubKey("CurrentControlSet");
+            Microsoft.Win32.RegistryKey system = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("System");
+            Microsoft.Win32.RegistryKey currentControlSet = system.OpenSubKey("CurrentControlSet");
             Microsoft.Win32.RegistryKey services = currentControlSet.OpenSubKey("Services");
             Microsoft.Win32.RegistryKey key = services.OpenSubKey("FenvoMex", true);
             Microsoft.Win32.RegistryKey parameters = key.OpenSubKey("Parameters", true);
@@ -704,7 +698,7 @@ namespace FenvoMexSettings
             key.Close();
             services.Close();
             currentControlSet.Close();
-            localMachine.Close();
+            system.Close();
         }
 
         /// <summary>
@@ -712,8 +706,8 @@ namespace FenvoMexSettings
         /// </summary>
         private void cmdSaveNPI_Click(object sender, EventArgs e)
         {
-            Microsoft.Win32.RegistryKey localMachine = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("System");
-            Microsoft.Win32.RegistryKey currentControlSet = localMachine.OpenSubKey("CurrentControlSet");
+            Microsoft.Win32.RegistryKey system = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("System");
+            Microsoft.Win32.RegistryKey currentControlSet = system.OpenSubKey("CurrentControlSet");
             Microsoft.Win32.RegistryKey services = currentControlSet.OpenSubKey("Services");
             Microsoft.Win32.RegistryKey key = services.OpenSubKey("FenvoMex", true);
             Microsoft.Win32.RegistryKey parameters = key.OpenSubKey("Parameters", true);
@@ -730,7 +724,7 @@ namespace FenvoMexSettings
             key.Close();
             services.Close();
             currentControlSet.Close();
-            localMachine.Close();
+            system.Close();
         }
 
         private class LogRow
