@@ -29,7 +29,7 @@ namespace VA270Parser {
         private char InputElementSeparator;
         private char InputCompositeSeparator;
         private char InputRepetitionSeparator;
-        private char InputSegmnetSeparator;
+        private char InputSegmentSeparator;
 
         private string Server;
         private string Database;
@@ -61,7 +61,7 @@ namespace VA270Parser {
 
             // The inbound separators are kept so that raw segments stored below can later be split
             // or converted to the output separators.
-            ar.GetSeparators(out this.InputElementSeparator, out this.InputCompositeSeparator, out this.InputRepetitionSeparator, out this.InputSegmnetSeparator);
+            ar.GetSeparators(out this.InputElementSeparator, out this.InputCompositeSeparator, out this.InputRepetitionSeparator, out this.InputSegmentSeparator);
 
             PatientData = new Patient();
             DependentData = new Patient();
