@@ -383,7 +383,7 @@ namespace FenvoMex
 
                 if (LEIEExclusion)
                 {
-                    p270.PatientData.EligibilityOfBenifitInformationCode = "V";
+                    p270.PatientData.EligibilityOrBenefitInformationCode = "V";
                     p270.InfoReceiver.AAA = "AAA*Y**50*N";
                     errorMsg = $"Provider NPI: {procID} found in LEIE database";
                     errorCode = 110;
@@ -457,21 +457,21 @@ namespace FenvoMex
                 if (p270.PatientData.LastName == "")
                 {
                     p270.PatientData.AAASegments.Add("AAA*Y**73*C");
-                    p270.PatientData.EligibilityOfBenifitInformationCode = "U";
+                    p270.PatientData.EligibilityOrBenefitInformationCode = "U";
                     errorReturned = true;
                 }
 
                 if (!false57 && p270.PatientData.DateOfBirth == DateTime.MinValue)
                 {
                     p270.PatientData.AAASegments.Add("AAA*Y**58*C");
-                    p270.PatientData.EligibilityOfBenifitInformationCode = "U";
+                    p270.PatientData.EligibilityOrBenefitInformationCode = "U";
                     errorReturned = true;
                 }
 
                 if (p270.PatientData.SocialSecurityNum == "" && p270.PatientData.PrimaryIdentifier == "")
                 {
                     p270.PatientData.AAASegments.Add("AAA*Y**72*C");
-                    p270.PatientData.EligibilityOfBenifitInformationCode = "U";
+                    p270.PatientData.EligibilityOrBenefitInformationCode = "U";
                     errorReturned = true;
                 }
 
@@ -483,7 +483,7 @@ namespace FenvoMex
 
                     #region Log errors
 
-                    p270.PatientData.EligibilityOfBenifitInformationCode = "U";
+                    p270.PatientData.EligibilityOrBenefitInformationCode = "U";
                     errorMsg = "270 Error";
                     errorCode = 120;
                     ConfigurationData.LogMVI(LogId, 0, "MVI Not Called", "No MVI Payload");
@@ -517,7 +517,7 @@ namespace FenvoMex
                     gender = (p270.PatientData != null) ? p270.PatientData.Gender : "";
                     facilityNumber = (p270.PatientData != null) ? p270.PatientData.ServiceTypeCode : "";
                     zipcode = p270.InfoReceiver.Zip;
-                    p270.PatientData.EligibilityOfBenifitInformationCode = "6";
+                    p270.PatientData.EligibilityOrBenefitInformationCode = "6";
 
                     #region Parse DTP Segment
 
@@ -577,25 +577,25 @@ namespace FenvoMex
                         if (returnAAA71)
                         {
                             p270.PatientData.AAASegments.Add("AAA*Y**71*C");
-                            p270.PatientData.EligibilityOfBenifitInformationCode = "U";
+                            p270.PatientData.EligibilityOrBenefitInformationCode = "U";
                         }
 
                         if (returnAAA72)
                         {
                             p270.PatientData.AAASegments.Add("AAA*Y**72*C");
-                            p270.PatientData.EligibilityOfBenifitInformationCode = "U";
+                            p270.PatientData.EligibilityOrBenefitInformationCode = "U";
                         }
 
                         if (returnAAA73)
                         {
                             p270.PatientData.AAASegments.Add("AAA*Y**73*C");
-                            p270.PatientData.EligibilityOfBenifitInformationCode = "U";
+                            p270.PatientData.EligibilityOrBenefitInformationCode = "U";
                         }
 
                         if (returnAAA75)
                         {
                             p270.PatientData.AAASegments.Add("AAA*Y**75*C");
-                            p270.PatientData.EligibilityOfBenifitInformationCode = "U";
+                            p270.PatientData.EligibilityOrBenefitInformationCode = "U";
                         }
 
                         #endregion
@@ -605,7 +605,7 @@ namespace FenvoMex
                         {
                             errorMsg = "MVI WEB Service Error Server:500";
                             errorCode = 130;
-                            p270.PatientData.EligibilityOfBenifitInformationCode = "U";
+                            p270.PatientData.EligibilityOrBenefitInformationCode = "U";
                             p270.InfoSource.AAA = "AAA*Y**42*R";
                             ConfigurationData.LogMVI(
                                 LogId,
@@ -625,7 +625,7 @@ namespace FenvoMex
                         {
                             errorMsg = "MVI Not Found: " + payloadResult;
                             errorCode = 130;
-                            p270.PatientData.EligibilityOfBenifitInformationCode = "U";
+                            p270.PatientData.EligibilityOrBenefitInformationCode = "U";
                             ConfigurationData.LogMVI(LogId, (float)swMvi.Elapsed.TotalSeconds, "*MVI Not Found",
                                 "MVI Payload");
                             ConfigurationData.LogESR(LogId, 0, "ESR not Called", "NO ESR Payload");
@@ -661,7 +661,7 @@ namespace FenvoMex
                             }
                             else if (esrResult.Length >= 2 && esrResult.Substring(0, 2) == "NF")
                             {
-                                p270.PatientData.EligibilityOfBenifitInformationCode = "U";
+                                p270.PatientData.EligibilityOrBenefitInformationCode = "U";
                                 p270.PatientData.BenefitBeginDate = "";
                                 if (ConfigurationData.TraceEnabled)
                                 {
@@ -671,7 +671,7 @@ namespace FenvoMex
                             }
                             else if (esrResult.Length >= 2 && esrResult.Substring(0, 2) == "NX")
                             {
-                                p270.PatientData.EligibilityOfBenifitInformationCode = "U";
+                                p270.PatientData.EligibilityOrBenefitInformationCode = "U";
                                 p270.InfoSource.AAA = "AAA*Y**42*R";
                                 p270.PatientData.BenefitBeginDate = "";
                                 if (ConfigurationData.TraceEnabled)
@@ -682,7 +682,7 @@ namespace FenvoMex
                             }
                             else if (esrResult.Length >= 3 && esrResult.Substring(0, 3) == "ERR")
                             {
-                                p270.PatientData.EligibilityOfBenifitInformationCode = "U";
+                                p270.PatientData.EligibilityOrBenefitInformationCode = "U";
                                 p270.InfoSource.AAA = "AAA*Y**42*R";
                                 p270.PatientData.BenefitBeginDate = "";
                                 if (ConfigurationData.TraceEnabled)
@@ -700,12 +700,12 @@ namespace FenvoMex
                                     if (tmpArray2.Any())
                                         m_Edate = tmpArray2[0];
                                     m_Edate = m_Edate.Replace("-", "");
-                                    p270.PatientData.EligibilityOfBenifitInformationCode = "1";
+                                    p270.PatientData.EligibilityOrBenefitInformationCode = "1";
                                     p270.PatientData.BenefitBeginDate = m_Edate;
 
                                     if (m_line1.Length == 0)
                                     {
-                                        p270.PatientData.EligibilityOfBenifitInformationCode = "U";
+                                        p270.PatientData.EligibilityOrBenefitInformationCode = "U";
                                         p270.PatientData.BenefitBeginDate = "";
                                         if (ConfigurationData.TraceEnabled)
                                         {
@@ -730,7 +730,7 @@ namespace FenvoMex
                                 }
                                 else
                                 {
-                                    p270.PatientData.EligibilityOfBenifitInformationCode = "6";
+                                    p270.PatientData.EligibilityOrBenefitInformationCode = "6";
                                     p270.PatientData.BenefitBeginDate = "";
                                     if (ConfigurationData.TraceEnabled)
                                     {
@@ -745,7 +745,7 @@ namespace FenvoMex
                         {
                             errorMsg = "MVI Not Found: " + payloadResult;
                             errorCode = 130;
-                            p270.PatientData.EligibilityOfBenifitInformationCode = "U";
+                            p270.PatientData.EligibilityOrBenefitInformationCode = "U";
                             if (payloadResult != "NF")
                             {
                                 p270.InfoSource.AAA = "AAA*Y**42*R";
@@ -772,7 +772,7 @@ namespace FenvoMex
                             p270.PatientData.AAASegments.Add("AAA*N**57*C");
                         }
 
-                        p270.PatientData.EligibilityOfBenifitInformationCode = "U";
+                        p270.PatientData.EligibilityOrBenefitInformationCode = "U";
                     }
 
                     #endregion MVI and ES
@@ -844,11 +844,11 @@ namespace FenvoMex
                 var send271 = "";
                 var strSize271 = "";
                 var sndm271 = "";
-                var ebSegments = ConfigurationData.GenerateEBSegments(facilityNumber, p270.PatientData.EligibilityOfBenifitInformationCode);
+                var ebSegments = ConfigurationData.GenerateEBSegments(facilityNumber, p270.PatientData.EligibilityOrBenefitInformationCode);
                 if (ebSegments.Count < 1)
                 {
                     p270.InfoSource.AAA = "AAA*Y**42*R";
-                    p270.PatientData.EligibilityOfBenifitInformationCode = "V";
+                    p270.PatientData.EligibilityOrBenefitInformationCode = "V";
                     ebSegments.Add(new EBSegment("V", "", facilityNumber, "VA FEE BASIS PROGRAM", "", "", "", "Y"));
                 }
                 m271 = p270.Build271(ebSegments, p270.PatientData.AAASegments);
@@ -856,7 +856,7 @@ namespace FenvoMex
                 if (m_EmdeonControl != "000000")
                     m271 = m271.Replace(NL, "");
 
-                if (p270.PatientData.EligibilityOfBenifitInformationCode == "1")
+                if (p270.PatientData.EligibilityOrBenefitInformationCode == "1")
                 {
                     var pos = m271.IndexOf("DTP*291*D8*");
                     if (pos > 0)
@@ -879,7 +879,7 @@ namespace FenvoMex
                     p270.InfoSource.EntityTypeQualifier, p270.InfoReceiver.EntityTypeQualifier, "OK", 0, "", m271);
 
                 Msg =
-                    $"The LANMERO had delivered a 271 Eligibility Response back to the server {remoteEndpointAddress} with the results of {p270.PatientData.EligibilityOfBenifitInformationCode}";
+                    $"The LANMERO had delivered a 271 Eligibility Response back to the server {remoteEndpointAddress} with the results of {p270.PatientData.EligibilityOrBenefitInformationCode}";
                 ConfigurationData.AuditLog(LogId, Msg, EventLogEntryType.Information);
                 Thread.Sleep(500);
                 swp.Stop();
@@ -893,7 +893,7 @@ namespace FenvoMex
                 var myConn = new SqlConnection(myCon);
                 myConn.Open();
 
-                var ebResult = p270.PatientData.EligibilityOfBenifitInformationCode;
+                var ebResult = p270.PatientData.EligibilityOrBenefitInformationCode;
                 string qry;
                 if (ebResult == "1" || ebResult == "6")
                 {

@@ -44,7 +44,7 @@ namespace VA270Parser
         public string Gender;
         public string MultipleBirthSeqNum;
         public string HI;
-        public string EligibilityOfBenifitInformationCode;
+        public string EligibilityOrBenefitInformationCode;
         public string BenefitBeginDate;
 
         /// <summary>
