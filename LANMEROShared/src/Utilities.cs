@@ -92,8 +92,7 @@ namespace LANMEROShared
 			// Removes the element separator "*", the repetition separator "^", the segment
 			// terminator "~" and the component separator ":" so field values cannot split
 			// segments. Null input throws here.
-			string temp = Input.Replace("*", "").Replace("^", "").Replace("~", "").Replace(":", "");
-			return temp;
+			return Input.Replace("*", "").Replace("^", "").Replace("~", "").Replace(":", "");
 		}
 	}
 }
