@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
-using System.Diagnostics;
 using System.Text.RegularExpressions;
 
 namespace AnsiParser5010 {
@@ -53,8 +52,6 @@ namespace AnsiParser5010 {
 			DataSet ds = null;
 			SqlDataAdapter da = null;
 			try {
-				Stopwatch time0 = new Stopwatch();
-				time0.Start();
 				ImpSegments.Clear();
 				CoreSegments.Clear();
 				CoreSegmentDetails.Clear();
@@ -281,7 +278,6 @@ namespace AnsiParser5010 {
 						Mappings.Add(m.FieldName, new List<DataMapping>());
 					Mappings[m.FieldName].Add(m);
 				}
-				time0.Stop();
 				// The 2300 loop is placed into 2000B just before its last child, and its Usage is
 				// set to 2. This assumes 2000B exists whenever 2300 does; otherwise HL2000B is
 				// null and this throws.
