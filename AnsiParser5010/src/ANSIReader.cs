@@ -646,10 +646,6 @@ namespace AnsiParser5010
         {
             StringBuilder sb = new StringBuilder();
             int indent = 0;
-            if (iSeg != null)
-            {
-                int level = iSeg.LoopLevel;
-            }
 
             fileSegment = WebUtility.HtmlEncode(fileSegment).Replace(" ", "&nbsp;");
 
