@@ -91,7 +91,7 @@ namespace AnsiParser5010
         private bool ValidateAnsi(ImplementationSegmentNode Loop)
         {
             bool passed = true;
-            bool nteState = false;
+            bool insideLSLoop = false;
             for (int s = 0; s < Loop.Children.Count && SegmentIdx < Segments.Length - 1; s++)
             {
                 //We only det two choices to pick from, it is always the current loop we are in or we find a new one
@@ -113,7 +113,7 @@ namespace AnsiParser5010
                     continue;
                 }
 
-                if (s > 0 && ChildLoop.Children.Count > 0 && CoreSegments[Loop.Children[s - 1].Segment.CoreSegmentID].HeadID == "LS" && !nteState)
+                if (s > 0 && ChildLoop.Children.Count > 0 && CoreSegments[Loop.Children[s - 1].Segment.CoreSegmentID].HeadID == "LS" && !insideLSLoop)
                 {
                     return passed;
                 }
@@ -188,12 +188,12 @@ namespace AnsiParser5010
                         {
                             if (Elements[0] == "LS")
                             {
-                                nteState = true;
+                                insideLSLoop = true;
                             }
 
                             if (Elements[0] == "LE")
                             {
-                                nteState = false;
+                                insideLSLoop = false;
                             }
 
                             StringBuilder elementTable = new StringBuilder();
@@ -282,7 +282,7 @@ namespace AnsiParser5010
                         passed = false;
                     }
 
-                    if (ChildLoop.Segment.Usage == 5 && ChildLoop.currentRepeatCount == 0 || (nteState && CoreSegments[ChildLoop.Segment.CoreSegmentID].HeadID == "LE"))
+                    if (ChildLoop.Segment.Usage == 5 && ChildLoop.currentRepeatCount == 0 || (insideLSLoop && CoreSegments[ChildLoop.Segment.CoreSegmentID].HeadID == "LE"))
                     {
                         if (WriteHTMLOutput)
                         {
