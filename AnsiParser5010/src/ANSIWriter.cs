@@ -313,12 +313,12 @@ namespace AnsiParser5010
                 // The expected child loop name is made by raising the fifth character by one, so
                 // 2000A gives 2000B. HL04 is set to 1 when such a child loop exists and to 0
                 // otherwise.
-                string HLParentIDName = loop.LoopName.Substring(0, 4) + (char)(loop.LoopName[4] + 1);
+                string HLChildLoopName = loop.LoopName.Substring(0, 4) + (char)(loop.LoopName[4] + 1);
                 string HLSegment = "HL" + GenerateBaseSegment(Mappings[loop.LoopName][0].ImplementationTransactionSetDetailID);
                 string[] split = HLSegment.Split(ElementSeparator);
                 split[1] = (HL + 1).ToString();
                 split[2] = ParentHL != 0 ? ParentHL.ToString() : "";
-                split[4] = loop.ChildLoops.ContainsKey(HLParentIDName) ? "1" : "0";
+                split[4] = loop.ChildLoops.ContainsKey(HLChildLoopName) ? "1" : "0";
                 HLSegment = split[0] + ElementSeparator + split[1] + ElementSeparator + split[2] + ElementSeparator +
                        split[3] + ElementSeparator + split[4] + SegmentSeparator;
                 HL++;
