@@ -254,7 +254,7 @@ namespace AnsiParser5010
                       SegmentSeparator);            
             
             int TransactionCount = 0;
-            foreach (DataLoop loop1 in data)
+            foreach (DataLoop loop in data)
             {
                 string ST = "ST" + GenerateBaseSegment(Mappings["ST"][0].ImplementationTransactionSetDetailID);
                 string[] split = ST.Split(ElementSeparator);
@@ -278,7 +278,7 @@ namespace AnsiParser5010
                 // counts every segment from ST through SE.
                 int SegmentCount = 2;
                 int HLCount = 0;
-                WriteLoop(sb, loop1, ref SegmentCount, ref HLCount, 0);
+                WriteLoop(sb, loop, ref SegmentCount, ref HLCount, 0);
                 SegmentCount++;
                 string SE = ("SE" + ElementSeparator + SegmentCount.ToString() + ElementSeparator + split[2]);
                 sb.AppendLine(SE + SegmentSeparator);
