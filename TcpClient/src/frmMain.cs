@@ -114,16 +114,14 @@ namespace TcpClient
         /// </summary>
         private string FromatForTalmevel(string s270, string sRefNumber)
         {
-            string str = string.Empty;
-            string str2 = string.Format("{0:D6}", sRefNumber); 
-            str2 += s270;
+            string payload = string.Format("{0:D6}", sRefNumber);
+            payload += s270;
 
             // The length prefix counts the reference and the body but not the 6 prefix characters
             // themselves. For example, "000001" plus a 94-character body gives "000100" followed
             // by those 100 characters.
-            string str3 = string.Format("{0:D6}", str2.Length);
-            str = string.Format("{0}{1}", str3, str2);
-            return str;
+            string lengthPrefix = string.Format("{0:D6}", payload.Length);
+            return string.Format("{0}{1}", lengthPrefix, payload);
         }        
         
         /// <summary>
