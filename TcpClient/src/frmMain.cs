@@ -832,8 +832,8 @@ namespace TcpClient
         /// </summary>
         private void tcpModel_CertificatePresented(object sender, RemoteCertificateEventArgs e)
         {
-            bool flag = true;
-            string str = "The server could not be validated for the following reason(s):";
+            bool accept = true;
+            string message = "The server could not be validated for the following reason(s):";
             if ((e.SslPolicyErrors & SslPolicyErrors.RemoteCertificateChainErrors) != SslPolicyErrors.None)
             {
                 // e.Chain is read only when chain errors are reported.
@@ -843,41 +843,41 @@ namespace TcpClient
                     {
                         if ((status.Status == X509ChainStatusFlags.NotTimeValid) && !this.menuOptionsSecurityDate.Checked)
                         {
-                            str = str + "\r\n    -The certificate date was invalid";
-                            flag = false;
+                            message = message + "\r\n    -The certificate date was invalid";
+                            accept = false;
                             // This skips the UntrustedRoot test, which cannot match the same
                             // status anyway.
                             continue;
                         }
                         if ((status.Status == X509ChainStatusFlags.UntrustedRoot) && !this.menuOptionsSecurityCA.Checked)
                         {
-                            str = str + "\r\n    -The certificate CA was not trusted";
-                            flag = false;
+                            message = message + "\r\n    -The certificate CA was not trusted";
+                            accept = false;
                         }
                         if ((status.Status != X509ChainStatusFlags.NotTimeValid) && (status.Status != X509ChainStatusFlags.UntrustedRoot))
                         {
-                            str = str + "\r\n    -The certificate chain was invalid (" + status.Status + ")";
-                            flag = false;
+                            message = message + "\r\n    -The certificate chain was invalid (" + status.Status + ")";
+                            accept = false;
                         }
                     }
                 }
             }
             if (((e.SslPolicyErrors & SslPolicyErrors.RemoteCertificateNameMismatch) != SslPolicyErrors.None) && !this.menuOptionsSecurityName.Checked)
             {
-                str = str + "\r\n    -The certificate name was invalid";
-                flag = false;
+                message = message + "\r\n    -The certificate name was invalid";
+                accept = false;
             }
-            if (!flag)
+            if (!accept)
             {
-                str = str + "\r\n\r\nDo you wish to override the security check?";
-                if (MessageBox.Show(str, "Security Alert: Server could not be validated", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes)
+                message = message + "\r\n\r\nDo you wish to override the security check?";
+                if (MessageBox.Show(message, "Security Alert: Server could not be validated", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes)
                 {
-                    flag = true;
+                    accept = true;
                 }
             }
             // Must be set before the handler returns; the model reads it to accept or reject the
             // handshake.
-            this.tcpModel.AcceptCertificate = flag;
+            this.tcpModel.AcceptCertificate = accept;
         }
 
         /// <summary>
