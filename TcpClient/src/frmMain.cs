@@ -112,7 +112,7 @@ namespace TcpClient
         /// sRefNumber is a string, so the D6 format does not pad it; it is inserted exactly as
         /// given.
         /// </summary>
-        private string FromatForTalmevel(string s270, string sRefNumber)
+        private string FormatForTalmevel(string s270, string sRefNumber)
         {
             string payload = string.Format("{0:D6}", sRefNumber);
             payload += s270;
