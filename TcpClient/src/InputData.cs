@@ -5,11 +5,11 @@ namespace TcpClient
     using System.Windows.Forms;
 
     /// <summary>
-    /// Asks for one line of text, a file name for GetFile. On OK the text is in retunData.
+    /// Asks for one line of text, a file name for GetFile. On OK the text is in returnData.
     /// </summary>
     public class InputData : Form
     {
-        public string retunData = string.Empty;
+        public string returnData = string.Empty;
         private TextBox txtData;
         private Button btnOK;
         private Button btnCancel;
@@ -43,7 +43,7 @@ namespace TcpClient
 
         private void btnOK_Click(object sender, EventArgs e)
         {
-            this.retunData = this.txtData.Text;
+            this.returnData = this.txtData.Text;
         }
     }
 }

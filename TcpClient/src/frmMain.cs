@@ -519,7 +519,7 @@ namespace TcpClient
             DialogResult result = fn.ShowDialog(this);
             if (result == DialogResult.OK)
             {
-                gfname = fn.retunData;
+                gfname = fn.returnData;
                 
                 string s270 = string.Format("GETFILE~{0}", gfname);
                 string iLen = "";
