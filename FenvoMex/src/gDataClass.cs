@@ -89,7 +89,7 @@ namespace FenvoMex
 
         /// <summary>
         /// Guards the settings fields. Getters take the reader lock and setters the writer lock,
-        /// both with an infinite (-1) timeout. The audit database methods take the writer lock for
+        /// both with an infinite timeout. The audit database methods take the writer lock for
         /// their whole run.
         /// </summary>
         private ReaderWriterLock rwl = new ReaderWriterLock();
@@ -863,7 +863,7 @@ namespace FenvoMex
         }
         public void AuditLog(int LogID, string AuditData, EventLogEntryType Mode, int evnt, short cag)
         {
-            rwl.AcquireReaderLock(-1);
+            rwl.AcquireReaderLock(Timeout.Infinite);
             try
             {
                 string str = string.Format("[{0}]-{1}", LogID, AuditData);
@@ -875,7 +875,7 @@ namespace FenvoMex
         }
         public void AuditLog(int LogID, string AuditData, EventLogEntryType Mode)
         {
-            rwl.AcquireReaderLock(-1);
+            rwl.AcquireReaderLock(Timeout.Infinite);
             try
             {
                 string str = string.Format("[{0}]-{1}", LogID, AuditData);
@@ -887,7 +887,7 @@ namespace FenvoMex
         }
         public void AuditLog(string AuditData, EventLogEntryType Mode)
         {
-            rwl.AcquireReaderLock(-1);
+            rwl.AcquireReaderLock(Timeout.Infinite);
             try
             {
             }
@@ -903,7 +903,7 @@ namespace FenvoMex
         public string GetProcessor()
         {
             string str = "";
-            rwl.AcquireReaderLock(-1);
+            rwl.AcquireReaderLock(Timeout.Infinite);
             try
             {
                 str = string.Format("OSVersionString:{0}\r\nProcessor:{1}",
@@ -920,7 +920,7 @@ namespace FenvoMex
         {
             get
             {
-                rwl.AcquireReaderLock(-1);
+                rwl.AcquireReaderLock(Timeout.Infinite);
                 try
                 {
                 }
@@ -932,7 +932,7 @@ namespace FenvoMex
             }
             set
             {
-                rwl.AcquireWriterLock(-1);
+                rwl.AcquireWriterLock(Timeout.Infinite);
                 try
                 {
                     bIs64Bit = value;
@@ -947,7 +947,7 @@ namespace FenvoMex
         {
             get
             {
-                rwl.AcquireReaderLock(-1);
+                rwl.AcquireReaderLock(Timeout.Infinite);
                 try
                 {
                 }
@@ -959,7 +959,7 @@ namespace FenvoMex
             }
             set
             {
-                rwl.AcquireWriterLock(-1);
+                rwl.AcquireWriterLock(Timeout.Infinite);
                 try
                 {
                     bTrace = value;
@@ -974,7 +974,7 @@ namespace FenvoMex
         {
             get
             {
-                rwl.AcquireReaderLock(-1);
+                rwl.AcquireReaderLock(Timeout.Infinite);
                 try
                 {
                 }
@@ -986,7 +986,7 @@ namespace FenvoMex
             }
             set
             {
-                rwl.AcquireWriterLock(-1);
+                rwl.AcquireWriterLock(Timeout.Infinite);
                 try
                 {
                     bLogPayload = value;
@@ -1001,7 +1001,7 @@ namespace FenvoMex
         {
             get
             {
-                rwl.AcquireReaderLock(-1);
+                rwl.AcquireReaderLock(Timeout.Infinite);
                 try
                 {
                 }
@@ -1013,7 +1013,7 @@ namespace FenvoMex
             }
             set
             {
-                rwl.AcquireWriterLock(-1);
+                rwl.AcquireWriterLock(Timeout.Infinite);
                 try
                 {
                     bLogWEBService = value;
@@ -1028,7 +1028,7 @@ namespace FenvoMex
         {
             get
             {
-                rwl.AcquireReaderLock(-1);
+                rwl.AcquireReaderLock(Timeout.Infinite);
                 try
                 {
                 }
@@ -1040,7 +1040,7 @@ namespace FenvoMex
             }
             set
             {
-                rwl.AcquireWriterLock(-1);
+                rwl.AcquireWriterLock(Timeout.Infinite);
                 try
                 {
                     bPreCheck = value;
@@ -1055,7 +1055,7 @@ namespace FenvoMex
         {
             get
             {
-                rwl.AcquireReaderLock(-1);
+                rwl.AcquireReaderLock(Timeout.Infinite);
                 try
                 {
                 }
@@ -1067,7 +1067,7 @@ namespace FenvoMex
             }
             set
             {
-                rwl.AcquireWriterLock(-1);
+                rwl.AcquireWriterLock(Timeout.Infinite);
                 try
                 {
                     iCtlPort = value;
@@ -1082,7 +1082,7 @@ namespace FenvoMex
         {
             get
             {
-                rwl.AcquireReaderLock(-1);
+                rwl.AcquireReaderLock(Timeout.Infinite);
                 try
                 {
                 }
@@ -1094,7 +1094,7 @@ namespace FenvoMex
             }
             set
             {
-                rwl.AcquireWriterLock(-1);
+                rwl.AcquireWriterLock(Timeout.Infinite);
                 try
                 {
                     iLANMEROPort = value;
@@ -1110,7 +1110,7 @@ namespace FenvoMex
         {
             get
             {
-                rwl.AcquireReaderLock(-1);
+                rwl.AcquireReaderLock(Timeout.Infinite);
                 try
                 {
                 }
@@ -1122,7 +1122,7 @@ namespace FenvoMex
             }
             set
             {
-                rwl.AcquireWriterLock(-1);
+                rwl.AcquireWriterLock(Timeout.Infinite);
                 try
                 {
                     sZipServer = value;
@@ -1137,7 +1137,7 @@ namespace FenvoMex
         {
             get
             {
-                rwl.AcquireReaderLock(-1);
+                rwl.AcquireReaderLock(Timeout.Infinite);
                 try
                 {
                 }
@@ -1149,7 +1149,7 @@ namespace FenvoMex
             }
             set
             {
-                rwl.AcquireWriterLock(-1);
+                rwl.AcquireWriterLock(Timeout.Infinite);
                 try
                 {
                     sZipDatabase = value;
@@ -1164,7 +1164,7 @@ namespace FenvoMex
         {
             get
             {
-                rwl.AcquireReaderLock(-1);
+                rwl.AcquireReaderLock(Timeout.Infinite);
                 try
                 {
                 }
@@ -1176,7 +1176,7 @@ namespace FenvoMex
             }
             set
             {
-                rwl.AcquireWriterLock(-1);
+                rwl.AcquireWriterLock(Timeout.Infinite);
                 try
                 {
                     sZipUser = value;
@@ -1191,7 +1191,7 @@ namespace FenvoMex
         {
             get
             {
-                rwl.AcquireReaderLock(-1);
+                rwl.AcquireReaderLock(Timeout.Infinite);
                 try
                 {
                 }
@@ -1203,7 +1203,7 @@ namespace FenvoMex
             }
             set
             {
-                rwl.AcquireWriterLock(-1);
+                rwl.AcquireWriterLock(Timeout.Infinite);
                 try
                 {
                     sZipPassword = value;
@@ -1218,7 +1218,7 @@ namespace FenvoMex
         {
             get
             {
-                rwl.AcquireReaderLock(-1);
+                rwl.AcquireReaderLock(Timeout.Infinite);
                 try
                 {
                 }
@@ -1230,7 +1230,7 @@ namespace FenvoMex
             }
             set
             {
-                rwl.AcquireWriterLock(-1);
+                rwl.AcquireWriterLock(Timeout.Infinite);
                 try
                 {
                     sLEIEServer = value;
@@ -1245,7 +1245,7 @@ namespace FenvoMex
         {
             get
             {
-                rwl.AcquireReaderLock(-1);
+                rwl.AcquireReaderLock(Timeout.Infinite);
                 try
                 {
                 }
@@ -1257,7 +1257,7 @@ namespace FenvoMex
             }
             set
             {
-                rwl.AcquireWriterLock(-1);
+                rwl.AcquireWriterLock(Timeout.Infinite);
                 try
                 {
                     sLEIEDatabase = value;
@@ -1272,7 +1272,7 @@ namespace FenvoMex
         {
             get
             {
-                rwl.AcquireReaderLock(-1);
+                rwl.AcquireReaderLock(Timeout.Infinite);
                 try
                 {
                 }
@@ -1284,7 +1284,7 @@ namespace FenvoMex
             }
             set
             {
-                rwl.AcquireWriterLock(-1);
+                rwl.AcquireWriterLock(Timeout.Infinite);
                 try
                 {
                     sLEIEUser = value;
@@ -1299,7 +1299,7 @@ namespace FenvoMex
         {
             get
             {
-                rwl.AcquireReaderLock(-1);
+                rwl.AcquireReaderLock(Timeout.Infinite);
                 try
                 {
                 }
@@ -1311,7 +1311,7 @@ namespace FenvoMex
             }
             set
             {
-                rwl.AcquireWriterLock(-1);
+                rwl.AcquireWriterLock(Timeout.Infinite);
                 try
                 {
                     sLEIEPassword = value;
@@ -1326,7 +1326,7 @@ namespace FenvoMex
         {
             get
             {
-                rwl.AcquireReaderLock(-1);
+                rwl.AcquireReaderLock(Timeout.Infinite);
                 try
                 {
                 }
@@ -1338,7 +1338,7 @@ namespace FenvoMex
             }
             set
             {
-                rwl.AcquireWriterLock(-1);
+                rwl.AcquireWriterLock(Timeout.Infinite);
                 try
                 {
                     sANSIServer = value;
@@ -1353,7 +1353,7 @@ namespace FenvoMex
         {
             get
             {
-                rwl.AcquireReaderLock(-1);
+                rwl.AcquireReaderLock(Timeout.Infinite);
                 try
                 {
                 }
@@ -1365,7 +1365,7 @@ namespace FenvoMex
             }
             set
             {
-                rwl.AcquireWriterLock(-1);
+                rwl.AcquireWriterLock(Timeout.Infinite);
                 try
                 {
                     sANSIDatabase = value;
@@ -1380,7 +1380,7 @@ namespace FenvoMex
         {
             get
             {
-                rwl.AcquireReaderLock(-1);
+                rwl.AcquireReaderLock(Timeout.Infinite);
                 try
                 {
                 }
@@ -1392,7 +1392,7 @@ namespace FenvoMex
             }
             set
             {
-                rwl.AcquireWriterLock(-1);
+                rwl.AcquireWriterLock(Timeout.Infinite);
                 try
                 {
                     sANSIUser = value;
@@ -1407,7 +1407,7 @@ namespace FenvoMex
         {
             get
             {
-                rwl.AcquireReaderLock(-1);
+                rwl.AcquireReaderLock(Timeout.Infinite);
                 try
                 {
                 }
@@ -1419,7 +1419,7 @@ namespace FenvoMex
             }
             set
             {
-                rwl.AcquireWriterLock(-1);
+                rwl.AcquireWriterLock(Timeout.Infinite);
                 try
                 {
                     sANSIPassword = value;
@@ -1435,7 +1435,7 @@ namespace FenvoMex
         {
             get
             {
-                rwl.AcquireReaderLock(-1);
+                rwl.AcquireReaderLock(Timeout.Infinite);
                 try
                 {
                 }
@@ -1447,7 +1447,7 @@ namespace FenvoMex
             }
             set
             {
-                rwl.AcquireWriterLock(-1);
+                rwl.AcquireWriterLock(Timeout.Infinite);
                 try
                 {
                     sLogServer = value;
@@ -1462,7 +1462,7 @@ namespace FenvoMex
         {
             get
             {
-                rwl.AcquireReaderLock(-1);
+                rwl.AcquireReaderLock(Timeout.Infinite);
                 try
                 {
                 }
@@ -1474,7 +1474,7 @@ namespace FenvoMex
             }
             set
             {
-                rwl.AcquireWriterLock(-1);
+                rwl.AcquireWriterLock(Timeout.Infinite);
                 try
                 {
                     sLogDatabase = value;
@@ -1489,7 +1489,7 @@ namespace FenvoMex
         {
             get
             {
-                rwl.AcquireReaderLock(-1);
+                rwl.AcquireReaderLock(Timeout.Infinite);
                 try
                 {
                 }
@@ -1501,7 +1501,7 @@ namespace FenvoMex
             }
             set
             {
-                rwl.AcquireWriterLock(-1);
+                rwl.AcquireWriterLock(Timeout.Infinite);
                 try
                 {
                     sLogUser = value;
@@ -1516,7 +1516,7 @@ namespace FenvoMex
         {
             get
             {
-                rwl.AcquireReaderLock(-1);
+                rwl.AcquireReaderLock(Timeout.Infinite);
                 try
                 {
                 }
@@ -1528,7 +1528,7 @@ namespace FenvoMex
             }
             set
             {
-                rwl.AcquireWriterLock(-1);
+                rwl.AcquireWriterLock(Timeout.Infinite);
                 try
                 {
                     sLogPassword = value;
@@ -1542,7 +1542,7 @@ namespace FenvoMex
         #region used during install process
         public string GetComputerName()
         {
-            rwl.AcquireReaderLock(-1);
+            rwl.AcquireReaderLock(Timeout.Infinite);
             try
             {
             }
@@ -1560,7 +1560,7 @@ namespace FenvoMex
         {
             get
             {
-                rwl.AcquireReaderLock(-1);
+                rwl.AcquireReaderLock(Timeout.Infinite);
                 try
                 {
                 }
@@ -1572,7 +1572,7 @@ namespace FenvoMex
             }
             set
             {
-                rwl.AcquireWriterLock(-1);
+                rwl.AcquireWriterLock(Timeout.Infinite);
                 try
                 {
                     bAllLoadedOK = value;
@@ -1587,7 +1587,7 @@ namespace FenvoMex
         {
             get
             {
-                rwl.AcquireReaderLock(-1);
+                rwl.AcquireReaderLock(Timeout.Infinite);
                 try
                 {
                 }
@@ -1599,7 +1599,7 @@ namespace FenvoMex
             }
             set
             {
-                rwl.AcquireWriterLock(-1);
+                rwl.AcquireWriterLock(Timeout.Infinite);
                 try
                 {
                     sSSLCheck = value;
@@ -1614,7 +1614,7 @@ namespace FenvoMex
         {
             get
             {
-                rwl.AcquireReaderLock(-1);
+                rwl.AcquireReaderLock(Timeout.Infinite);
                 try
                 {
                 }
@@ -1626,7 +1626,7 @@ namespace FenvoMex
             }
             set
             {
-                rwl.AcquireWriterLock(-1);
+                rwl.AcquireWriterLock(Timeout.Infinite);
                 try
                 {
                     sPKICheck = value;
@@ -1642,7 +1642,7 @@ namespace FenvoMex
         {
             get
             {
-                rwl.AcquireReaderLock(-1);
+                rwl.AcquireReaderLock(Timeout.Infinite);
                 try
                 {
                 }
@@ -1654,7 +1654,7 @@ namespace FenvoMex
             }
             set
             {
-                rwl.AcquireWriterLock(-1);
+                rwl.AcquireWriterLock(Timeout.Infinite);
                 try
                 {
                     sSSLName = value;
@@ -1669,7 +1669,7 @@ namespace FenvoMex
         {
             get
             {
-                rwl.AcquireReaderLock(-1);
+                rwl.AcquireReaderLock(Timeout.Infinite);
                 try
                 {
                 }
@@ -1681,7 +1681,7 @@ namespace FenvoMex
             }
             set
             {
-                rwl.AcquireWriterLock(-1);
+                rwl.AcquireWriterLock(Timeout.Infinite);
                 try
                 {
                     sMVIPKI = value;
@@ -1696,7 +1696,7 @@ namespace FenvoMex
         {
             get
             {
-                rwl.AcquireReaderLock(-1);
+                rwl.AcquireReaderLock(Timeout.Infinite);
                 try
                 {
                 }
@@ -1708,7 +1708,7 @@ namespace FenvoMex
             }
             set
             {
-                rwl.AcquireWriterLock(-1);
+                rwl.AcquireWriterLock(Timeout.Infinite);
                 try
                 {
                     sWhiteList = value;
@@ -1723,7 +1723,7 @@ namespace FenvoMex
         {
             get
             {
-                rwl.AcquireReaderLock(-1);
+                rwl.AcquireReaderLock(Timeout.Infinite);
                 try
                 {
                 }
@@ -1735,7 +1735,7 @@ namespace FenvoMex
             }
             set
             {
-                rwl.AcquireWriterLock(-1);
+                rwl.AcquireWriterLock(Timeout.Infinite);
                 try
                 {
                     sZipImportTime = value;
@@ -1750,7 +1750,7 @@ namespace FenvoMex
         {
             get
             {
-                rwl.AcquireReaderLock(-1);
+                rwl.AcquireReaderLock(Timeout.Infinite);
                 try
                 {
                 }
@@ -1762,7 +1762,7 @@ namespace FenvoMex
             }
             set
             {
-                rwl.AcquireWriterLock(-1);
+                rwl.AcquireWriterLock(Timeout.Infinite);
                 try
                 {
                     sZipImportFolder = value;
@@ -1777,7 +1777,7 @@ namespace FenvoMex
         {
             get
             {
-                rwl.AcquireReaderLock(-1);
+                rwl.AcquireReaderLock(Timeout.Infinite);
                 try
                 {
                 }
@@ -1789,7 +1789,7 @@ namespace FenvoMex
             }
             set
             {
-                rwl.AcquireWriterLock(-1);
+                rwl.AcquireWriterLock(Timeout.Infinite);
                 try
                 {
                     sLEIEImportTime = value;
@@ -1804,7 +1804,7 @@ namespace FenvoMex
         {
             get
             {
-                rwl.AcquireReaderLock(-1);
+                rwl.AcquireReaderLock(Timeout.Infinite);
                 try
                 {
                 }
@@ -1816,7 +1816,7 @@ namespace FenvoMex
             }
             set
             {
-                rwl.AcquireWriterLock(-1);
+                rwl.AcquireWriterLock(Timeout.Infinite);
                 try
                 {
                     sLEIEImportFolder = value;
@@ -1831,7 +1831,7 @@ namespace FenvoMex
         {
             get
             {
-                rwl.AcquireReaderLock(-1);
+                rwl.AcquireReaderLock(Timeout.Infinite);
                 try
                 {
                 }
@@ -1843,7 +1843,7 @@ namespace FenvoMex
             }
             set
             {
-                rwl.AcquireWriterLock(-1);
+                rwl.AcquireWriterLock(Timeout.Infinite);
                 try
                 {
                     sNPIImportTime = value;
@@ -1858,7 +1858,7 @@ namespace FenvoMex
         {
             get
             {
-                rwl.AcquireReaderLock(-1);
+                rwl.AcquireReaderLock(Timeout.Infinite);
                 try
                 {
                 }
@@ -1870,7 +1870,7 @@ namespace FenvoMex
             }
             set
             {
-                rwl.AcquireWriterLock(-1);
+                rwl.AcquireWriterLock(Timeout.Infinite);
                 try
                 {
                     sNPIImportFolder = value;
@@ -1885,7 +1885,7 @@ namespace FenvoMex
         {
             get
             {
-                rwl.AcquireReaderLock(-1);
+                rwl.AcquireReaderLock(Timeout.Infinite);
                 try
                 {
                 }
@@ -1897,7 +1897,7 @@ namespace FenvoMex
             }
             set
             {
-                rwl.AcquireWriterLock(-1);
+                rwl.AcquireWriterLock(Timeout.Infinite);
                 try
                 {
                     sMVIURL = value;
@@ -1912,7 +1912,7 @@ namespace FenvoMex
         {
             get
             {
-                rwl.AcquireReaderLock(-1);
+                rwl.AcquireReaderLock(Timeout.Infinite);
                 try
                 {
                 }
@@ -1924,7 +1924,7 @@ namespace FenvoMex
             }
             set
             {
-                rwl.AcquireWriterLock(-1);
+                rwl.AcquireWriterLock(Timeout.Infinite);
                 try
                 {
                     sESURL = value;
@@ -1939,7 +1939,7 @@ namespace FenvoMex
         {
             get
             {
-                rwl.AcquireReaderLock(-1);
+                rwl.AcquireReaderLock(Timeout.Infinite);
                 try
                 {
                 }
@@ -1951,7 +1951,7 @@ namespace FenvoMex
             }
             set
             {
-                rwl.AcquireWriterLock(-1);
+                rwl.AcquireWriterLock(Timeout.Infinite);
                 try
                 {
                     sESUserName = value;
@@ -1966,7 +1966,7 @@ namespace FenvoMex
         {
             get
             {
-                rwl.AcquireReaderLock(-1);
+                rwl.AcquireReaderLock(Timeout.Infinite);
                 try
                 {
                 }
@@ -1978,7 +1978,7 @@ namespace FenvoMex
             }
             set
             {
-                rwl.AcquireWriterLock(-1);
+                rwl.AcquireWriterLock(Timeout.Infinite);
                 try
                 {
                     sESPassword = value;
@@ -2012,7 +2012,7 @@ namespace FenvoMex
             // The writer lock serialises all audit database calls, and excludes every property
             // getter while the call runs. A slow database therefore stalls readers of the settings
             // too. It is taken only here, where the finally below releases it.
-            rwl.AcquireWriterLock(-1);
+            rwl.AcquireWriterLock(Timeout.Infinite);
             try
             {
                 cmd.CommandType = System.Data.CommandType.StoredProcedure;
@@ -2062,7 +2062,7 @@ namespace FenvoMex
         public string GetEDIData(int key)
         {
             string ret = string.Empty;
-            rwl.AcquireWriterLock(-1);
+            rwl.AcquireWriterLock(Timeout.Infinite);
             string sSql = @"SELECT [ClearingHouseCtlID] ,[RequestTime] ,[RequestQualifier] ,[ResponseTime] ,[ResponseQualifier] ,[StatusIndicator] ,[ErrorID] ,[ErrorMessage] ,[InboundPayload] ,[OutboundPayload] ,[ResponseIPAddress] FROM [VA_Audit].[dbo].[BenefitAuditLog] where [k_pk_id] ";
             SqlCommand cmd = null;
             SqlConnection conn = null;
@@ -2121,7 +2121,7 @@ namespace FenvoMex
             string path = string.Format("Data Source={0};Initial Catalog={1};User ID={2};Password={3};Timeout=30;",
                 sLogServer, sLogDatabase, sLogUser, sLogPassword);
             SqlConnection conn = new SqlConnection(path);
-            rwl.AcquireWriterLock(-1);
+            rwl.AcquireWriterLock(Timeout.Infinite);
             try
             {
                 conn.Open();
@@ -2159,7 +2159,7 @@ namespace FenvoMex
             csb.Password = sLogPassword;
             SqlCommand cmd = new SqlCommand(spLogRequest, new SqlConnection(csb.ConnectionString));
             cmd.CommandType = System.Data.CommandType.StoredProcedure;
-            rwl.AcquireWriterLock(-1);
+            rwl.AcquireWriterLock(Timeout.Infinite);
             try
             {
                 cmd.Parameters.AddWithValue("@k_pk_id", LogID);
@@ -2202,7 +2202,7 @@ namespace FenvoMex
             csb.Password = sLogPassword;
             SqlCommand cmd = new SqlCommand(spLogRequest, new SqlConnection(csb.ConnectionString));
             cmd.CommandType = System.Data.CommandType.StoredProcedure;
-            rwl.AcquireWriterLock(-1);
+            rwl.AcquireWriterLock(Timeout.Infinite);
             try
             {
                 cmd.Parameters.AddWithValue("@k_pk_id", LogID);
@@ -2245,7 +2245,7 @@ namespace FenvoMex
             csb.Password = sLogPassword;
             SqlCommand cmd = new SqlCommand(spLogRequest, new SqlConnection(csb.ConnectionString));
             cmd.CommandType = System.Data.CommandType.StoredProcedure;
-            rwl.AcquireWriterLock(-1);
+            rwl.AcquireWriterLock(Timeout.Infinite);
             try
             {
                 cmd.Parameters.AddWithValue("@k_pk_id", LogID);
