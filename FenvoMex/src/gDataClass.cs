@@ -125,14 +125,14 @@ namespace FenvoMex
             string val = "";
             try
             {
-                RegistryKey key2 = parentKey.OpenSubKey(subKey, false);
-                if (key2 == null)
+                RegistryKey key = parentKey.OpenSubKey(subKey, false);
+                if (key == null)
                     throw new Exception("The registry key doesn't exist");
 
-                v = key2.GetValue(valueName);
+                v = key.GetValue(valueName);
                 val = v.ToString();
                 parentKey.Close();
-                key2.Close();
+                key.Close();
             }
             catch (Exception exx)
             {
@@ -2069,9 +2069,9 @@ namespace FenvoMex
             try
             {
                 string sQ = string.Format("{0}={1}", sSql, key);
-                string path = string.Format("Data Source={0};Initial Catalog={1};User ID={2};Password={3};Timeout=30;",
+                string connectionString = string.Format("Data Source={0};Initial Catalog={1};User ID={2};Password={3};Timeout=30;",
                     sLogServer, sLogDatabase, sLogUser, sLogPassword);
-                conn = new SqlConnection(path);
+                conn = new SqlConnection(connectionString);
                 conn.Open();
                 cmd = new SqlCommand(sQ, conn);
                 SqlDataReader rdr = cmd.ExecuteReader();
@@ -2118,9 +2118,9 @@ namespace FenvoMex
         public int LogError(int LogID, int ErrorID, string ErrorMsg)
         {
             int ret = -1;
-            string path = string.Format("Data Source={0};Initial Catalog={1};User ID={2};Password={3};Timeout=30;",
+            string connectionString = string.Format("Data Source={0};Initial Catalog={1};User ID={2};Password={3};Timeout=30;",
                 sLogServer, sLogDatabase, sLogUser, sLogPassword);
-            SqlConnection conn = new SqlConnection(path);
+            SqlConnection conn = new SqlConnection(connectionString);
             rwl.AcquireWriterLock(Timeout.Infinite);
             try
             {
@@ -2149,7 +2149,7 @@ namespace FenvoMex
         public int LogMVI(int LogID, float runtime, string status, string payload)
         {
             int ret = -1;
-            String spLogRequest = "usp_LogMVI";
+            String spLogMVI = "usp_LogMVI";
             SqlConnectionStringBuilder csb = new SqlConnectionStringBuilder();
             csb.PersistSecurityInfo = false;
             csb.IntegratedSecurity = false;
@@ -2157,7 +2157,7 @@ namespace FenvoMex
             csb.InitialCatalog = sLogDatabase;
             csb.UserID = sLogUser;
             csb.Password = sLogPassword;
-            SqlCommand cmd = new SqlCommand(spLogRequest, new SqlConnection(csb.ConnectionString));
+            SqlCommand cmd = new SqlCommand(spLogMVI, new SqlConnection(csb.ConnectionString));
             cmd.CommandType = System.Data.CommandType.StoredProcedure;
             rwl.AcquireWriterLock(Timeout.Infinite);
             try
@@ -2192,7 +2192,7 @@ namespace FenvoMex
         public int LogESR(int LogID, float runtime, string status, string payload)
         {
             int ret = -1;
-            String spLogRequest = "usp_LogESR";
+            String spLogESR = "usp_LogESR";
             SqlConnectionStringBuilder csb = new SqlConnectionStringBuilder();
             csb.PersistSecurityInfo = false;
             csb.IntegratedSecurity = false;
@@ -2200,7 +2200,7 @@ namespace FenvoMex
             csb.InitialCatalog = sLogDatabase;
             csb.UserID = sLogUser;
             csb.Password = sLogPassword;
-            SqlCommand cmd = new SqlCommand(spLogRequest, new SqlConnection(csb.ConnectionString));
+            SqlCommand cmd = new SqlCommand(spLogESR, new SqlConnection(csb.ConnectionString));
             cmd.CommandType = System.Data.CommandType.StoredProcedure;
             rwl.AcquireWriterLock(Timeout.Infinite);
             try
@@ -2235,7 +2235,7 @@ namespace FenvoMex
         public void LogResponse(int LogID, string RequestQualifier, string ResponseQualifier, string StatusIndicator,
             int ErrorID, string ErrorMessage, String ResponsePayload)
         {
-            String spLogRequest = "usp_LogResponse";
+            String spLogResponse = "usp_LogResponse";
             SqlConnectionStringBuilder csb = new SqlConnectionStringBuilder();
             csb.PersistSecurityInfo = false;
             csb.IntegratedSecurity = false;
@@ -2243,7 +2243,7 @@ namespace FenvoMex
             csb.InitialCatalog = sLogDatabase;
             csb.UserID = sLogUser;
             csb.Password = sLogPassword;
-            SqlCommand cmd = new SqlCommand(spLogRequest, new SqlConnection(csb.ConnectionString));
+            SqlCommand cmd = new SqlCommand(spLogResponse, new SqlConnection(csb.ConnectionString));
             cmd.CommandType = System.Data.CommandType.StoredProcedure;
             rwl.AcquireWriterLock(Timeout.Infinite);
             try
