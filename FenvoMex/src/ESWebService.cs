@@ -220,7 +220,7 @@ namespace FenvoMex
             // Set the ContentType property of the WebRequest.
             request.ContentType = "text/xml; charset=utf-8";
             
-            request.ContentLength = (long)byteArray.Length;
+            request.ContentLength = byteArray.Length;
 
             //in milliseconds
             request.Timeout = 1000 * timeoutSecs;
@@ -281,7 +281,7 @@ namespace FenvoMex
                                             
                         string permline1 = string.Empty;
                         string permcity = string.Empty;
-                        string permstate = string.Empty; ;
+                        string permstate = string.Empty;
                         string permzipcode = string.Empty;           
                         string permzipplus4 = string.Empty;
 
