@@ -231,7 +231,7 @@ namespace FenvoMex
 
             // Get the response stream.
             string myStatus=string.Empty;
-            string myErrorMessage=string.Empty;
+            string myResponseText=string.Empty;
 
             try
             {
@@ -248,7 +248,7 @@ namespace FenvoMex
 
                 using (StreamReader reader = new StreamReader(response.GetResponseStream()))
                 {
-                    myErrorMessage = reader.ReadToEnd();
+                    myResponseText = reader.ReadToEnd();
                 }
 
                     //If we successfully got the ES data then write it if specified
@@ -263,7 +263,7 @@ namespace FenvoMex
 
                         using (StreamWriter outfile3 = new StreamWriter(sResponseFileName, false))
                         {
-                            outfile3.Write(myErrorMessage);
+                            outfile3.Write(myResponseText);
                             outfile3.Close();
                         }
                     }
@@ -294,10 +294,10 @@ namespace FenvoMex
                         DateTime dTempAddressEndDate = DateTime.Now;
                         DateTime dToday = DateTime.Now;
 
-                        m_espayload = myErrorMessage;
+                        m_espayload = myResponseText;
                         
                         XmlDocument xDoc = new XmlDocument();
-                        xDoc.LoadXml(myErrorMessage);
+                        xDoc.LoadXml(myResponseText);
 
                         XmlNamespaceManager man = new XmlNamespaceManager(xDoc.NameTable);
                         man.AddNamespace("ee", "http://jaxws.webservices.esr.URL       /schemas");
@@ -314,9 +314,9 @@ namespace FenvoMex
 
                         XmlElement eOuterElement = (XmlElement)xDoc.GetElementsByTagName("demographics")[0];
                         XmlElement eInnerElement = (XmlElement)eOuterElement.GetElementsByTagName("contactInfo")[0];
-                        XmlElement eContactInal = (XmlElement)eInnerElement.GetElementsByTagName("addresses")[0];
+                        XmlElement eAddresses = (XmlElement)eInnerElement.GetElementsByTagName("addresses")[0];
 
-                        XmlNodeList NODElist = eContactInal.GetElementsByTagName("address");
+                        XmlNodeList NODElist = eAddresses.GetElementsByTagName("address");
 
                         foreach (XmlNode el in NODElist)
                         {
@@ -538,21 +538,21 @@ namespace FenvoMex
                     {
                         using (StreamReader responseReader = new StreamReader(httpResponse.GetResponseStream()))
                         {
-                            myErrorMessage = responseReader.ReadToEnd();
+                            myResponseText = responseReader.ReadToEnd();
                         }
                     }
 
                     if (httpResponse != null && httpResponse.StatusCode == HttpStatusCode.InternalServerError)
                     {
-                        sException = string.Format("[{0}]-ES-3 Exception-Data: {1}", m_logid, myErrorMessage);                        
+                        sException = string.Format("[{0}]-ES-3 Exception-Data: {1}", m_logid, myResponseText);                        
                         
                         using (StreamWriter outfile3 = new StreamWriter(sResponceFileName, false))
                         {                            
-                            outfile3.Write(myErrorMessage);
+                            outfile3.Write(myResponseText);
                             outfile3.Close();
                         }
                         
-                        if (myErrorMessage.Contains("No Record Found: ICN/VPID Does Not Exist:"))
+                        if (myResponseText.Contains("No Record Found: ICN/VPID Does Not Exist:"))
                         {
                             status = "NF";                          
                         }
