@@ -628,7 +628,7 @@ namespace FenvoMex
 
                     //<queryResponseCode code="NF"/> 	
                       
-                    XmlNode queryResponseCodeel = (XmlNode)queryAckel.GetElementsByTagName("queryResponseCode")[0];
+                    XmlNode queryResponseCodeel = queryAckel.GetElementsByTagName("queryResponseCode")[0];
 
                     string sQueryResponseCode = queryResponseCodeel.Attributes["code"].Value;
 
@@ -653,7 +653,7 @@ namespace FenvoMex
 
                         XmlElement patientel = (XmlElement)subject1el.GetElementsByTagName("patient")[0];
 
-                        XmlNodeList idel = (XmlNodeList)patientel.GetElementsByTagName("id");
+                        XmlNodeList idel = patientel.GetElementsByTagName("id");
 
 
 
