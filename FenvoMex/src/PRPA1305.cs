@@ -529,9 +529,9 @@ namespace FenvoMex
                                 {
                                     try
                                     {
-                                        using (var _with1 = request.GetRequestStream())
+                                        using (var requestStream = request.GetRequestStream())
                                         {
-                                            _with1.Write(byteArray, 0, byteArray.Length);
+                                            requestStream.Write(byteArray, 0, byteArray.Length);
                                         }
 
                                     }
