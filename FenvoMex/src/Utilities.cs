@@ -53,14 +53,14 @@ namespace FenvoMex
         {
             this.InitializeComponent();
         }
-        public override void Install(System.Collections.IDictionary stateServer)
+        public override void Install(System.Collections.IDictionary stateSaver)
         {
             try
             {
                 // The base install runs first, so the service's own key under Services normally
                 // exists by the time it is opened below; the create branches cover the case where
                 // it does not.
-                base.Install(stateServer);
+                base.Install(stateSaver);
                 RegistryKey localMachine = Registry.LocalMachine;
                 RegistryKey system = localMachine.OpenSubKey(@"System\CurrentControlSet\", true);
                 RegistryKey services = system.OpenSubKey("services", true);
@@ -140,7 +140,7 @@ namespace FenvoMex
                 throw;
             }
         }
-        public override void Uninstall(System.Collections.IDictionary stateServer)
+        public override void Uninstall(System.Collections.IDictionary savedState)
         {
             EventLog.WriteEntry("FenvoMex Installer", "Starting uninstall in ProjectInstaller.cs");
             try
@@ -176,7 +176,7 @@ namespace FenvoMex
                 EventLog.WriteEntry("FenvoMex Installer", "Ending uninstall in ProjectInstaller.cs");
                 // Running the base uninstall in finally means the service is removed even if
                 // clearing the registry fails or logging throws earlier in the try.
-                base.Uninstall(stateServer);
+                base.Uninstall(savedState);
             }
         }
         public void FenvoMexInstaller_AfterInstall(object sender, System.Configuration.Install.InstallEventArgs e)
