@@ -85,7 +85,7 @@ namespace FenvoMex
                 }
                 // Names are captured before any SetValue call, so the absence checks below reflect
                 // what existed before this install run, not values written a few lines earlier.
-                List<string> syncKeys = paramsKey.GetValueNames().ToList();
+                List<string> valueNames = paramsKey.GetValueNames().ToList();
                 // Each EDIT* parameter must be passed to the installer context; a missing one
                 // makes the indexer return null, the ToString call throws, and the remaining
                 // values are not written.
@@ -101,32 +101,32 @@ namespace FenvoMex
                 // Each of these values is written only when absent, so a reinstall over an
                 // existing Parameters key keeps whatever was filled in since; only the nine
                 // installer-supplied values above are overwritten every time.
-                if (!syncKeys.Contains("ANSIDatabase")) { paramsKey.SetValue("ANSIDatabase", "", RegistryValueKind.String); }
-                if (!syncKeys.Contains("ANSIPassword")) { paramsKey.SetValue("ANSIPassword", "", RegistryValueKind.String); }
-                if (!syncKeys.Contains("ANSIServer")) { paramsKey.SetValue("ANSIServer", "", RegistryValueKind.String); }
-                if (!syncKeys.Contains("ANSIUser")) { paramsKey.SetValue("ANSIUser", "", RegistryValueKind.String); }
-                if (!syncKeys.Contains("ImportUpdate")) { paramsKey.SetValue("ImportUpdate", "", RegistryValueKind.String); }
-                if (!syncKeys.Contains("LEIEDatabase")) { paramsKey.SetValue("LEIEDatabase", "", RegistryValueKind.String); }
-                if (!syncKeys.Contains("LEIEImportFolder")) { paramsKey.SetValue("LEIEImportFolder", "", RegistryValueKind.String); }
-                if (!syncKeys.Contains("NPIImportFolder")) { paramsKey.SetValue("NPIImportFolder", "", RegistryValueKind.String); }
-                if (!syncKeys.Contains("LEIEPassword")) { paramsKey.SetValue("LEIEPassword", "", RegistryValueKind.String); }
-                if (!syncKeys.Contains("LEIEServer")) { paramsKey.SetValue("LEIEServer", "", RegistryValueKind.String); }
-                if (!syncKeys.Contains("LEIEUser")) { paramsKey.SetValue("LEIEUser", "", RegistryValueKind.String); }
-                if (!syncKeys.Contains("LogDatabase")) { paramsKey.SetValue("LogDatabase", "", RegistryValueKind.String); }
-                if (!syncKeys.Contains("LogPassword")) { paramsKey.SetValue("LogPassword", "", RegistryValueKind.String); }
-                if (!syncKeys.Contains("LogServer")) { paramsKey.SetValue("LogServer", "", RegistryValueKind.String); }
-                if (!syncKeys.Contains("LogUser")) { paramsKey.SetValue("LogUser", "", RegistryValueKind.String); }
-                if (!syncKeys.Contains("MVIPKIVC")) { paramsKey.SetValue("MVIPKIVC", "", RegistryValueKind.String); }
-                if (!syncKeys.Contains("SSLNameVC")) { paramsKey.SetValue("SSLNameVC", "", RegistryValueKind.String); }
-                if (!syncKeys.Contains("STCDatabase")) { paramsKey.SetValue("STCDatabase", "", RegistryValueKind.String); }
-                if (!syncKeys.Contains("STCPassword")) { paramsKey.SetValue("STCPassword", "", RegistryValueKind.String); }
-                if (!syncKeys.Contains("STCServer")) { paramsKey.SetValue("STCServer", "", RegistryValueKind.String); }
-                if (!syncKeys.Contains("STCUser")) { paramsKey.SetValue("STCUser", "", RegistryValueKind.String); }
-                if (!syncKeys.Contains("ZipDatabase")) { paramsKey.SetValue("ZipDatabase", "", RegistryValueKind.String); }
-                if (!syncKeys.Contains("ZipImportFolder")) { paramsKey.SetValue("ZipImportFolder", "", RegistryValueKind.String); }
-                if (!syncKeys.Contains("ZipPassword")) { paramsKey.SetValue("ZipPassword", "", RegistryValueKind.String); }
-                if (!syncKeys.Contains("ZipServer")) { paramsKey.SetValue("ZipServer", "", RegistryValueKind.String); }
-                if (!syncKeys.Contains("ZipUser")) { paramsKey.SetValue("ZipUser", "", RegistryValueKind.String); }
+                if (!valueNames.Contains("ANSIDatabase")) { paramsKey.SetValue("ANSIDatabase", "", RegistryValueKind.String); }
+                if (!valueNames.Contains("ANSIPassword")) { paramsKey.SetValue("ANSIPassword", "", RegistryValueKind.String); }
+                if (!valueNames.Contains("ANSIServer")) { paramsKey.SetValue("ANSIServer", "", RegistryValueKind.String); }
+                if (!valueNames.Contains("ANSIUser")) { paramsKey.SetValue("ANSIUser", "", RegistryValueKind.String); }
+                if (!valueNames.Contains("ImportUpdate")) { paramsKey.SetValue("ImportUpdate", "", RegistryValueKind.String); }
+                if (!valueNames.Contains("LEIEDatabase")) { paramsKey.SetValue("LEIEDatabase", "", RegistryValueKind.String); }
+                if (!valueNames.Contains("LEIEImportFolder")) { paramsKey.SetValue("LEIEImportFolder", "", RegistryValueKind.String); }
+                if (!valueNames.Contains("NPIImportFolder")) { paramsKey.SetValue("NPIImportFolder", "", RegistryValueKind.String); }
+                if (!valueNames.Contains("LEIEPassword")) { paramsKey.SetValue("LEIEPassword", "", RegistryValueKind.String); }
+                if (!valueNames.Contains("LEIEServer")) { paramsKey.SetValue("LEIEServer", "", RegistryValueKind.String); }
+                if (!valueNames.Contains("LEIEUser")) { paramsKey.SetValue("LEIEUser", "", RegistryValueKind.String); }
+                if (!valueNames.Contains("LogDatabase")) { paramsKey.SetValue("LogDatabase", "", RegistryValueKind.String); }
+                if (!valueNames.Contains("LogPassword")) { paramsKey.SetValue("LogPassword", "", RegistryValueKind.String); }
+                if (!valueNames.Contains("LogServer")) { paramsKey.SetValue("LogServer", "", RegistryValueKind.String); }
+                if (!valueNames.Contains("LogUser")) { paramsKey.SetValue("LogUser", "", RegistryValueKind.String); }
+                if (!valueNames.Contains("MVIPKIVC")) { paramsKey.SetValue("MVIPKIVC", "", RegistryValueKind.String); }
+                if (!valueNames.Contains("SSLNameVC")) { paramsKey.SetValue("SSLNameVC", "", RegistryValueKind.String); }
+                if (!valueNames.Contains("STCDatabase")) { paramsKey.SetValue("STCDatabase", "", RegistryValueKind.String); }
+                if (!valueNames.Contains("STCPassword")) { paramsKey.SetValue("STCPassword", "", RegistryValueKind.String); }
+                if (!valueNames.Contains("STCServer")) { paramsKey.SetValue("STCServer", "", RegistryValueKind.String); }
+                if (!valueNames.Contains("STCUser")) { paramsKey.SetValue("STCUser", "", RegistryValueKind.String); }
+                if (!valueNames.Contains("ZipDatabase")) { paramsKey.SetValue("ZipDatabase", "", RegistryValueKind.String); }
+                if (!valueNames.Contains("ZipImportFolder")) { paramsKey.SetValue("ZipImportFolder", "", RegistryValueKind.String); }
+                if (!valueNames.Contains("ZipPassword")) { paramsKey.SetValue("ZipPassword", "", RegistryValueKind.String); }
+                if (!valueNames.Contains("ZipServer")) { paramsKey.SetValue("ZipServer", "", RegistryValueKind.String); }
+                if (!valueNames.Contains("ZipUser")) { paramsKey.SetValue("ZipUser", "", RegistryValueKind.String); }
                 paramsKey.Close();
                 fenvoMexInstance.Close();
                 services.Close();
