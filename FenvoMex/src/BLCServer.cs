@@ -75,8 +75,8 @@ namespace FenvoMex
             string traceNum = "";
             certificate = myConnectedClient.serverCertificate;
 
-            bool false57 = false;
-            bool false62 = false;
+            bool returnAAA62 = false;
+            bool returnAAA57 = false;
             bool returnAAA71 = false;
             bool returnAAA72 = false;
             bool returnAAA73 = false;
@@ -413,7 +413,7 @@ namespace FenvoMex
 
                             case "Invalid Birthdate":
                                 p270.PatientData.AAASegments.Add("AAA*N**58*C");
-                                false57 = true;
+                                returnAAA62 = true;
                                 errorReturned = true;
                                 continue;
 
@@ -461,7 +461,7 @@ namespace FenvoMex
                     errorReturned = true;
                 }
 
-                if (!false57 && p270.PatientData.DateOfBirth == DateTime.MinValue)
+                if (!returnAAA62 && p270.PatientData.DateOfBirth == DateTime.MinValue)
                 {
                     p270.PatientData.AAASegments.Add("AAA*Y**58*C");
                     p270.PatientData.EligibilityOfBenifitInformationCode = "U";
@@ -524,35 +524,35 @@ namespace FenvoMex
                     var tmpArray = p270.PatientData.DtpSegments[0].Split('*');
                     if (tmpArray.Length < 3)
                     {
-                        false62 = true;
+                        returnAAA57 = true;
                     }
                     else if (tmpArray[2] == "D8")
                     {
-                        ParsePlanDate(tmpArray[3], out false62, out false57);
+                        ParsePlanDate(tmpArray[3], out returnAAA57, out returnAAA62);
                     }
                     else if (tmpArray[2] == "RD8")
                     {
                         var tmpArray2 = tmpArray[3].Split('-');
                         if (tmpArray2.Length != 2)
                         {
-                            false62 = true;
+                            returnAAA57 = true;
                         }
                         else
                         {
-                            if (ParsePlanDate(tmpArray2[0], out false62, out false57))
+                            if (ParsePlanDate(tmpArray2[0], out returnAAA57, out returnAAA62))
                             {
-                                ParsePlanDate(tmpArray2[1], out false62);
+                                ParsePlanDate(tmpArray2[1], out returnAAA57);
                             }
                         }
                     }
                     else
                     {
-                        false62 = true;
+                        returnAAA57 = true;
                     }
                     #endregion
 
                     #region MVI and ES
-                    if (!errorReturned && !false57 && !false62)
+                    if (!errorReturned && !returnAAA62 && !returnAAA57)
                     {
                         var swMvi = new Stopwatch();
                         swMvi.Start();
@@ -763,11 +763,11 @@ namespace FenvoMex
                     }
                     else
                     {
-                        if (false57)
+                        if (returnAAA62)
                         {
                             p270.PatientData.AAASegments.Add("AAA*N**62*C");
                         }
-                        if (false62)
+                        if (returnAAA57)
                         {
                             p270.PatientData.AAASegments.Add("AAA*N**57*C");
                         }
