@@ -184,27 +184,27 @@ namespace FenvoMex
                     while (reader.Read())
                     {
                         var AETID = reader.GetValue(0).ToString();
-                        var Column1 = reader.GetValue(1).ToString();
+                        var ClearingHouseCtlID = reader.GetValue(1).ToString();
                         var RequestTime = reader.GetValue(2).ToString();
-                        var Column3 = reader.GetValue(3).ToString();
-                        var Column4 = reader.GetValue(4).ToString();
-                        var Column5 = reader.GetValue(5).ToString();
-                        var Column6 = reader.GetValue(6).ToString();
+                        var RequestQualifier = reader.GetValue(3).ToString();
+                        var ResponseTime = reader.GetValue(4).ToString();
+                        var ResponseQualifier = reader.GetValue(5).ToString();
+                        var StatusIndicator = reader.GetValue(6).ToString();
                         var EBReturn = reader.GetValue(7).ToString();
                         var ErrorId = reader.GetValue(8).ToString();
                         var ErrorMsg = reader.GetValue(9).ToString();
                         var TransactionTime = reader.GetValue(10).ToString();
                         var ASC270Errors = reader.GetValue(11).ToString();
                         var TransactionNumber = reader.GetValue(12).ToString();
-                        var Column13 = reader.GetValue(13).ToString();
-                        var Column14 = reader.GetValue(14).ToString();
-                        var Column15 = reader.GetValue(15).ToString();
+                        var InboundPayload = reader.GetValue(13).ToString();
+                        var OutboundPayload = reader.GetValue(14).ToString();
+                        var ResponseIPAddress = reader.GetValue(15).ToString();
                         var MVITime = reader.GetValue(16).ToString();
                         var MVIStatus = reader.GetValue(17).ToString();
-                        var Column18 = reader.GetValue(18).ToString();
+                        var MVIPayloadData = reader.GetValue(18).ToString();
                         var ESTime = reader.GetValue(19).ToString();
                         var ESStatus = reader.GetValue(20).ToString();
-                        var Column21 = reader.GetValue(21).ToString();
+                        var ESRPayloadData = reader.GetValue(21).ToString();
 
                         if (TransactionTime.Length > 8)
                             TransactionTime = TransactionTime.Substring(0, 8);
