@@ -153,7 +153,6 @@ namespace FenvoMex
                 int numberOfSubStrings = FlagStr.Length;
 
                 string strBuff = string.Empty;
-                string NL = "\r\n";
                 try
                 {
                     string myConnectionString = $"Data Source={ConfigurationData.LogServer};Initial Catalog={ConfigurationData.LogDatabase};User ID={ConfigurationData.LogUser};Password={ConfigurationData.LogPassword};Timeout=30;";
@@ -172,9 +171,8 @@ namespace FenvoMex
                     {
                         var dt = DateTime.Now;
                         string today = $"{dt.Year}-{dt.Month}-{dt.Day}";
-                        var tomorrow = today;
                         myCommand.Parameters.AddWithValue("@Min", today + " 0:00");
-                        myCommand.Parameters.AddWithValue("@Max", tomorrow + " 23:59:59");
+                        myCommand.Parameters.AddWithValue("@Max", today + " 23:59:59");
                     }
 
                     var reader = myCommand.ExecuteReader();
@@ -348,7 +346,7 @@ namespace FenvoMex
                     myConnection = new SqlConnection(myConnectionString);
                     myConnection.Open();
                     myCommand = new SqlCommand(query, myConnection);
-                    myCommand.Parameters.AddWithValue("@NPI", (object)procID ?? string.Empty);
+                    myCommand.Parameters.AddWithValue("@NPI", procID ?? string.Empty);
 
                     reader = myCommand.ExecuteReader();
                     if (reader.HasRows)
@@ -907,8 +905,8 @@ namespace FenvoMex
                 }
 
                 var myCm = new SqlCommand(qry, myConn);
-                myCm.Parameters.AddWithValue("@ErrorMessage", (object)errorMsg ?? string.Empty);
-                myCm.Parameters.AddWithValue("@TRNID", (object)traceNum ?? string.Empty);
+                myCm.Parameters.AddWithValue("@ErrorMessage", errorMsg ?? string.Empty);
+                myCm.Parameters.AddWithValue("@TRNID", traceNum ?? string.Empty);
                 var dataReader = myCm.ExecuteReader();
 
                 dataReader.Close();
