@@ -460,8 +460,8 @@ namespace FenvoMex
         }
         private void LEIEOnChanged(object source, FileSystemEventArgs e)
         {
-            String zipconnect = String.Format("Initial Catalog=VALEIE;Data Source={0};User Id={1};Password={2};Persist Security Info=False", configurationData.ZipServer, configurationData.ZipUser, configurationData.ZipPassword);
-            ImportLEIEFile(zipconnect, e.FullPath);
+            String leieconnect = String.Format("Initial Catalog=VALEIE;Data Source={0};User Id={1};Password={2};Persist Security Info=False", configurationData.ZipServer, configurationData.ZipUser, configurationData.ZipPassword);
+            ImportLEIEFile(leieconnect, e.FullPath);
             if (sLEIEUpdate.Length != 0)
             {
                 configurationData.LEIEImportTime = sLEIEUpdate;
