@@ -677,11 +677,10 @@ namespace FenvoMex
         {
             //Sleep to allow full write on network
             Thread.Sleep(60000);
-            String drg = FileName;
             try
             {
                 #region Read XLSX File into DataTable
-                FileInfo existingFile = new FileInfo(drg);
+                FileInfo existingFile = new FileInfo(FileName);
                 ExcelPackage package = new ExcelPackage(existingFile);
 
                 DataTable tbl = ToDataTable(package);
@@ -740,7 +739,7 @@ namespace FenvoMex
             }
             catch (Exception ex)
             {
-                string sMessage = String.Format("There was a problem importing file to table App.VA_NPI_TINCrossWalk: {0}. \r\n Path was {1}", ex.Message, drg);
+                string sMessage = String.Format("There was a problem importing file to table App.VA_NPI_TINCrossWalk: {0}. \r\n Path was {1}", ex.Message, FileName);
                 Logging.WriteLogFile(sMessage + NL + ex.StackTrace);
             }
         }
