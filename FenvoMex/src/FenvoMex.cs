@@ -1051,7 +1051,7 @@ namespace FenvoMex
                     // any certificate whose subject contains "myhost". Any third part is ignored.
                     string[] pos = configurationData.MVIPKI.Split(';');
 
-                    X509Store store = null; ;
+                    X509Store store = null;
                     String sSearchVAAFICert = configurationData.MVIPKI;
 
                     if (pos.Length == 2)
@@ -1166,7 +1166,7 @@ namespace FenvoMex
                 sb.AppendLine("-----------------------------------------------------");
                 sb.AppendLine(String.Format("SSLName Configuration Value: [{0}] - ", configurationData.SSLName));
 
-                X509Store store = null; ;
+                X509Store store = null;
                 String sSearchSSLCert = configurationData.SSLName;
                 string[] pos = configurationData.SSLName.Split(';');
                 if (pos.Length == 2)
