@@ -138,8 +138,7 @@ namespace FenvoMex
 
         protected bool RemoteCertificateValidation(object sender, X509Certificate certificate, X509Chain chain, System.Net.Security.SslPolicyErrors sslPolicyErrors)
         {
-            bool retVal = sslPolicyErrors == System.Net.Security.SslPolicyErrors.None;
-            return retVal;
+            return sslPolicyErrors == System.Net.Security.SslPolicyErrors.None;
         }
     }
 }
