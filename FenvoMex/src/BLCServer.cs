@@ -75,8 +75,8 @@ namespace FenvoMex
             string traceNum = "";
             certificate = myConnectedClient.serverCertificate;
 
-            bool false57 = false;
-            bool false62 = false;
+            bool returnAAA62 = false;
+            bool returnAAA57 = false;
             bool returnAAA71 = false;
             bool returnAAA72 = false;
             bool returnAAA73 = false;
@@ -153,7 +153,6 @@ namespace FenvoMex
                 int numberOfSubStrings = FlagStr.Length;
 
                 string strBuff = string.Empty;
-                string NL = "\r\n";
                 try
                 {
                     string myConnectionString = $"Data Source={ConfigurationData.LogServer};Initial Catalog={ConfigurationData.LogDatabase};User ID={ConfigurationData.LogUser};Password={ConfigurationData.LogPassword};Timeout=30;";
@@ -172,9 +171,8 @@ namespace FenvoMex
                     {
                         var dt = DateTime.Now;
                         string today = $"{dt.Year}-{dt.Month}-{dt.Day}";
-                        var tomorrow = today;
                         myCommand.Parameters.AddWithValue("@Min", today + " 0:00");
-                        myCommand.Parameters.AddWithValue("@Max", tomorrow + " 23:59:59");
+                        myCommand.Parameters.AddWithValue("@Max", today + " 23:59:59");
                     }
 
                     var reader = myCommand.ExecuteReader();
@@ -184,27 +182,27 @@ namespace FenvoMex
                     while (reader.Read())
                     {
                         var AETID = reader.GetValue(0).ToString();
-                        var Column1 = reader.GetValue(1).ToString();
+                        var ClearingHouseCtlID = reader.GetValue(1).ToString();
                         var RequestTime = reader.GetValue(2).ToString();
-                        var Column3 = reader.GetValue(3).ToString();
-                        var Column4 = reader.GetValue(4).ToString();
-                        var Column5 = reader.GetValue(5).ToString();
-                        var Column6 = reader.GetValue(6).ToString();
+                        var RequestQualifier = reader.GetValue(3).ToString();
+                        var ResponseTime = reader.GetValue(4).ToString();
+                        var ResponseQualifier = reader.GetValue(5).ToString();
+                        var StatusIndicator = reader.GetValue(6).ToString();
                         var EBReturn = reader.GetValue(7).ToString();
                         var ErrorId = reader.GetValue(8).ToString();
                         var ErrorMsg = reader.GetValue(9).ToString();
                         var TransactionTime = reader.GetValue(10).ToString();
                         var ASC270Errors = reader.GetValue(11).ToString();
                         var TransactionNumber = reader.GetValue(12).ToString();
-                        var Column13 = reader.GetValue(13).ToString();
-                        var Column14 = reader.GetValue(14).ToString();
-                        var Column15 = reader.GetValue(15).ToString();
+                        var InboundPayload = reader.GetValue(13).ToString();
+                        var OutboundPayload = reader.GetValue(14).ToString();
+                        var ResponseIPAddress = reader.GetValue(15).ToString();
                         var MVITime = reader.GetValue(16).ToString();
                         var MVIStatus = reader.GetValue(17).ToString();
-                        var Column18 = reader.GetValue(18).ToString();
+                        var MVIPayloadData = reader.GetValue(18).ToString();
                         var ESTime = reader.GetValue(19).ToString();
                         var ESStatus = reader.GetValue(20).ToString();
-                        var Column21 = reader.GetValue(21).ToString();
+                        var ESRPayloadData = reader.GetValue(21).ToString();
 
                         if (TransactionTime.Length > 8)
                             TransactionTime = TransactionTime.Substring(0, 8);
@@ -348,7 +346,7 @@ namespace FenvoMex
                     myConnection = new SqlConnection(myConnectionString);
                     myConnection.Open();
                     myCommand = new SqlCommand(query, myConnection);
-                    myCommand.Parameters.AddWithValue("@NPI", (object)procID ?? string.Empty);
+                    myCommand.Parameters.AddWithValue("@NPI", procID ?? string.Empty);
 
                     reader = myCommand.ExecuteReader();
                     if (reader.HasRows)
@@ -413,7 +411,7 @@ namespace FenvoMex
 
                             case "Invalid Birthdate":
                                 p270.PatientData.AAASegments.Add("AAA*N**58*C");
-                                false57 = true;
+                                returnAAA62 = true;
                                 errorReturned = true;
                                 continue;
 
@@ -461,7 +459,7 @@ namespace FenvoMex
                     errorReturned = true;
                 }
 
-                if (!false57 && p270.PatientData.DateOfBirth == DateTime.MinValue)
+                if (!returnAAA62 && p270.PatientData.DateOfBirth == DateTime.MinValue)
                 {
                     p270.PatientData.AAASegments.Add("AAA*Y**58*C");
                     p270.PatientData.EligibilityOrBenefitInformationCode = "U";
@@ -524,35 +522,35 @@ namespace FenvoMex
                     var tmpArray = p270.PatientData.DtpSegments[0].Split('*');
                     if (tmpArray.Length < 3)
                     {
-                        false62 = true;
+                        returnAAA57 = true;
                     }
                     else if (tmpArray[2] == "D8")
                     {
-                        ParsePlanDate(tmpArray[3], out false62, out false57);
+                        ParsePlanDate(tmpArray[3], out returnAAA57, out returnAAA62);
                     }
                     else if (tmpArray[2] == "RD8")
                     {
                         var tmpArray2 = tmpArray[3].Split('-');
                         if (tmpArray2.Length != 2)
                         {
-                            false62 = true;
+                            returnAAA57 = true;
                         }
                         else
                         {
-                            if (ParsePlanDate(tmpArray2[0], out false62, out false57))
+                            if (ParsePlanDate(tmpArray2[0], out returnAAA57, out returnAAA62))
                             {
-                                ParsePlanDate(tmpArray2[1], out false62);
+                                ParsePlanDate(tmpArray2[1], out returnAAA57);
                             }
                         }
                     }
                     else
                     {
-                        false62 = true;
+                        returnAAA57 = true;
                     }
                     #endregion
 
                     #region MVI and ES
-                    if (!errorReturned && !false57 && !false62)
+                    if (!errorReturned && !returnAAA62 && !returnAAA57)
                     {
                         var swMvi = new Stopwatch();
                         swMvi.Start();
@@ -763,11 +761,11 @@ namespace FenvoMex
                     }
                     else
                     {
-                        if (false57)
+                        if (returnAAA62)
                         {
                             p270.PatientData.AAASegments.Add("AAA*N**62*C");
                         }
-                        if (false62)
+                        if (returnAAA57)
                         {
                             p270.PatientData.AAASegments.Add("AAA*N**57*C");
                         }
@@ -907,8 +905,8 @@ namespace FenvoMex
                 }
 
                 var myCm = new SqlCommand(qry, myConn);
-                myCm.Parameters.AddWithValue("@ErrorMessage", (object)errorMsg ?? string.Empty);
-                myCm.Parameters.AddWithValue("@TRNID", (object)traceNum ?? string.Empty);
+                myCm.Parameters.AddWithValue("@ErrorMessage", errorMsg ?? string.Empty);
+                myCm.Parameters.AddWithValue("@TRNID", traceNum ?? string.Empty);
                 var dataReader = myCm.ExecuteReader();
 
                 dataReader.Close();

@@ -460,8 +460,8 @@ namespace FenvoMex
         }
         private void LEIEOnChanged(object source, FileSystemEventArgs e)
         {
-            String zipconnect = String.Format("Initial Catalog=VALEIE;Data Source={0};User Id={1};Password={2};Persist Security Info=False", configurationData.ZipServer, configurationData.ZipUser, configurationData.ZipPassword);
-            ImportLEIEFile(zipconnect, e.FullPath);
+            String leieconnect = String.Format("Initial Catalog=VALEIE;Data Source={0};User Id={1};Password={2};Persist Security Info=False", configurationData.ZipServer, configurationData.ZipUser, configurationData.ZipPassword);
+            ImportLEIEFile(leieconnect, e.FullPath);
             if (sLEIEUpdate.Length != 0)
             {
                 configurationData.LEIEImportTime = sLEIEUpdate;
@@ -677,11 +677,10 @@ namespace FenvoMex
         {
             //Sleep to allow full write on network
             Thread.Sleep(60000);
-            String drg = FileName;
             try
             {
                 #region Read XLSX File into DataTable
-                FileInfo existingFile = new FileInfo(drg);
+                FileInfo existingFile = new FileInfo(FileName);
                 ExcelPackage package = new ExcelPackage(existingFile);
 
                 DataTable tbl = ToDataTable(package);
@@ -740,7 +739,7 @@ namespace FenvoMex
             }
             catch (Exception ex)
             {
-                string sMessage = String.Format("There was a problem importing file to table App.VA_NPI_TINCrossWalk: {0}. \r\n Path was {1}", ex.Message, drg);
+                string sMessage = String.Format("There was a problem importing file to table App.VA_NPI_TINCrossWalk: {0}. \r\n Path was {1}", ex.Message, FileName);
                 Logging.WriteLogFile(sMessage + NL + ex.StackTrace);
             }
         }
@@ -1052,7 +1051,7 @@ namespace FenvoMex
                     // any certificate whose subject contains "myhost". Any third part is ignored.
                     string[] pos = configurationData.MVIPKI.Split(';');
 
-                    X509Store store = null; ;
+                    X509Store store = null;
                     String sSearchVAAFICert = configurationData.MVIPKI;
 
                     if (pos.Length == 2)
@@ -1167,7 +1166,7 @@ namespace FenvoMex
                 sb.AppendLine("-----------------------------------------------------");
                 sb.AppendLine(String.Format("SSLName Configuration Value: [{0}] - ", configurationData.SSLName));
 
-                X509Store store = null; ;
+                X509Store store = null;
                 String sSearchSSLCert = configurationData.SSLName;
                 string[] pos = configurationData.SSLName.Split(';');
                 if (pos.Length == 2)
